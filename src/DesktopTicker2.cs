@@ -1,0 +1,864 @@
+using System;
+using System.IO;
+using System.Web;
+using System.Data;
+using System.Linq;
+using System.Drawing;
+using System.Drawing.Text;
+using System.Reflection;
+using System.Resources;
+using System.Windows.Forms;
+using System.Threading;
+using System.ComponentModel;
+using System.Text;
+using System.Security.Cryptography;
+using Timer = System.Threading.Timer;
+using Microsoft.Win32;
+
+sealed class SettingsForm : BaseForm
+{
+    // Fields
+    private IContainer components;
+    private Label activeTextLabel;
+    private Label shadeLabel;
+    private Label secondaryLabel;
+    private Label baseColorLabel;
+    private Label backgroundLabel;
+    private Label highlightLabel;
+    private Label primaryLabel;
+    private Button primaryButton;
+    private Panel primaryPanel;
+    private Button highlightButton;
+    private Panel highlightPanel;
+    private Button backgroundButton;
+    private Panel backgroundPanel;
+    private Button baseColorButton;
+    private Panel baseColorPanel;
+    private Button shadeButton;
+    private Panel shadePanel;
+    private Button secondaryButton;
+    private Panel secondaryPanel;
+    private Button textColorButton;
+    private Panel textColorPanel;
+    private Label textColorLabel;
+    private Button backColorButton;
+    private Panel backColorPanel;
+    private Label backColorLabel;
+    private ColorDialog colorDialog;
+    private Button resetButton;
+    private CheckBox autoColorsCheckBox;
+    private Button borderColorButton;
+    private Panel borderColorPanel;
+    private Label borderColorLabel;
+    private CheckBox systemAccentCheckBox;
+    private Button activeTextButton;
+    private Panel activeTextPanel;
+    private TickerSettings settings;
+    /// <summary>
+    /// The preview position is in unscaled dialog units. DrawPreview multiplies it by dpiScale.
+    /// </summary>
+    private readonly Point previewLocation = new Point(0x5f, 0xe1);
+
+    // Methods
+    public SettingsForm(TickerSettings tickerSettings) : base(false, true)
+    {
+        this.InitializeComponent();
+        // Work on a clone so that Cancel leaves the caller's settings untouched. GetPreferences
+        // hands back this edited copy, not the original.
+        this.settings = tickerSettings.Clone();
+        // Button states come from the cloned settings and must be set before the panels are
+        // filled. UpdateColorPanels sets the checkboxes, and that raises their CheckedChanged
+        // handlers, which read these states.
+        this.UpdateControlStates();
+        this.UpdateColorPanels();
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+        // Components hold the designer-created disposables, so release them only on an explicit
+        // Dispose.
+        if (disposing && (this.components != null))
+        {
+            this.components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    private void InitializeComponent()
+    {
+        this.textColorButton = new Button();
+        this.textColorPanel = new Panel();
+        this.textColorLabel = new Label();
+        this.backColorButton = new Button();
+        this.backColorPanel = new Panel();
+        this.backColorLabel = new Label();
+        this.backgroundButton = new Button();
+        this.backgroundPanel = new Panel();
+        this.baseColorButton = new Button();
+        this.baseColorPanel = new Panel();
+        this.shadeButton = new Button();
+        this.shadePanel = new Panel();
+        this.secondaryButton = new Button();
+        this.secondaryPanel = new Panel();
+        this.primaryButton = new Button();
+        this.primaryPanel = new Panel();
+        this.highlightButton = new Button();
+        this.highlightPanel = new Panel();
+        this.primaryLabel = new Label();
+        this.activeTextLabel = new Label();
+        this.shadeLabel = new Label();
+        this.secondaryLabel = new Label();
+        this.baseColorLabel = new Label();
+        this.backgroundLabel = new Label();
+        this.highlightLabel = new Label();
+        this.colorDialog = new ColorDialog();
+        this.resetButton = new Button();
+        this.autoColorsCheckBox = new CheckBox();
+        this.borderColorLabel = new Label();
+        this.borderColorButton = new Button();
+        this.borderColorPanel = new Panel();
+        this.systemAccentCheckBox = new CheckBox();
+        this.activeTextButton = new Button();
+        this.activeTextPanel = new Panel();
+        this.tabControl.SuspendLayout();
+        this.tabPage.SuspendLayout();
+        ((ISupportInitialize) this.helpPictureBox).BeginInit();
+        base.SuspendLayout();
+        this.okButton.Font = new Font(ResourceDecoder.GetString(1673241853), 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+        this.okButton.Location = new Point(0xe5, 0x12e);
+        this.okButton.Size = new Size(0x4b, 0x17);
+        this.cancelButton.Font = new Font(ResourceDecoder.GetString(1673241853), 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+        this.cancelButton.Location = new Point(0x136, 0x12e);
+        this.cancelButton.Size = new Size(0x4b, 0x17);
+        this.tabControl.Font = new Font(ResourceDecoder.GetString(1673241853), 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+        this.tabControl.Size = new Size(0x17a, 0x121);
+        this.tabPage.Controls.Add(this.activeTextButton);
+        this.tabPage.Controls.Add(this.systemAccentCheckBox);
+        this.tabPage.Controls.Add(this.activeTextPanel);
+        this.tabPage.Controls.Add(this.borderColorButton);
+        this.tabPage.Controls.Add(this.borderColorPanel);
+        this.tabPage.Controls.Add(this.borderColorLabel);
+        this.tabPage.Controls.Add(this.autoColorsCheckBox);
+        this.tabPage.Controls.Add(this.textColorButton);
+        this.tabPage.Controls.Add(this.textColorPanel);
+        this.tabPage.Controls.Add(this.textColorLabel);
+        this.tabPage.Controls.Add(this.backColorButton);
+        this.tabPage.Controls.Add(this.backColorPanel);
+        this.tabPage.Controls.Add(this.backColorLabel);
+        this.tabPage.Controls.Add(this.backgroundButton);
+        this.tabPage.Controls.Add(this.backgroundPanel);
+        this.tabPage.Controls.Add(this.baseColorButton);
+        this.tabPage.Controls.Add(this.baseColorPanel);
+        this.tabPage.Controls.Add(this.shadeButton);
+        this.tabPage.Controls.Add(this.shadePanel);
+        this.tabPage.Controls.Add(this.secondaryButton);
+        this.tabPage.Controls.Add(this.secondaryPanel);
+        this.tabPage.Controls.Add(this.primaryButton);
+        this.tabPage.Controls.Add(this.primaryPanel);
+        this.tabPage.Controls.Add(this.highlightButton);
+        this.tabPage.Controls.Add(this.highlightPanel);
+        this.tabPage.Controls.Add(this.primaryLabel);
+        this.tabPage.Controls.Add(this.activeTextLabel);
+        this.tabPage.Controls.Add(this.shadeLabel);
+        this.tabPage.Controls.Add(this.secondaryLabel);
+        this.tabPage.Controls.Add(this.baseColorLabel);
+        this.tabPage.Controls.Add(this.backgroundLabel);
+        this.tabPage.Controls.Add(this.highlightLabel);
+        this.tabPage.Size = new Size(0x172, 0x107);
+        this.tabPage.Text = ResourceDecoder.GetString(1673248255);
+        this.tabPage.Paint += new PaintEventHandler(this.TabPage_Paint);
+        this.helpPictureBox.Font = new Font(ResourceDecoder.GetString(1673241853), 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+        this.toolTip.SetToolTip(this.helpPictureBox, ResourceDecoder.GetString(1673241732));
+        this.helpPictureBox.Click += new EventHandler(this.HelpPictureBox_Click);
+        this.textColorButton.Location = new Point(0x13d, 0x24);
+        this.textColorButton.Size = new Size(0x1b, 0x15);
+        this.textColorButton.TabIndex = 0x438;
+        this.textColorButton.Text = ResourceDecoder.GetString(1673248134);
+        this.textColorButton.UseVisualStyleBackColor = true;
+        this.textColorButton.Click += new EventHandler(this.TextColorButton_Click);
+        this.textColorPanel.BorderStyle = BorderStyle.FixedSingle;
+        this.textColorPanel.Location = new Point(0x122, 0x24);
+        this.textColorPanel.Size = new Size(0x1b, 0x15);
+        this.textColorPanel.TabIndex = 0x42e;
+        this.textColorLabel.AutoSize = true;
+        this.textColorLabel.Location = new Point(0xbc, 40);
+        this.textColorLabel.Size = new Size(0x5b, 13);
+        this.textColorLabel.TabIndex = 0x424;
+        this.textColorLabel.Text = ResourceDecoder.GetString(1673248156);
+        this.backColorButton.Location = new Point(0x13d, 9);
+        this.backColorButton.Size = new Size(0x1b, 0x15);
+        this.backColorButton.TabIndex = 0x41a;
+        this.backColorButton.Text = ResourceDecoder.GetString(1673248134);
+        this.backColorButton.UseVisualStyleBackColor = true;
+        this.backColorButton.Click += new EventHandler(this.BackColorButton_Click);
+        this.backColorPanel.BorderStyle = BorderStyle.FixedSingle;
+        this.backColorPanel.Location = new Point(0x122, 9);
+        this.backColorPanel.Size = new Size(0x1b, 0x15);
+        this.backColorPanel.TabIndex = 0x410;
+        this.backColorLabel.AutoSize = true;
+        this.backColorLabel.Location = new Point(0xbc, 13);
+        this.backColorLabel.Size = new Size(0x4e, 13);
+        this.backColorLabel.TabIndex = 0x406;
+        this.backColorLabel.Text = ResourceDecoder.GetString(1673248163);
+        this.backgroundButton.Location = new Point(0x87, 9);
+        this.backgroundButton.Size = new Size(0x1b, 0x15);
+        this.backgroundButton.TabIndex = 0x3fc;
+        this.backgroundButton.Text = ResourceDecoder.GetString(1673248134);
+        this.backgroundButton.UseVisualStyleBackColor = true;
+        this.backgroundButton.Click += new EventHandler(this.BackgroundButton_Click);
+        this.backgroundPanel.BorderStyle = BorderStyle.FixedSingle;
+        this.backgroundPanel.Location = new Point(0x6c, 9);
+        this.backgroundPanel.Size = new Size(0x1b, 0x15);
+        this.backgroundPanel.TabIndex = 0x3f2;
+        this.baseColorButton.Location = new Point(0x87, 0x6c);
+        this.baseColorButton.Size = new Size(0x1b, 0x15);
+        this.baseColorButton.TabIndex = 0x4a6;
+        this.baseColorButton.Text = ResourceDecoder.GetString(1673248134);
+        this.baseColorButton.UseVisualStyleBackColor = true;
+        this.baseColorButton.Click += new EventHandler(this.BaseColorButton_Click);
+        this.baseColorPanel.BorderStyle = BorderStyle.FixedSingle;
+        this.baseColorPanel.Location = new Point(0x6c, 0x6c);
+        this.baseColorPanel.Size = new Size(0x1b, 0x15);
+        this.baseColorPanel.TabIndex = 0x49c;
+        this.shadeButton.Location = new Point(0x13d, 0xa2);
+        this.shadeButton.Size = new Size(0x1b, 0x15);
+        this.shadeButton.TabIndex = 0x53c;
+        this.shadeButton.Text = ResourceDecoder.GetString(1673248134);
+        this.shadeButton.UseVisualStyleBackColor = true;
+        this.shadeButton.Click += new EventHandler(this.ShadeButton_Click);
+        this.shadePanel.BorderStyle = BorderStyle.FixedSingle;
+        this.shadePanel.Location = new Point(0x122, 0xa2);
+        this.shadePanel.Size = new Size(0x1b, 0x15);
+        this.shadePanel.TabIndex = 0x532;
+        this.secondaryButton.Location = new Point(0x13d, 0x87);
+        this.secondaryButton.Size = new Size(0x1b, 0x15);
+        this.secondaryButton.TabIndex = 0x51e;
+        this.secondaryButton.Text = ResourceDecoder.GetString(1673248134);
+        this.secondaryButton.UseVisualStyleBackColor = true;
+        this.secondaryButton.Click += new EventHandler(this.SecondaryButton_Click);
+        this.secondaryPanel.BorderStyle = BorderStyle.FixedSingle;
+        this.secondaryPanel.Location = new Point(0x122, 0x87);
+        this.secondaryPanel.Size = new Size(0x1b, 0x15);
+        this.secondaryPanel.TabIndex = 0x514;
+        this.primaryButton.Location = new Point(0x13d, 0x6c);
+        this.primaryButton.Size = new Size(0x1b, 0x15);
+        this.primaryButton.TabIndex = 0x500;
+        this.primaryButton.Text = ResourceDecoder.GetString(1673248134);
+        this.primaryButton.UseVisualStyleBackColor = true;
+        this.primaryButton.Click += new EventHandler(this.PrimaryButton_Click);
+        this.primaryPanel.BorderStyle = BorderStyle.FixedSingle;
+        this.primaryPanel.Location = new Point(0x122, 0x6c);
+        this.primaryPanel.Size = new Size(0x1b, 0x15);
+        this.primaryPanel.TabIndex = 0x4f6;
+        this.highlightButton.Location = new Point(0x87, 0xa2);
+        this.highlightButton.Size = new Size(0x1b, 0x15);
+        this.highlightButton.TabIndex = 0x4e2;
+        this.highlightButton.Text = ResourceDecoder.GetString(1673248134);
+        this.highlightButton.UseVisualStyleBackColor = true;
+        this.highlightButton.Click += new EventHandler(this.HighlightButton_Click);
+        this.highlightPanel.BorderStyle = BorderStyle.FixedSingle;
+        this.highlightPanel.Location = new Point(0x6c, 0xa2);
+        this.highlightPanel.Size = new Size(0x1b, 0x15);
+        this.highlightPanel.TabIndex = 0x4d8;
+        this.primaryLabel.AutoSize = true;
+        this.primaryLabel.Location = new Point(0xbc, 0x70);
+        this.primaryLabel.Size = new Size(0x2b, 13);
+        this.primaryLabel.TabIndex = 0x4ec;
+        this.primaryLabel.Text = ResourceDecoder.GetString(1673248077);
+        this.activeTextLabel.AutoSize = true;
+        this.activeTextLabel.Location = new Point(0xbc, 0xc1);
+        this.activeTextLabel.Size = new Size(0x4f, 13);
+        this.activeTextLabel.TabIndex = 0x546;
+        this.activeTextLabel.Text = ResourceDecoder.GetString(1673248094);
+        this.shadeLabel.AutoSize = true;
+        this.shadeLabel.Location = new Point(0xbc, 0xa6);
+        this.shadeLabel.Size = new Size(0x5c, 13);
+        this.shadeLabel.TabIndex = 0x528;
+        this.shadeLabel.Text = ResourceDecoder.GetString(1673248104);
+        this.secondaryLabel.AutoSize = true;
+        this.secondaryLabel.Location = new Point(0xbc, 0x8b);
+        this.secondaryLabel.Size = new Size(0x52, 13);
+        this.secondaryLabel.TabIndex = 0x50a;
+        this.secondaryLabel.Text = ResourceDecoder.GetString(1673248015);
+        this.baseColorLabel.AutoSize = true;
+        this.baseColorLabel.Location = new Point(6, 0x70);
+        this.baseColorLabel.Size = new Size(0x5c, 13);
+        this.baseColorLabel.TabIndex = 0x492;
+        this.baseColorLabel.Text = ResourceDecoder.GetString(1673248024);
+        this.backgroundLabel.AutoSize = true;
+        this.backgroundLabel.Location = new Point(6, 13);
+        this.backgroundLabel.Size = new Size(0x21, 13);
+        this.backgroundLabel.TabIndex = 0x3e8;
+        this.backgroundLabel.Text = ResourceDecoder.GetString(1673248032);
+        this.highlightLabel.AutoSize = true;
+        this.highlightLabel.Location = new Point(6, 0xa6);
+        this.highlightLabel.Size = new Size(0x2b, 13);
+        this.highlightLabel.TabIndex = 0x4ce;
+        this.highlightLabel.Text = ResourceDecoder.GetString(1673248051);
+        this.colorDialog.FullOpen = true;
+        this.resetButton.Anchor = AnchorStyles.Left | AnchorStyles.Bottom;
+        this.resetButton.Location = new Point(7, 0x12e);
+        this.resetButton.Size = new Size(0x4b, 0x17);
+        this.resetButton.TabIndex = 0xfa0;
+        this.resetButton.Text = ResourceDecoder.GetString(1673248452);
+        this.resetButton.UseVisualStyleBackColor = true;
+        this.resetButton.Click += new EventHandler(this.ResetButton_Click);
+        this.autoColorsCheckBox.AutoSize = true;
+        this.autoColorsCheckBox.Location = new Point(9, 0x40);
+        this.autoColorsCheckBox.Size = new Size(0x6b, 0x11);
+        this.autoColorsCheckBox.TabIndex = 0x47e;
+        this.autoColorsCheckBox.Text = ResourceDecoder.GetString(1673248472);
+        this.autoColorsCheckBox.UseVisualStyleBackColor = true;
+        this.autoColorsCheckBox.CheckedChanged += new EventHandler(this.AutoColorsCheckBox_CheckedChanged);
+        this.borderColorLabel.AutoSize = true;
+        this.borderColorLabel.Location = new Point(6, 0x8b);
+        this.borderColorLabel.Size = new Size(0x44, 13);
+        this.borderColorLabel.TabIndex = 0x4b0;
+        this.borderColorLabel.Text = ResourceDecoder.GetString(1673248511);
+        this.borderColorButton.Location = new Point(0x87, 0x87);
+        this.borderColorButton.Size = new Size(0x1b, 0x15);
+        this.borderColorButton.TabIndex = 0x4c4;
+        this.borderColorButton.Text = ResourceDecoder.GetString(1673248134);
+        this.borderColorButton.UseVisualStyleBackColor = true;
+        this.borderColorButton.Click += new EventHandler(this.BorderColorButton_Click);
+        this.borderColorPanel.BorderStyle = BorderStyle.FixedSingle;
+        this.borderColorPanel.Location = new Point(0x6c, 0x87);
+        this.borderColorPanel.Size = new Size(0x1b, 0x15);
+        this.borderColorPanel.TabIndex = 0x4ba;
+        this.systemAccentCheckBox.AutoSize = true;
+        this.systemAccentCheckBox.Location = new Point(9, 0x57);
+        this.systemAccentCheckBox.Size = new Size(0xa7, 0x11);
+        this.systemAccentCheckBox.TabIndex = 0x488;
+        this.systemAccentCheckBox.Text = ResourceDecoder.GetString(1673248394);
+        this.systemAccentCheckBox.UseVisualStyleBackColor = true;
+        this.systemAccentCheckBox.CheckedChanged += new EventHandler(this.SystemAccentCheckBox_CheckedChanged);
+        this.activeTextButton.Location = new Point(0x13d, 0xbd);
+        this.activeTextButton.Size = new Size(0x1b, 0x15);
+        this.activeTextButton.TabIndex = 0x53e;
+        this.activeTextButton.Text = ResourceDecoder.GetString(1673248134);
+        this.activeTextButton.UseVisualStyleBackColor = true;
+        this.activeTextButton.Click += new EventHandler(this.ActiveTextButton_Click);
+        this.activeTextPanel.BorderStyle = BorderStyle.FixedSingle;
+        this.activeTextPanel.Location = new Point(0x122, 0xbd);
+        this.activeTextPanel.Size = new Size(0x1b, 0x15);
+        this.activeTextPanel.TabIndex = 0x53d;
+        base.AutoScaleDimensions = new SizeF(6f, 13f);
+        this.ClientSize = new Size(0x188, 0x14c);
+        base.Controls.Add(this.resetButton);
+        base.FormBorderStyle = FormBorderStyle.FixedSingle;
+        base.Controls.SetChildIndex(this.resetButton, 0);
+        base.Controls.SetChildIndex(this.cancelButton, 0);
+        base.Controls.SetChildIndex(this.okButton, 0);
+        base.Controls.SetChildIndex(this.tabControl, 0);
+        base.Controls.SetChildIndex(this.helpPictureBox, 0);
+        this.tabControl.ResumeLayout(false);
+        this.tabPage.ResumeLayout(false);
+        this.tabPage.PerformLayout();
+        ((ISupportInitialize) this.helpPictureBox).EndInit();
+        base.ResumeLayout(false);
+    }
+
+    private void UpdateColorPanels()
+    {
+        // This refreshes every swatch and both checkboxes from the settings copy. Call it after
+        // any change to the settings.
+        AppHelper.LogEnter(ResourceDecoder.GetString(1673248421), false);
+        this.highlightPanel.BackColor = this.settings.DisplayOptions().GetHighlightColor();
+        this.primaryPanel.BackColor = this.settings.DisplayOptions().GetPrimaryColor();
+        this.secondaryPanel.BackColor = this.settings.DisplayOptions().GetSecondaryColor();
+        this.shadePanel.BackColor = this.settings.DisplayOptions().GetShadeColor();
+        this.backColorPanel.BackColor = this.settings.BackColor();
+        this.textColorPanel.BackColor = this.settings.TextColor();
+        this.borderColorPanel.BackColor = this.settings.DisplayOptions().GetBackgroundTextColor();
+        this.baseColorPanel.BackColor = this.settings.DisplayOptions().GetBaseColor();
+        this.backgroundPanel.BackColor = this.settings.DisplayOptions().GetBackgroundColor();
+        this.autoColorsCheckBox.Checked = this.settings.DisplayOptions().GetEnabled();
+        this.systemAccentCheckBox.Checked = this.settings.DisplayOptions().GetUseSystemAccent();
+        this.activeTextPanel.BackColor = this.settings.DisplayOptions().GetActiveTextColor();
+        // Redraws the tab page so the preview reflects the new colours.
+        this.tabPage.Invalidate();
+        AppHelper.LogExit();
+    }
+
+    public TickerSettings GetPreferences()
+    {
+        return this.settings;
+    }
+
+    private void HighlightButton_Click(object obj, EventArgs eventArgs)
+    {
+        this.colorDialog.Color = this.settings.DisplayOptions().GetHighlightColor();
+        if (this.colorDialog.ShowDialog() == DialogResult.OK)
+        {
+            this.settings.DisplayOptions().SetHighlightColor(this.colorDialog.Color);
+            this.UpdateColorPanels();
+        }
+    }
+
+    private void PrimaryButton_Click(object obj, EventArgs eventArgs)
+    {
+        this.colorDialog.Color = this.settings.DisplayOptions().GetPrimaryColor();
+        if (this.colorDialog.ShowDialog() == DialogResult.OK)
+        {
+            this.settings.DisplayOptions().SetPrimaryColor(this.colorDialog.Color);
+            this.UpdateColorPanels();
+        }
+    }
+
+    private void SecondaryButton_Click(object obj, EventArgs eventArgs)
+    {
+        this.colorDialog.Color = this.settings.DisplayOptions().GetSecondaryColor();
+        if (this.colorDialog.ShowDialog() == DialogResult.OK)
+        {
+            this.settings.DisplayOptions().SetSecondaryColor(this.colorDialog.Color);
+            this.UpdateColorPanels();
+        }
+    }
+
+    private void ShadeButton_Click(object obj, EventArgs eventArgs)
+    {
+        this.colorDialog.Color = this.settings.DisplayOptions().GetShadeColor();
+        if (this.colorDialog.ShowDialog() == DialogResult.OK)
+        {
+            this.settings.DisplayOptions().SetShadeColor(this.colorDialog.Color);
+            this.UpdateColorPanels();
+        }
+    }
+
+    private void BaseColorButton_Click(object obj, EventArgs eventArgs)
+    {
+        this.colorDialog.Color = this.settings.DisplayOptions().GetBaseColor();
+        if (this.colorDialog.ShowDialog() == DialogResult.OK)
+        {
+            this.settings.DisplayOptions().SetBaseColor(this.colorDialog.Color);
+            // With automatic colours on, a new base colour regenerates the derived shades. The
+            // border then follows the new background-text colour.
+            if (this.autoColorsCheckBox.Checked)
+            {
+                this.settings.DisplayOptions().UpdateDerivedColors();
+                this.settings.SetBorderColor(this.settings.DisplayOptions().GetBackgroundTextColor());
+            }
+            this.UpdateColorPanels();
+        }
+    }
+
+    private void BackgroundButton_Click(object obj, EventArgs eventArgs)
+    {
+        this.colorDialog.Color = this.settings.DisplayOptions().GetBackgroundColor();
+        if (this.colorDialog.ShowDialog() == DialogResult.OK)
+        {
+            this.settings.DisplayOptions().SetBackgroundColor(this.colorDialog.Color);
+            if (this.autoColorsCheckBox.Checked)
+            {
+                this.settings.DisplayOptions().UpdateDerivedColors();
+                this.settings.SetBorderColor(this.settings.DisplayOptions().GetBackgroundTextColor());
+            }
+            this.UpdateColorPanels();
+        }
+    }
+
+    private void BackColorButton_Click(object obj, EventArgs eventArgs)
+    {
+        this.colorDialog.Color = this.settings.BackColor();
+        if (this.colorDialog.ShowDialog() == DialogResult.OK)
+        {
+            // The back colour is stored as the danger colour too. ResetButton_Click later reads
+            // the defaults back through GetDangerColor.
+            this.settings.DisplayOptions().SetDangerColor(this.colorDialog.Color);
+            this.settings.SetBackColor(this.colorDialog.Color);
+            this.UpdateColorPanels();
+        }
+    }
+
+    private void TextColorButton_Click(object obj, EventArgs eventArgs)
+    {
+        this.colorDialog.Color = this.settings.TextColor();
+        if (this.colorDialog.ShowDialog() == DialogResult.OK)
+        {
+            // The text colour is mirrored into the warning colour, the same way the back colour is
+            // mirrored into the danger colour.
+            this.settings.DisplayOptions().SetWarningColor(this.colorDialog.Color);
+            this.settings.SetTextColor(this.colorDialog.Color);
+            this.UpdateColorPanels();
+        }
+    }
+
+    private void ResetButton_Click(object obj, EventArgs eventArgs)
+    {
+        this.settings.DisplayOptions().ResetToDefaults();
+        // After the defaults are restored, the flat ticker colours are pulled from the display
+        // options so both sets agree.
+        this.settings.SetBackColor(this.settings.DisplayOptions().GetDangerColor());
+        this.settings.SetTextColor(this.settings.DisplayOptions().GetWarningColor());
+        this.settings.SetBorderColor(this.settings.DisplayOptions().GetBackgroundTextColor());
+        this.settings.SetHighlightColor(this.settings.DisplayOptions().GetSuccessColor());
+        this.settings.SetAccentColor(this.settings.DisplayOptions().GetInvalidColor());
+        this.UpdateColorPanels();
+    }
+
+    private void TabPage_Paint(object obj, PaintEventArgs e)
+    {
+        // Painting is driven from the tab page, so the preview is drawn in the tab page's
+        // coordinates.
+        this.DrawPreview(e.Graphics, this.previewLocation);
+    }
+
+    private void DrawPreview(Graphics graphics, Point location)
+    {
+        AppHelper.LogEnter(ResourceDecoder.GetString(1673248346), false);
+        // The preview is a 180 x 25 strip, and the swatches inside sit 4 units from the top and
+        // bottom, leaving a height of 17.
+        var previewSize = new Size(180, 0x19);
+        using (Font font = AppHelper.CreateFont(AppHelper.GetFontName(), 8.25f))
+        {
+            var highlightBrush = new SolidBrush(this.settings.DisplayOptions().GetHighlightColor());
+            try
+            {
+                // Each brush is disposed right after its single use, so painting does not leak GDI
+                // handles.
+                graphics.FillRectangle(highlightBrush, new RectangleF((float) (location.X * this.dpiScale.Width), (float) (location.Y * this.dpiScale.Height), (float) (previewSize.Width * this.dpiScale.Width), (float) (previewSize.Height * this.dpiScale.Height)));
+            }
+            finally
+            {
+                highlightBrush.Dispose();
+            }
+            var primaryBrush = new SolidBrush(this.settings.DisplayOptions().GetPrimaryColor());
+            try
+            {
+                // The swatches run left to right. Primary starts at +4 with width 17, secondary at
+                // +21 with width 17, shade at +38 with width 11, and base at +49 with width 131.
+                graphics.FillRectangle(primaryBrush, new RectangleF((float) ((location.X + 4) * this.dpiScale.Width), (float) ((location.Y + 4) * this.dpiScale.Height), (float) (0x11 * this.dpiScale.Width), (float) ((previewSize.Height - 8) * this.dpiScale.Height)));
+            }
+            finally
+            {
+                primaryBrush.Dispose();
+            }
+            var secondaryBrush = new SolidBrush(this.settings.DisplayOptions().GetSecondaryColor());
+            try
+            {
+                graphics.FillRectangle(secondaryBrush, new RectangleF((float) ((location.X + 0x15) * this.dpiScale.Width), (float) ((location.Y + 4) * this.dpiScale.Height), (float) (0x11 * this.dpiScale.Width), (float) ((previewSize.Height - 8) * this.dpiScale.Height)));
+            }
+            finally
+            {
+                secondaryBrush.Dispose();
+            }
+            var shadeBrush = new SolidBrush(this.settings.DisplayOptions().GetShadeColor());
+            try
+            {
+                graphics.FillRectangle(shadeBrush, new RectangleF((float) ((location.X + 0x26) * this.dpiScale.Width), (float) ((location.Y + 4) * this.dpiScale.Height), (float) (11 * this.dpiScale.Width), (float) ((previewSize.Height - 8) * this.dpiScale.Height)));
+            }
+            finally
+            {
+                shadeBrush.Dispose();
+            }
+            var baseBrush = new SolidBrush(this.settings.DisplayOptions().GetBaseColor());
+            try
+            {
+                graphics.FillRectangle(baseBrush, new RectangleF((float) ((location.X + 0x31) * this.dpiScale.Width), (float) ((location.Y + 4) * this.dpiScale.Height), (float) ((previewSize.Width - 0x31) * this.dpiScale.Width), (float) ((previewSize.Height - 8) * this.dpiScale.Height)));
+            }
+            finally
+            {
+                baseBrush.Dispose();
+            }
+            var backgroundBrush = new SolidBrush(this.settings.DisplayOptions().GetBackgroundColor());
+            try
+            {
+                // The three text samples are drawn over the base swatch, starting at offsets 56,
+                // 91 and 125.
+                graphics.DrawString(ResourceDecoder.GetString(1673248271), font, backgroundBrush, new RectangleF((float) ((location.X + 0x38) * this.dpiScale.Width), (float) ((location.Y + 5) * this.dpiScale.Height), (float) (30 * this.dpiScale.Width), (float) ((previewSize.Height - 10) * this.dpiScale.Height)));
+            }
+            finally
+            {
+                backgroundBrush.Dispose();
+            }
+            var backColorBrush = new SolidBrush(this.settings.BackColor());
+            try
+            {
+                graphics.DrawString(ResourceDecoder.GetString(1673248260), font, backColorBrush, new RectangleF((float) ((location.X + 0x5b) * this.dpiScale.Width), (float) ((location.Y + 5) * this.dpiScale.Height), (float) (30 * this.dpiScale.Width), (float) ((previewSize.Height - 8) * this.dpiScale.Height)));
+            }
+            finally
+            {
+                backColorBrush.Dispose();
+            }
+            var textColorBrush = new SolidBrush(this.settings.TextColor());
+            try
+            {
+                graphics.DrawString(ResourceDecoder.GetString(1673248282), font, textColorBrush, new RectangleF((float) ((location.X + 0x7d) * this.dpiScale.Width), (float) ((location.Y + 5) * this.dpiScale.Height), (float) (60 * this.dpiScale.Width), (float) ((previewSize.Height - 8) * this.dpiScale.Height)));
+            }
+            finally
+            {
+                textColorBrush.Dispose();
+            }
+            Image image = this.settings.DisplayOptions().GetPrimaryImage(this.dpiScale, false);
+            // Each icon is centred vertically in the strip. At scale 1 a 16-pixel image is offset
+            // by (25 - 16) / 2 = 4.5, which is rounded to a whole pixel.
+            graphics.DrawImage(image, new Point(Convert.ToInt32(Math.Round((double) ((location.X + 8) * this.dpiScale.Width))), Convert.ToInt32(Math.Round((double) ((location.Y * this.dpiScale.Height) + (((previewSize.Height * this.dpiScale.Height) - image.Height) / 2f))))));
+            image = this.settings.DisplayOptions().GetSecondaryImage(this.dpiScale, false);
+            graphics.DrawImage(image, new PointF((float) Convert.ToInt32(Math.Round((double) ((location.X + 0x19) * this.dpiScale.Width), MidpointRounding.ToEven)), (float) Convert.ToInt32(Math.Round((double) ((location.Y * this.dpiScale.Height) + (((previewSize.Height * this.dpiScale.Height) - image.Height) / 2f)), MidpointRounding.ToEven))));
+            image = this.settings.DisplayOptions().GetShadeImage(this.dpiScale, false);
+            // This repeats the centring with the literal height 25, which is the same value as
+            // previewSize.Height.
+            graphics.DrawImage(image, new PointF((float) Convert.ToInt32(Math.Round((double) ((location.X + 0x29) * this.dpiScale.Width), MidpointRounding.ToEven)), (float) Convert.ToInt32(Math.Round((double) ((location.Y * this.dpiScale.Height) + ((25f * this.dpiScale.Height) - image.Height) / 2f), MidpointRounding.ToEven))));
+        }
+        AppHelper.LogExit();
+    }
+
+    private void HelpPictureBox_Click(object obj, EventArgs eventArgs)
+    {
+        AppHelper.ShowHelp(AppHelper.GetHelpTopic(), this);
+    }
+
+    private void AutoColorsCheckBox_CheckedChanged(object obj, EventArgs eventArgs)
+    {
+        // This also fires when UpdateColorPanels assigns Checked, but only if the value actually
+        // changes.
+        this.settings.DisplayOptions().SetEnabled(this.autoColorsCheckBox.Checked);
+        this.UpdateControlStates();
+        // Turning automatic colours off keeps the current colours as they are. Only turning them
+        // on regenerates them.
+        if (this.settings.DisplayOptions().GetEnabled())
+        {
+            this.settings.DisplayOptions().UpdateDerivedColors();
+            this.settings.SetBorderColor(this.settings.DisplayOptions().GetBackgroundTextColor());
+            this.UpdateColorPanels();
+        }
+    }
+
+    private void UpdateControlStates()
+    {
+        // Manual pickers are available only while automatic colours are off.
+        this.highlightButton.Enabled = !this.settings.DisplayOptions().GetEnabled();
+        this.primaryButton.Enabled = !this.settings.DisplayOptions().GetEnabled();
+        this.secondaryButton.Enabled = !this.settings.DisplayOptions().GetEnabled();
+        this.shadeButton.Enabled = !this.settings.DisplayOptions().GetEnabled();
+        this.activeTextButton.Enabled = !this.settings.DisplayOptions().GetEnabled();
+        this.borderColorButton.Enabled = !this.settings.DisplayOptions().GetEnabled();
+        this.activeTextButton.Enabled = !this.settings.DisplayOptions().GetEnabled();
+        // The base colour can be picked unless the accent checkbox is both enabled and checked.
+        // This reads the checkbox's Enabled from before the next line updates it.
+        this.baseColorButton.Enabled = !this.systemAccentCheckBox.Enabled || !this.systemAccentCheckBox.Checked;
+        // The accent option needs automatic colours and an OS that reports accent support.
+        this.systemAccentCheckBox.Enabled = this.settings.DisplayOptions().GetEnabled() && ThemeColors.IsAccentSupported();
+    }
+
+    private void BorderColorButton_Click(object obj, EventArgs eventArgs)
+    {
+        this.colorDialog.Color = this.settings.BorderColor();
+        if (this.colorDialog.ShowDialog() == DialogResult.OK)
+        {
+            // Border colour and background-text colour are kept equal. Every path that changes one
+            // also sets the other.
+            this.settings.DisplayOptions().SetBackgroundTextColor(this.colorDialog.Color);
+            this.settings.SetBorderColor(this.colorDialog.Color);
+            this.UpdateColorPanels();
+        }
+    }
+
+    private void SystemAccentCheckBox_CheckedChanged(object obj, EventArgs eventArgs)
+    {
+        this.settings.DisplayOptions().SetUseSystemAccent(this.systemAccentCheckBox.Checked);
+        // The system accent is applied only while automatic colours are on. Otherwise the flag is
+        // just stored.
+        if (this.settings.DisplayOptions().GetEnabled())
+        {
+            this.settings.DisplayOptions().ApplySystemAccent();
+            this.UpdateColorPanels();
+        }
+    }
+
+    private void ActiveTextButton_Click(object obj, EventArgs eventArgs)
+    {
+        this.colorDialog.Color = this.settings.DisplayOptions().GetActiveTextColor();
+        if (this.colorDialog.ShowDialog() == DialogResult.OK)
+        {
+            this.settings.DisplayOptions().SetActiveTextColor(this.colorDialog.Color);
+            this.UpdateColorPanels();
+        }
+    }
+}
+
+sealed class InstanceLock
+{
+    // Fields
+    private int resultCode;
+    private string lockPath;
+    private FileStream lockStream;
+    private string statusMessage;
+
+    // Methods
+    public InstanceLock()
+    {
+    }
+
+    private string BuildLockPathPrefix(bool useTempFolder)
+    {
+        AppHelper.LogEnter(ResourceDecoder.GetString(1673232826), false);
+        string prefix = string.Empty;
+        // Hidden mode places the lock in the user's temp folder instead of beside the assembly.
+        if (useTempFolder)
+        {
+            prefix = Path.Combine(Path.GetTempPath(), ResourceDecoder.GetString(1673232751));
+        }
+        else
+        {
+            prefix = Path.Combine(Path.GetDirectoryName(typeof(AppHelper).Assembly.Location), ResourceDecoder.GetString(1673232751));
+        }
+        // The lock name depends on the user identity, so different users on the same folder do not
+        // collide.
+        string identity = Environment.UserDomainName + ResourceDecoder.GetString(1673232737) + Environment.UserName;
+        // The machine name is added only when the domain differs from it. A local account, whose
+        // domain is the machine name, gets it once rather than twice.
+        if (Environment.UserDomainName != Environment.MachineName)
+        {
+            identity = identity + ResourceDecoder.GetString(1673232761) + Environment.MachineName;
+        }
+        var sha = new SHA256Managed();
+        byte[] hash = sha.ComputeHash(Encoding.UTF8.GetBytes(identity));
+        var builder = new StringBuilder();
+        // Only the first four hash bytes are kept, which keeps the file name short while still
+        // separating users.
+        for (int i = 0; (i < hash.Length) && (i < 4); i++)
+        {
+            builder.Append(hash[i].ToString(ResourceDecoder.GetString(1673232753)));
+        }
+        AppHelper.LogExit();
+        return (prefix + builder.ToString() + ResourceDecoder.GetString(1673232648));
+    }
+
+    public string GetLockPath()
+    {
+        return this.lockPath;
+    }
+
+    public void TryAcquire(bool hidden, bool testingFileLock)
+    {
+        AppHelper.LogEnter(ResourceDecoder.GetString(1673232640), false);
+        // Test mode takes no lock and reports -1. The codes are: -5 not allowed, -2 slots
+        // exhausted, -3 open failed, -4 unexpected error.
+        if (testingFileLock)
+        {
+            this.resultCode = -1;
+            this.statusMessage = ResourceDecoder.GetString(1673232693);
+        }
+        else if (!AppHelper.IsLockAllowed())
+        {
+            this.resultCode = -5;
+            this.statusMessage = ResourceDecoder.GetString(1673233115);
+        }
+        else
+        {
+            try
+            {
+                string prefix = this.BuildLockPathPrefix(hidden);
+                int index = 1;
+                int maxIndex = 99;
+                bool acquired = false;
+                bool failed = false;
+                // Walk the numbered lock files from 01 up to 99 and stop at the first one opened.
+                while (!acquired && !failed && (index <= maxIndex))
+                {
+                    try
+                    {
+                        // FileShare.None makes the open exclusive, so a file still held by another
+                        // running instance throws IOException. OpenOrCreate reuses a file left
+                        // behind by an earlier run, as long as nobody holds it.
+                        this.lockStream = new FileStream(prefix + this.FormatIndex(index), FileMode.OpenOrCreate, FileAccess.Read, FileShare.None);
+                        acquired = true;
+                    }
+                    catch (DirectoryNotFoundException exception)
+                    {
+                        failed = true;
+                        this.statusMessage = exception.GetType().Name + ResourceDecoder.GetString(1673233038) + exception.Message;
+                    }
+                    catch (PathTooLongException exception)
+                    {
+                        failed = true;
+                        this.statusMessage = exception.GetType().Name + ResourceDecoder.GetString(1673233038) + exception.Message;
+                    }
+                    catch (IOException)
+                    {
+                        index++;
+                    }
+                    catch (Exception exception)
+                    {
+                        failed = true;
+                        this.statusMessage = exception.GetType().Name + ResourceDecoder.GetString(1673233038) + exception.Message;
+                    }
+                }
+                if (acquired)
+                {
+                    // The result code is the 1-based slot number, so any positive value means the
+                    // lock is held.
+                    this.resultCode = index;
+                    this.lockPath = this.lockStream.Name;
+                }
+                else if (index >= maxIndex)
+                {
+                    this.resultCode = -2;
+                    this.statusMessage = ResourceDecoder.GetString(1673233029);
+                }
+                else if (failed)
+                {
+                    this.resultCode = -3;
+                }
+                else
+                {
+                    this.statusMessage = ResourceDecoder.GetString(1673233062);
+                }
+            }
+            catch (Exception exception)
+            {
+                this.resultCode = -4;
+                this.statusMessage = exception.Message;
+            }
+            // Back off in proportion to the slot taken, so a later instance waits longer. Slot 1
+            // gets no delay, slot 3 waits 600 ms, and slot 10 waits 2000 ms. Negative codes and
+            // slots from 11 up never sleep.
+            if ((this.resultCode > 1) && (this.resultCode < 11))
+            {
+                Thread.Sleep(200 * this.resultCode);
+            }
+        }
+        AppHelper.LogExit();
+    }
+
+    public void Release()
+    {
+        try
+        {
+            if (this.lockStream != null)
+            {
+                // Close first, because the exclusive handle would block the delete. Any failure
+                // here is ignored, so Release can be called more than once.
+                this.lockStream.Close();
+                File.Delete(this.lockPath);
+            }
+        }
+        catch (Exception)
+        {
+        }
+    }
+
+    public int GetResultCode()
+    {
+        return this.resultCode;
+    }
+
+    public string GetIndexedLockPath()
+    {
+        // Returns the two-digit suffix of the slot that was taken.
+        return this.FormatIndex(this.resultCode);
+    }
+
+    private string FormatIndex(int baseNumber)
+    {
+        // Pads to at least two digits: 1 becomes "01" and 99 stays "99". A value of 100 or more is
+        // left unpadded.
+        return baseNumber.ToString().PadLeft(2, '0');
+    }
+
+    public string GetStatusMessage()
+    {
+        return this.statusMessage;
+    }
+}

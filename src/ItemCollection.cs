@@ -1,0 +1,263 @@
+using Microsoft.Win32;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics.CodeAnalysis;
+using System.Media;
+using System.Security;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using System.Web;
+using System.Web.Caching;
+using System.Windows.Forms;
+
+/// <summary>
+/// Keeps the items twice: a list for order and index access, and a dictionary keyed by lower-cased
+/// name for lookup. Names match case-insensitively under the invariant culture.
+/// </summary>
+public sealed class ItemCollection : ICollection<AttributeNode>, IList<AttributeNode> {
+  private Dictionary<string, AttributeNode> nameItemDictionary;
+  private List<AttributeNode> tempList;
+  private DocNode owner;
+
+  /// <summary>
+  /// Gets the specified item. Throws on null.
+  /// </summary>
+  public AttributeNode FindItem(string name) {
+    // The dictionary keeps only the most recent item stored under a name, so with duplicate names
+    // this returns the last one added or inserted.
+    if (name == null) throw new ArgumentNullException(ResourceDecoder.GetString(1673249510));
+
+    if (!nameItemDictionary.ContainsKey(name.ToLowerInvariant())) {
+      return null;
+    }
+
+    return nameItemDictionary[name.ToLowerInvariant()];
+  }
+
+  public void AddWithKey(string name, AttributeNode item) {
+    this.AddItem(item);
+  }
+
+  public int Count { get { return tempList.Count; } }
+
+  public bool IsReadOnly { get { return false; } }
+
+  public AttributeNode this[int index] {
+    get { return tempList[index]; }
+    set { tempList[index] = value; }
+  }
+
+  public void Add(AttributeNode item) {
+    this.AddItem(item);
+  }
+
+  void ICollection<AttributeNode>.Clear() {
+    tempList.Clear();
+  }
+
+  public bool Contains(AttributeNode item) {
+    return tempList.Contains(item);
+  }
+
+  public void CopyTo(AttributeNode[] array, int arrayIndex) {
+    tempList.CopyTo(array, arrayIndex);
+  }
+
+  IEnumerator<AttributeNode> IEnumerable<AttributeNode>.GetEnumerator() {
+    return tempList.GetEnumerator();
+  }
+
+  System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
+    return tempList.GetEnumerator();
+  }
+
+  public int IndexOf(AttributeNode item) {
+    return tempList.IndexOf(item);
+  }
+
+  public void Insert(int index, AttributeNode item) {
+    if (item == null) throw new ArgumentNullException(ResourceDecoder.GetString(1673249531));
+
+    // If the name is already present, the dictionary entry is replaced, but the earlier item stays
+    // in the list.
+    this.nameItemDictionary[item.GetNormalizedName()] = item;
+
+    // The item's back-reference is pointed at the owning node before the item joins the list.
+    item.parentList = this.owner;
+
+    this.tempList.Insert(index, item);
+
+    // Every change made through these methods marks the owner both Modified and NeedsUpdate.
+    this.owner.Modified = true;
+    this.owner.NeedsUpdate = true;
+  }
+
+  bool ICollection<AttributeNode>.Remove(AttributeNode item) {
+    return tempList.Remove(item);
+  }
+
+  public void RemoveAt(int index) {
+    AttributeNode item = tempList[index];
+
+    this.nameItemDictionary.Remove(item.GetNormalizedName());
+    this.tempList.RemoveAt(index);
+    this.owner.Modified = true;
+    this.owner.NeedsUpdate = true;
+  }
+
+  internal ItemCollection(DocNode node) {
+    this.nameItemDictionary = new Dictionary<string, AttributeNode>();
+    this.tempList = new List<AttributeNode>();
+    this.owner = node;
+  }
+
+  public void AddNewItem(string name, string value) {
+    this.CreateAndAdd(name, value);
+  }
+
+  public AttributeNode AddItem(AttributeNode item) {
+    if (item == null) {
+      throw new ArgumentNullException(ResourceDecoder.GetString(1673249520));
+    }
+
+    this.nameItemDictionary[item.GetNormalizedName()] = item;
+    item.parentList = this.owner;
+
+    this.tempList.Add(item);
+    this.owner.Modified = true;
+    this.owner.NeedsUpdate = true;
+    return item;
+  }
+
+  public AttributeNode AddByName(string name) {
+    AttributeNode item = owner.OwnerDocument.CreateAttribute(name);
+    return AddItem(item);
+  }
+
+  public AttributeNode CreateAndAdd(string name, string value) {
+    AttributeNode item = owner.OwnerDocument.CreateAttribute(name, value);
+    return AddItem(item);
+  }
+
+  public bool ContainsName(string name) {
+    // Scans the list linearly rather than the dictionary. A null name throws
+    // NullReferenceException from ToLowerInvariant.
+    for (int loop = 0; loop < tempList.Count; loop++) {
+      if (tempList[loop].GetNormalizedName().Equals(name.ToLowerInvariant())) {
+        return true;
+      }
+    }
+
+    return false;
+  }
+
+  public AttributeNode InsertFirst(AttributeNode item) {
+    Insert(0, item);
+    return item;
+  }
+
+  /// <summary>
+  /// Removes an item.
+  /// </summary>
+  public void RemoveItem(AttributeNode item) {
+    if (item == null) {
+      throw new ArgumentNullException(ResourceDecoder.GetString(1673249437));
+    }
+
+    // Matching is by reference, so a distinct but equal item is not found and
+    // IndexOutOfRangeException is thrown.
+    int idx = IndexOfItem(item);
+    if(idx == -1) {
+      throw new IndexOutOfRangeException();
+    }
+
+    RemoveAt(idx);
+  }
+
+  public void RemoveByName(string name) {
+    if (name == null) { throw new ArgumentNullException(ResourceDecoder.GetString(1673249510)); }
+    string temp = name.ToLowerInvariant();
+    for (int idx = 0; idx < tempList.Count; idx++) { // don't use foreach in case dimensions change during enumeration
+      AttributeNode item = tempList[idx];
+      if (item.GetNormalizedName() == temp) {
+        RemoveAt(idx);
+        // Stepping back one re-checks the slot the next item shifted into, so every item with the
+        // name is removed.
+        idx--;
+      }
+    }
+  }
+
+  /// <summary>
+  /// Clears the items.
+  /// </summary>
+  public void Reset() {
+    this.nameItemDictionary.Clear();
+    this.tempList.Clear();
+    this.owner.Modified = true;
+    this.owner.NeedsUpdate = true;
+  }
+
+  /// <summary>
+  /// Returns the items with the given name.
+  /// </summary>
+  public IEnumerable<AttributeNode> FilterByName(string name) {
+    // Iterator bodies run lazily, so a null name throws only when enumeration begins, not at the
+    // call.
+    name = name.ToLowerInvariant();
+
+    for(int loop = 0; loop < tempList.Count; loop++) {
+      if (!tempList[loop].GetNormalizedName().Equals(name)) { continue; }
+
+      yield return tempList[loop];
+    }
+  }
+
+  /// <summary>
+  /// Detaches every item.
+  /// </summary>
+  public void RefreshAll() {
+    // Items stay in the collection. Only Detach is called on each of them.
+    foreach (AttributeNode item in tempList)
+      item.Detach();
+  }
+
+  /// <summary>
+  /// Clears collection without flagging the owner.
+  /// </summary>
+  internal void ResetSilently() {
+    // Unlike Reset, this leaves the owner's Modified and NeedsUpdate flags untouched.
+    this.nameItemDictionary.Clear();
+    this.tempList.Clear();
+  }
+
+  /// <summary>
+  /// Compares by reference and returns -1 when the item is absent.
+  /// </summary>
+  internal int IndexOfItem(AttributeNode item) {
+    if (item == null) { throw new ArgumentNullException(ResourceDecoder.GetString(1673249437)); }
+
+    for (int loop = 0; loop < tempList.Count; loop++) {
+      if (object.ReferenceEquals(tempList[loop], item)) {
+        return loop;
+      }
+    }
+
+    return -1;
+  }
+
+  internal int IndexOfName(string name) {
+    if (name == null) { throw new ArgumentNullException(ResourceDecoder.GetString(1673249510)); }
+
+    string nameLower = name.ToLowerInvariant();
+    for (int loop = 0; loop < tempList.Count; loop++) {
+      if (tempList[loop].GetNormalizedName() == nameLower) {
+        return loop;
+      }
+    }
+
+    return -1;
+  }
+}

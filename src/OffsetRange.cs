@@ -1,0 +1,200 @@
+using System.Xml;
+
+/// <summary>
+/// Class which holds the position and size of the notifcation window.
+/// </summary>
+sealed class OffsetRange
+{
+    /// <summary>Default position of record not found condition.</summary>
+    private const int RecordNotFound = int.MinValue;
+
+    /// <summary>Vertical position of the notification window.</summary>
+    private int firstMin = RecordNotFound;
+
+    /// <summary>Horizontal position of the notification window.</summary>
+    private int firstMax = RecordNotFound;
+
+    /// <summary>Width of the notification window.</summary>
+    private int secondMin = RecordNotFound;
+
+    /// <summary>Height of the notification window.</summary>
+    private int secondMax = RecordNotFound;
+
+    /// <summary>
+    /// Gets the vertical position of the notification window.
+    /// </summary>
+    /// <returns>The vertical position of the notification window.</returns>
+    public int GetFirstMin()
+    {
+        // Each field stays int.MinValue until set or read from XML; that value means "not
+        // recorded".
+        return this.firstMin;
+    }
+
+    /// <summary>
+    /// Sets the vertical position of the notification window.
+    /// </summary>
+    /// <param name="value">The new vertical position of the notification window.</param>
+    public void SetFirstMin(int value)
+    {
+        this.firstMin = value;
+    }
+
+    /// <summary>
+    /// Gets the horizontal position of the notification window.
+    /// </summary>
+    /// <returns>The horizontal position of the notification window.</returns>
+    public int GetFirstMax()
+    {
+        return this.firstMax;
+    }
+
+    /// <summary>
+    /// Sets the horizontal position of the notification window.
+    /// </summary>
+    /// <param name="value">The new horizontal position of the notification window.</param>
+    public void SetFirstMax(int value)
+    {
+        this.firstMax = value;
+    }
+
+    /// <summary>
+    /// Gets the width of the notification window.
+    /// </summary>
+    /// <returns>The width of the notification window.</returns>
+    public int GetSecondMin()
+    {
+        return this.secondMin;
+    }
+
+    /// <summary>
+    /// Sets the width of the notification window.
+    /// </summary>
+    /// <param name="value">The new width of the notification window.</param>
+    public void SetSecondMin(int value)
+    {
+        this.secondMin = value;
+    }
+
+    /// <summary>
+    /// Gets the height of the notification window.
+    /// </summary>
+    /// <returns>The height of the notification window.</returns>
+    public int GetSecondMax()
+    {
+        return this.secondMax;
+    }
+
+    /// <summary>
+    /// Sets the height of the notification window.
+    /// </summary>
+    /// <param name="value">The new height of the notification window.</param>
+    public void SetSecondMax(int value)
+    {
+        this.secondMax = value;
+    }
+
+    #region Serialization
+
+    /// <summary>
+    /// Serializes the metric information to the given 
+    /// <see cref="XmlTextWriter"></see> node.
+    /// </summary>
+    /// <param name="xmlTextWriter"><see cref="XmlTextWriter"></see>
+    /// node.
+    /// </param>
+    /// <param name="tabCount">The indent to use for the given node.</param>
+    public void WriteXml(XmlTextWriter xmlTextWriter, string tabCount)
+    {
+        // If there are valid size and location then serialize them.
+        bool bLocationValid = (this.firstMax != RecordNotFound) && (this.firstMin != RecordNotFound);
+        // Location and size are tracked separately, so one can be saved without the other.
+        bool bSizeValid = (this.secondMin != RecordNotFound) && (this.secondMax != RecordNotFound);
+
+        // When neither pair is complete nothing is written, not even the outer element, and
+        // ReadXml then leaves every field at the not-recorded marker.
+        if (bLocationValid || bSizeValid)
+        {
+            // Whitespace is written by hand to indent the nested output; tabCount is the caller's
+            // current indent prefix.
+            xmlTextWriter.WriteWhitespace(System.Environment.NewLine + tabCount);
+            xmlTextWriter.WriteStartElement("NotificationWindowMetricsInfo");
+            if (bLocationValid)
+            {
+                xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234391) + tabCount);
+                xmlTextWriter.WriteStartElement("Location");
+                xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234403) + tabCount);
+                // firstMax is written as X and firstMin as Y; ReadXml uses the same mapping, so
+                // the two must change together.
+                xmlTextWriter.WriteElementString("X", this.firstMax.ToString());
+                xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234403) + tabCount);
+                xmlTextWriter.WriteElementString("Y", this.firstMin.ToString());
+                xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234391) + tabCount);
+                xmlTextWriter.WriteEndElement();
+            }
+
+            if (bSizeValid)
+            {
+                xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234391) + tabCount);
+                xmlTextWriter.WriteStartElement("Size");
+                xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234403) + tabCount);
+                xmlTextWriter.WriteElementString("Width", this.secondMin.ToString());
+                xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234403) + tabCount);
+                xmlTextWriter.WriteElementString("Height", this.secondMax.ToString());
+                xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234391) + tabCount);
+                xmlTextWriter.WriteEndElement();
+            }
+
+            xmlTextWriter.WriteWhitespace(System.Environment.NewLine + tabCount);
+            xmlTextWriter.WriteEndElement();
+        }
+    }
+
+    /// <summary>
+    /// Deserializes metric information from the given 
+    /// <see cref="XmlNode"></see>.
+    /// </summary>
+    /// <param name="xmlNode">The <see cref="XmlNode"></see>.</param>
+    public void ReadXml(XmlNode xmlNode)
+    {
+        // Unknown child elements are ignored, so extra settings in the node do not break reading.
+        foreach (XmlNode node in xmlNode.ChildNodes)
+        {
+            // "Location" is matched case-sensitively while "Size" and the inner names ignore case.
+            if (node.Name.Equals("Location"))
+            {
+                foreach (XmlNode childNode in node.ChildNodes)
+                {
+                    if (childNode.Name.Equals("X", System.StringComparison.OrdinalIgnoreCase))
+                    {
+                        // On a parse failure TryParse sets the field to 0, not to the not-recorded
+                        // marker, so a bad value reads back as position 0.
+                        int.TryParse(childNode.InnerText, out this.firstMax);
+                    }
+                    else if (childNode.Name.Equals("Y", System.StringComparison.OrdinalIgnoreCase))
+                    {
+                        int.TryParse(childNode.InnerText, out this.firstMin);
+                    }
+                }
+            }
+            else if (node.Name.Equals("Size", System.StringComparison.OrdinalIgnoreCase))
+            {
+                foreach (XmlNode childNode in node.ChildNodes)
+                {
+                    if (childNode.Name.Equals("Width", System.StringComparison.OrdinalIgnoreCase))
+                    {
+                        // A missing Width or Height element leaves that field at the not-recorded
+                        // marker, and WriteXml then skips the whole size pair.
+                        int.TryParse(childNode.InnerText, out this.secondMin);
+                    }
+                    else if (childNode.Name.Equals("Height", System.StringComparison.OrdinalIgnoreCase))
+                    {
+                        int.TryParse(childNode.InnerText, out this.secondMax);
+                    }
+                }
+            }
+        }
+    }
+
+    #endregion
+}
