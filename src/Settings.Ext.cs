@@ -67,9 +67,9 @@ internal sealed class ThemeColors: ColorSchemeBase
     public void SetSecondaryColor(Color color)      { SecondaryColor = color; SecondaryLinkedColor = color; }
     public Color GetShadeColor()                    { return ShadeColor; }
     public void SetShadeColor(Color color)          { ShadeColor = color; }
-    public Color GetHighlightColor()                { return HighlightColor; }
+    public new Color GetHighlightColor()            { return HighlightColor; }
     public void SetHighlightColor(Color color)      { HighlightColor = color; }
-    public Color GetBackgroundColor()               { return BackgroundColor; }
+    public new Color GetBackgroundColor()           { return BackgroundColor; }
     public void SetBackgroundColor(Color color)     { BackgroundColor = color; }
     public Color GetWarningColor()                  { return WarningColor; }
     public void SetWarningColor(Color color)        { WarningColor = color; }
@@ -83,6 +83,9 @@ internal sealed class ThemeColors: ColorSchemeBase
     public void SetInvalidColor(Color color)        { InvalidColor = color; }
     public Color GetActiveTextColor()               { return ActiveTextColor; }
     public void SetActiveTextColor(Color color)     { ActiveTextColor = color; }
+    public Image GetPrimaryImage(SizeF scale, bool large)   { return CreateSwatch(PrimaryColor, scale); }
+    public Image GetSecondaryImage(SizeF scale, bool large) { return CreateSwatch(SecondaryColor, scale); }
+    public Image GetShadeImage(SizeF scale, bool large)     { return CreateSwatch(ShadeColor, scale); }
     public bool GetEnabled()                        { return _resetAccentColor; }
     public void SetEnabled(bool value)              { _resetAccentColor = value; }
     public bool GetUseSystemAccent()                { return _obtainAccentColorFromWindows; }
@@ -322,6 +325,19 @@ internal sealed class ThemeColors: ColorSchemeBase
     {
         double diff = a + ((b - a) * percent / 100);
         return Math.Min((byte)Math.Round(diff), byte.MaxValue);
+    }
+
+    /// <summary>
+    /// A 12-pixel square of the colour, scaled to the display.
+    /// </summary>
+    static Image CreateSwatch(Color color, SizeF scale)
+    {
+        Bitmap swatch = new Bitmap(Math.Max(1, (int)(12 * scale.Width)), Math.Max(1, (int)(12 * scale.Height)));
+        using (Graphics graphics = Graphics.FromImage(swatch))
+        {
+            graphics.Clear(color);
+        }
+        return swatch;
     }
 
     internal static class ThemeDefaults

@@ -5,22 +5,22 @@ internal sealed class WhiteScheme : ColorSchemeBase
 {
 	internal WhiteScheme()
 	{
-		this.gu = Color.FromArgb(240, 240, 240);
+		this.PrimaryColor = Color.FromArgb(240, 240, 240);
 		// Color is a struct, so an alias copies the value already assigned; keep each source
 		// assignment above its aliases.
-		this.gv = this.gu;
-		this.gw = Color.FromArgb(250, 130, 50);
-		this.gx = Color.FromArgb(224, 62, 0);
-		this.gy = this.gu;
-		this.gz = this.gw;
-		this.hb = Color.FromArgb(96, 96, 96);
-		this.hi = this.hb;
-		this.ha = Color.FromArgb(230, 230, 230);
-		this.hc = this.hb;
-		this.hd = Color.FromArgb(96, 96, 96);
-		this.he = Color.FromArgb(0, 0, 0);
-		this.hf = Color.FromArgb(220, 220, 220);
-		this.hg = Color.Green;
-		this.hh = Color.Red;
+		this.HighlightColor = this.PrimaryColor;
+		this.SecondaryColor = Color.FromArgb(250, 130, 50);
+		this.ShadeColor = Color.FromArgb(224, 62, 0);
+		this.PrimaryLinkedColor = this.PrimaryColor;
+		this.SecondaryLinkedColor = this.SecondaryColor;
+		this.ActiveTextColor = Color.FromArgb(96, 96, 96);
+		this.BackgroundColor = this.ActiveTextColor;
+		this.BaseColor = Color.FromArgb(230, 230, 230);
+		this.BorderTextColor = this.ActiveTextColor;
+		this.WarningColor = Color.FromArgb(96, 96, 96);
+		this.BackgroundTextColor = Color.FromArgb(0, 0, 0);
+		this.DangerColor = Color.FromArgb(220, 220, 220);
+		this.SuccessColor = Color.Green;
+		this.InvalidColor = Color.Red;
 	}
 }

@@ -8,31 +8,31 @@ internal sealed class WindowsScheme : ColorSchemeBase
 {
 	public WindowsScheme()
 	{
-		// Copies hb before hk() sets it, so hd keeps the earlier hb rather than WindowText.
-		this.hd = this.hb;
-		this.he = Color.Red;
-		this.hf = SystemColors.Window;
-		this.hg = Color.Green;
-		this.hh = Color.Red;
-		hk();
+		// Copies ActiveTextColor before ApplyScheme() sets it, so WarningColor keeps the earlier ActiveTextColor rather than WindowText.
+		this.WarningColor = this.ActiveTextColor;
+		this.BackgroundTextColor = Color.Red;
+		this.DangerColor = SystemColors.Window;
+		this.SuccessColor = Color.Green;
+		this.InvalidColor = Color.Red;
+		ApplyScheme();
 	}
 
 	/// <summary>
-	/// Re-reads system colours on each call; hd, he, hf, hg and hh are set only in the constructor
+	/// Re-reads system colours on each call; WarningColor, BackgroundTextColor, DangerColor, SuccessColor and InvalidColor are set only in the constructor
 	/// and stay unchanged.
 	/// </summary>
-	public override void hk()
+	public override void ApplyScheme()
 	{
 		ProfessionalColorTable professionalColorTable = new ProfessionalColorTable();
-		this.gu = SystemColors.Window;
-		this.gv = SystemColors.Control;
-		this.gw = professionalColorTable.ButtonCheckedHighlight;
-		this.gx = professionalColorTable.ButtonPressedHighlight;
-		this.gy = Color.FromKnownColor(KnownColor.ControlDark);
-		this.gz = professionalColorTable.ButtonCheckedHighlightBorder;
-		this.ha = SystemColors.Control;
-		this.hb = SystemColors.WindowText;
-		this.hi = SystemColors.WindowText;
-		this.hc = this.hb;
+		this.PrimaryColor = SystemColors.Window;
+		this.HighlightColor = SystemColors.Control;
+		this.SecondaryColor = professionalColorTable.ButtonCheckedHighlight;
+		this.ShadeColor = professionalColorTable.ButtonPressedHighlight;
+		this.PrimaryLinkedColor = Color.FromKnownColor(KnownColor.ControlDark);
+		this.SecondaryLinkedColor = professionalColorTable.ButtonCheckedHighlightBorder;
+		this.BaseColor = SystemColors.Control;
+		this.ActiveTextColor = SystemColors.WindowText;
+		this.BackgroundColor = SystemColors.WindowText;
+		this.BorderTextColor = this.ActiveTextColor;
 	}
 }
