@@ -1,7 +1,11 @@
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Net;
+using System.Net.Cache;
+using System.Reflection;
 using System.Windows.Forms;
 
 /// <summary>
@@ -13,6 +17,8 @@ internal static class AppHelper
 	private static int backgroundUpdateTimerIntervalMilliseconds = 60000;
 	private static int singleItemAlertTimerIntervalMilliseconds = 5000;
 	private static int threadExceptionDisplaySeconds = 10;
+	private static readonly InstanceLock instanceLock = new InstanceLock();
+	private static int traceDepth;
 
 	public static string ColorToIntValueString(Color color)
 	{
@@ -30,14 +36,6 @@ internal static class AppHelper
 	public static string GetAppVersion()
 	{
 		return typeof(AppHelper).Assembly.GetName().Version.ToString();
-	}
-
-	/// <summary>
-	/// The program's folder under the user's application data, where its files are kept.
-	/// </summary>
-	public static string GetDefaultBasePath()
-	{
-		return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Ticker");
 	}
 
 	/// <summary>
@@ -92,5 +90,168 @@ internal static class AppHelper
 		{
 			Trace.Flush();
 		}
+	}
+
+	/// <summary>
+	/// Traces the start of a method; LogExit closes it.
+	/// </summary>
+	public static void LogEnter(string name, bool force)
+	{
+		Log(new string(' ', 2 * traceDepth) + "> " + name, force);
+		traceDepth++;
+	}
+
+	public static void LogExit()
+	{
+		traceDepth = Math.Max(0, traceDepth - 1);
+		Log(new string(' ', 2 * traceDepth) + "<", false);
+	}
+
+	/// <summary>
+	/// The lock this run of the program holds; the start acquires it and releases it at exit.
+	/// </summary>
+	public static InstanceLock GetInstanceLock()
+	{
+		return instanceLock;
+	}
+
+	public static bool IsLockAllowed()
+	{
+		return true;
+	}
+
+	/// <summary>
+	/// The registration check that gates some options. Nothing here registers the program, so it
+	/// always answers false.
+	/// </summary>
+	public static bool IsRegistered()
+	{
+		return false;
+	}
+
+	/// <summary>
+	/// This program is the standard edition.
+	/// </summary>
+	public static bool IsAlternateEdition()
+	{
+		return false;
+	}
+
+	public static Assembly GetAssembly()
+	{
+		return typeof(AppHelper).Assembly;
+	}
+
+	public static string GetProductName()
+	{
+		return GetAssembly().GetCustomAttribute<AssemblyProductAttribute>().Product;
+	}
+
+	public static string GetCopyright()
+	{
+		return GetAssembly().GetCustomAttribute<AssemblyCopyrightAttribute>().Copyright;
+	}
+
+	public static string GetWebsiteUrl()     { return ConfigurationManager.AppSettings["WebsiteUrl"]; }
+	public static string GetProductUrl()     { return ConfigurationManager.AppSettings["ProductUrl"]; }
+	public static string GetInfoUrl()        { return ConfigurationManager.AppSettings["InfoUrl"]; }
+	public static string GetActionUrl()      { return ConfigurationManager.AppSettings["DownloadUrl"]; }
+	public static string GetUpdateCheckUrl() { return ConfigurationManager.AppSettings["UpdateCheckUrl"]; }
+	public static string GetHelpUrl()        { return ConfigurationManager.AppSettings["HelpUrl"]; }
+	public static string GetHelpTopic()      { return ConfigurationManager.AppSettings["HelpTopic"]; }
+
+	/// <summary>
+	/// Opens the link in the user's browser; a failure is shown to the user.
+	/// </summary>
+	public static void OpenLink(string url, IWin32Window owner)
+	{
+		try
+		{
+			Process.Start(url);
+		}
+		catch (Exception exception)
+		{
+			MessageBox.Show(owner, exception.Message, GetProductName(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+		}
+	}
+
+	public static void ShowHelp(string topic, IWin32Window owner)
+	{
+		OpenLink(GetHelpUrl() + topic, owner);
+	}
+
+	public static Cursor GetHandCursor() { return Cursors.Hand; }
+	public static Cursor GetHelpCursor() { return Cursors.Help; }
+
+	/// <summary>
+	/// The default font of the ticker and its previews.
+	/// </summary>
+	public static string GetFontName()
+	{
+		return Control.DefaultFont.Name;
+	}
+
+	public static Font CreateFont(string name, float size)
+	{
+		return new Font(name, size);
+	}
+
+	public static int GetSplashDuration()         { return 3000; }
+	public static int GetSplashWidth()            { return 425; }
+	public static int GetSplashHeight()           { return 320; }
+	public static int GetSplashHeightWithButton() { return 350; }
+
+	/// <summary>
+	/// How long a sound preview in the options may play, in milliseconds.
+	/// </summary>
+	public static int GetSoundTimerInterval()
+	{
+		return 10000;
+	}
+
+	public static Environment.SpecialFolder GetProgramFolder()
+	{
+		return Environment.SpecialFolder.ApplicationData;
+	}
+
+	/// <summary>
+	/// The program's own folder under the given system folder.
+	/// </summary>
+	public static string GetFolderPath(Environment.SpecialFolder folder)
+	{
+		return Path.Combine(Environment.GetFolderPath(folder), "Ticker");
+	}
+
+	/// <summary>
+	/// The settings file's name; a run started with the system keeps its own file.
+	/// </summary>
+	public static string GetSettingsFileName(bool startWithWindows)
+	{
+		return startWithWindows ? "settings-startup.xml" : "settings.xml";
+	}
+
+	/// <summary>
+	/// Creates the folder the path lies in when it is missing, and returns the path.
+	/// </summary>
+	public static string Ensured(string path)
+	{
+		Directory.CreateDirectory(Path.GetDirectoryName(path));
+		return path;
+	}
+
+	/// <summary>
+	/// Builds a web request with the credential given; the flags bypass the cache and pick the
+	/// system proxy.
+	/// </summary>
+	public static WebRequest CreateWebRequest(string url, NetworkCredential credential, bool bypassCache, bool useProxy, bool useProxyAddress)
+	{
+		WebRequest request = WebRequest.Create(url);
+		request.Credentials = credential;
+		if (bypassCache)
+		{
+			request.CachePolicy = new RequestCachePolicy(RequestCacheLevel.BypassCache);
+		}
+		request.Proxy = (useProxy || useProxyAddress) ? WebRequest.GetSystemWebProxy() : null;
+		return request;
 	}
 }

@@ -12,7 +12,7 @@ internal sealed class BookmarkListForm : BaseForm
 	public BookmarkListForm(bool wcs, bool ddf, TickerSettings config, RecentList recordBank)
 		: base(wcs, ddf)
 	{
-		AppHelper.DebugEnter("FormRecordings.Constructor", false);
+		AppHelper.LogEnter("FormRecordings.Constructor", false);
 
 		InitializeComponent();
 
@@ -57,7 +57,7 @@ internal sealed class BookmarkListForm : BaseForm
 		// This must run after Populate so the buttons match the initial selection.
 		SetState();
 
-		AppHelper.DebugExit();
+		AppHelper.LogExit();
 	}
 
 	protected override void Dispose(bool disposing)
@@ -103,46 +103,46 @@ internal sealed class BookmarkListForm : BaseForm
 		buttonOpenRemove = new System.Windows.Forms.Button();
 		buttonCopyUrl = new System.Windows.Forms.Button();
 		buttonDelete = new System.Windows.Forms.Button();
-		atuPanelBase.SuspendLayout();
-		atuPanelClient.SuspendLayout();
-		((System.ComponentModel.ISupportInitialize)(this.pictureBoxClose)).BeginInit();
+		tabControl.SuspendLayout();
+		tabPage.SuspendLayout();
+		((System.ComponentModel.ISupportInitialize)(this.helpPictureBox)).BeginInit();
 		this.SuspendLayout();
 		// 
-		// atuButtonAccept
+		// okButton
 		// 
-		this.atuButtonAccept.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-		this.atuButtonAccept.Location = new System.Drawing.Point(519, 331);
-		this.atuButtonAccept.Size = new System.Drawing.Size(75, 23);
-		this.atuButtonAccept.Visible = false;
+		this.okButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+		this.okButton.Location = new System.Drawing.Point(519, 331);
+		this.okButton.Size = new System.Drawing.Size(75, 23);
+		this.okButton.Visible = false;
 		// 
-		// atuButtonCancel
+		// cancelButton
 		// 
-		this.atuButtonCancel.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-		this.atuButtonCancel.Location = new System.Drawing.Point(600, 331);
-		this.atuButtonCancel.Size = new System.Drawing.Size(75, 23);
-		this.atuButtonCancel.Text = "Close";
+		this.cancelButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+		this.cancelButton.Location = new System.Drawing.Point(600, 331);
+		this.cancelButton.Size = new System.Drawing.Size(75, 23);
+		this.cancelButton.Text = "Close";
 		// 
-		// atuPanelBase
+		// tabControl
 		// 
-		this.atuPanelBase.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-		this.atuPanelBase.Size = new System.Drawing.Size(667, 317);
+		this.tabControl.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+		this.tabControl.Size = new System.Drawing.Size(667, 317);
 		// 
-		// atuPanelClient
+		// tabPage
 		// 
-		this.atuPanelClient.Controls.Add(buttonCopyUrl);
-		this.atuPanelClient.Controls.Add(buttonDelete);
-		this.atuPanelClient.Controls.Add(buttonOpenRemove);
-		this.atuPanelClient.Controls.Add(buttonOpen);
-		this.atuPanelClient.Controls.Add(listView1);
-		this.atuPanelClient.Size = new System.Drawing.Size(659, 291);
-		this.atuPanelClient.Text = "Recording Log";
+		this.tabPage.Controls.Add(buttonCopyUrl);
+		this.tabPage.Controls.Add(buttonDelete);
+		this.tabPage.Controls.Add(buttonOpenRemove);
+		this.tabPage.Controls.Add(buttonOpen);
+		this.tabPage.Controls.Add(listView1);
+		this.tabPage.Size = new System.Drawing.Size(659, 291);
+		this.tabPage.Text = "Recording Log";
 		// 
-		// pictureBoxClose
+		// helpPictureBox
 		// 
-		this.pictureBoxClose.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-		this.pictureBoxClose.Location = new System.Drawing.Point(655, 6);
-		this.toolTip.SetToolTip(this.pictureBoxClose, "Help");
-		this.pictureBoxClose.Click += new System.EventHandler(pictureBoxClose_Click);
+		this.helpPictureBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+		this.helpPictureBox.Location = new System.Drawing.Point(655, 6);
+		this.toolTip.SetToolTip(this.helpPictureBox, "Help");
+		this.helpPictureBox.Click += new System.EventHandler(pictureBoxClose_Click);
 		// 
 		// listView1
 		// 
@@ -237,16 +237,16 @@ internal sealed class BookmarkListForm : BaseForm
 		// 
 		// BookmarkListForm
 		// 
-		this.AcceptButton = atuButtonCancel;
+		this.AcceptButton = cancelButton;
 		this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 		this.ClientSize = new System.Drawing.Size(683, 362);
 		this.MinimumSize = new System.Drawing.Size(300, 300);
 		this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 		this.LocationChanged += new System.EventHandler(FormRecordings_LocationChanged);
 		this.SizeChanged += new System.EventHandler(FormRecordings_SizeChanged);
-		this.atuPanelBase.ResumeLayout(false);
-		this.atuPanelClient.ResumeLayout(false);
-		((System.ComponentModel.ISupportInitialize)(this.pictureBoxClose)).EndInit();
+		this.tabControl.ResumeLayout(false);
+		this.tabPage.ResumeLayout(false);
+		((System.ComponentModel.ISupportInitialize)(this.helpPictureBox)).EndInit();
 		this.ResumeLayout(false);
 
 	}
@@ -257,7 +257,7 @@ internal sealed class BookmarkListForm : BaseForm
 
 	private void Populate()
 	{
-		AppHelper.DebugEnter("FormRecordings.Populate", false);
+		AppHelper.LogEnter("FormRecordings.Populate", false);
 		{
 			// The list is rebuilt from scratch, so the scroll position and selection are captured
 			// first and restored afterwards.
@@ -308,12 +308,12 @@ internal sealed class BookmarkListForm : BaseForm
 			if (topIndex > 0 && this.listView1.Items.Count > 0)
 				this.listView1.TopItem = listView1.Items[Math.Min(listView1.Items.Count - 1, topIndex)];
 		}
-		AppHelper.DebugExit();
+		AppHelper.LogExit();
 	}
 
 	private void OpenSelected()
 	{
-		AppHelper.DebugEnter("FormRecordings.buttonOpen_Click", false);
+		AppHelper.LogEnter("FormRecordings.buttonOpen_Click", false);
 		{
 			Cursor oldCursor = this.Cursor;
 			this.Cursor = Cursors.WaitCursor;
@@ -327,7 +327,7 @@ internal sealed class BookmarkListForm : BaseForm
 					{
 						try
 						{
-							AppHelper.OpenURL(result.GetPath(), this);
+							AppHelper.OpenLink(result.GetPath(), this);
 							// A successful open marks the entry as pinned. A failure is reported
 							// per entry and the loop goes on with the rest.
 							result.SetIsPinned(true);
@@ -352,7 +352,7 @@ internal sealed class BookmarkListForm : BaseForm
 				this.Cursor = oldCursor;
 			}
 		}
-		AppHelper.DebugExit();
+		AppHelper.LogExit();
 	}
 
 	private void buttonOpen_Click(object sender, EventArgs e)
@@ -362,7 +362,7 @@ internal sealed class BookmarkListForm : BaseForm
 
 	private void buttonOpenRemove_Click(object sender, EventArgs e)
 	{
-		AppHelper.DebugEnter("FormRecordings.buttonOpenRemove_Click", false);
+		AppHelper.LogEnter("FormRecordings.buttonOpenRemove_Click", false);
 		{
 			Cursor oldCursor = this.Cursor;
 			this.Cursor = Cursors.WaitCursor;
@@ -378,7 +378,7 @@ internal sealed class BookmarkListForm : BaseForm
 						{
 							try
 							{
-								AppHelper.OpenURL(result.GetPath(), this);
+								AppHelper.OpenLink(result.GetPath(), this);
 								// An entry is removed only after its link opened, so a failed open
 								// keeps it in the list.
 								recordBank.Remove(result);
@@ -409,12 +409,12 @@ internal sealed class BookmarkListForm : BaseForm
 				this.Cursor = oldCursor;
 			}
 		}
-		AppHelper.DebugExit();
+		AppHelper.LogExit();
 	}
 
 	private void buttonDelete_Click(object sender, EventArgs e)
 	{
-		AppHelper.DebugEnter("FormRecordings.buttonDelete_Click", false);
+		AppHelper.LogEnter("FormRecordings.buttonDelete_Click", false);
 		{
 			Cursor oldCursor = this.Cursor;
 			this.Cursor = Cursors.WaitCursor;
@@ -445,12 +445,12 @@ internal sealed class BookmarkListForm : BaseForm
 				this.Cursor = oldCursor;
 			}
 		}
-		AppHelper.DebugExit();
+		AppHelper.LogExit();
 	}
 
 	private void buttonCopyUrl_Click(object sender, EventArgs e)
 	{
-		AppHelper.DebugEnter("FormRecordings.buttonCopyUrl_Click", false);
+		AppHelper.LogEnter("FormRecordings.buttonCopyUrl_Click", false);
 		{
 			// Copying needs exactly one selected entry with a non-empty path. Otherwise it does
 			// nothing and shows no message.
@@ -464,12 +464,12 @@ internal sealed class BookmarkListForm : BaseForm
 				}
 			}
 		}
-		AppHelper.DebugExit();
+		AppHelper.LogExit();
 	}
 
 	private void SetState()
 	{
-		AppHelper.DebugEnter("FormRecordings.SetState", false);
+		AppHelper.LogEnter("FormRecordings.SetState", false);
 		{
 			if (listView1.SelectedItems.Count == 0)
 			{
@@ -493,7 +493,7 @@ internal sealed class BookmarkListForm : BaseForm
 				buttonOpenRemove.Enabled = allowDelete;
 			}
         }
-		AppHelper.DebugExit();
+		AppHelper.LogExit();
 	}
 
 	private void listView1_SelectedIndexChanged(object sender, EventArgs e)
@@ -530,7 +530,7 @@ internal sealed class BookmarkListForm : BaseForm
 
 	private void pictureBoxClose_Click(object sender, EventArgs e)
 	{
-		AppHelper.OpenURL(AppHelper.GetHelpUrl(), this);
+		AppHelper.OpenLink(AppHelper.GetHelpUrl(), this);
 	}
 	#endregion
 }

@@ -108,61 +108,61 @@ internal sealed class FeedListForm : BaseForm
         this.btnRestoreFromBackup = new System.Windows.Forms.Button();
         this.labelSave = new System.Windows.Forms.Label();
         this.labelLoad = new System.Windows.Forms.Label();
-        this.tabStrip.SuspendLayout();
-        this.tabPageFeeds.SuspendLayout();
-        ((System.ComponentModel.ISupportInitialize)(this.picHelp)).BeginInit();
+        this.tabControl.SuspendLayout();
+        this.tabPage.SuspendLayout();
+        ((System.ComponentModel.ISupportInitialize)(this.helpPictureBox)).BeginInit();
         this.contextMenuStrip1.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)(this.picFeedSources)).BeginInit();
         this.contextMenuStrip2.SuspendLayout();
         this.tabPageMaintenance.SuspendLayout();
         this.SuspendLayout();
         // 
-        // btnOK
+        // okButton
         // 
-        this.btnOK.Font = new System.Drawing.Font(ResourceDecoder.GetString(1673241853), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-        this.btnOK.Location = new System.Drawing.Point(228, 334);
-        this.btnOK.Size = new System.Drawing.Size(75, 23);
-        this.btnOK.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+        this.okButton.Font = new System.Drawing.Font(ResourceDecoder.GetString(1673241853), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.okButton.Location = new System.Drawing.Point(228, 334);
+        this.okButton.Size = new System.Drawing.Size(75, 23);
+        this.okButton.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
         // 
-        // btnCancel
+        // cancelButton
         // 
-        this.btnCancel.Font = new System.Drawing.Font(ResourceDecoder.GetString(1673241853), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-        this.btnCancel.Location = new System.Drawing.Point(309, 334);
-        this.btnCancel.Size = new System.Drawing.Size(75, 23);
-        this.btnCancel.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+        this.cancelButton.Font = new System.Drawing.Font(ResourceDecoder.GetString(1673241853), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.cancelButton.Location = new System.Drawing.Point(309, 334);
+        this.cancelButton.Size = new System.Drawing.Size(75, 23);
+        this.cancelButton.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
         // 
-        // tabStrip
+        // tabControl
         // 
-        this.tabStrip.Controls.Add(this.tabPageMaintenance);
-        this.tabStrip.Font = new System.Drawing.Font(ResourceDecoder.GetString(1673241853), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-        this.tabStrip.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-        this.tabStrip.Size = new System.Drawing.Size(376, 320);
-        this.tabStrip.SelectedIndexChanged += new System.EventHandler(this.tabStrip_SelectedIndexChanged);
-        this.tabStrip.Controls.SetChildIndex(this.tabPageMaintenance, 0);
-        this.tabStrip.Controls.SetChildIndex(this.tabPageFeeds, 0);
+        this.tabControl.Controls.Add(this.tabPageMaintenance);
+        this.tabControl.Font = new System.Drawing.Font(ResourceDecoder.GetString(1673241853), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.tabControl.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+        this.tabControl.Size = new System.Drawing.Size(376, 320);
+        this.tabControl.SelectedIndexChanged += new System.EventHandler(this.tabStrip_SelectedIndexChanged);
+        this.tabControl.Controls.SetChildIndex(this.tabPageMaintenance, 0);
+        this.tabControl.Controls.SetChildIndex(this.tabPage, 0);
         // 
-        // tabPageFeeds
+        // tabPage
         // 
-        this.tabPageFeeds.Controls.Add(this.btnSort);
-        this.tabPageFeeds.Controls.Add(this.btnShowInBrowser);
-        this.tabPageFeeds.Controls.Add(this.btnDelete);
-        this.tabPageFeeds.Controls.Add(this.btnDown);
-        this.tabPageFeeds.Controls.Add(this.btnUp);
-        this.tabPageFeeds.Controls.Add(this.lblUrl);
-        this.tabPageFeeds.Controls.Add(this.txtFeedUrl);
-        this.tabPageFeeds.Controls.Add(this.btnTest);
-        this.tabPageFeeds.Controls.Add(this.chklstFeeds);
-        this.tabPageFeeds.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-        this.tabPageFeeds.Padding = new System.Windows.Forms.Padding(4, 5, 4, 5);
-        this.tabPageFeeds.Size = new System.Drawing.Size(368, 294);
-        this.tabPageFeeds.Text = ResourceDecoder.GetString(1673246189);
+        this.tabPage.Controls.Add(this.btnSort);
+        this.tabPage.Controls.Add(this.btnShowInBrowser);
+        this.tabPage.Controls.Add(this.btnDelete);
+        this.tabPage.Controls.Add(this.btnDown);
+        this.tabPage.Controls.Add(this.btnUp);
+        this.tabPage.Controls.Add(this.lblUrl);
+        this.tabPage.Controls.Add(this.txtFeedUrl);
+        this.tabPage.Controls.Add(this.btnTest);
+        this.tabPage.Controls.Add(this.chklstFeeds);
+        this.tabPage.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+        this.tabPage.Padding = new System.Windows.Forms.Padding(4, 5, 4, 5);
+        this.tabPage.Size = new System.Drawing.Size(368, 294);
+        this.tabPage.Text = ResourceDecoder.GetString(1673246189);
         // 
-        // picHelp
+        // helpPictureBox
         // 
-        this.picHelp.Font = new System.Drawing.Font(ResourceDecoder.GetString(1673241853), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-        this.picHelp.Location = new System.Drawing.Point(364, 6);
-        this.toolTip1.SetToolTip(this.picHelp, ResourceDecoder.GetString(1673241732));
-        this.picHelp.Click += new System.EventHandler(this.picHelp_Click);
+        this.helpPictureBox.Font = new System.Drawing.Font(ResourceDecoder.GetString(1673241853), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.helpPictureBox.Location = new System.Drawing.Point(364, 6);
+        this.toolTip.SetToolTip(this.helpPictureBox, ResourceDecoder.GetString(1673241732));
+        this.helpPictureBox.Click += new System.EventHandler(this.picHelp_Click);
         // 
         // btnShowInBrowser
         // 
@@ -171,7 +171,7 @@ internal sealed class FeedListForm : BaseForm
         this.btnShowInBrowser.Size = new System.Drawing.Size(75, 23);
         this.btnShowInBrowser.TabIndex = 6;
         this.btnShowInBrowser.Text = ResourceDecoder.GetString(1673246733);
-        this.toolTip1.SetToolTip(this.btnShowInBrowser, ResourceDecoder.GetString(1673246750));
+        this.toolTip.SetToolTip(this.btnShowInBrowser, ResourceDecoder.GetString(1673246750));
         this.btnShowInBrowser.UseVisualStyleBackColor = true;
         this.btnShowInBrowser.Click += new System.EventHandler(this.btnShowInBrowser_Click);
         // 
@@ -182,7 +182,7 @@ internal sealed class FeedListForm : BaseForm
         this.btnDelete.Size = new System.Drawing.Size(75, 23);
         this.btnDelete.TabIndex = 5;
         this.btnDelete.Text = ResourceDecoder.GetString(1673247168);
-        this.toolTip1.SetToolTip(this.btnDelete, ResourceDecoder.GetString(1673247186));
+        this.toolTip.SetToolTip(this.btnDelete, ResourceDecoder.GetString(1673247186));
         this.btnDelete.UseVisualStyleBackColor = true;
         this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
         // 
@@ -193,7 +193,7 @@ internal sealed class FeedListForm : BaseForm
         this.btnDown.Size = new System.Drawing.Size(75, 23);
         this.btnDown.TabIndex = 3;
         this.btnDown.Text = ResourceDecoder.GetString(1673247109);
-        this.toolTip1.SetToolTip(this.btnDown, ResourceDecoder.GetString(1673247124));
+        this.toolTip.SetToolTip(this.btnDown, ResourceDecoder.GetString(1673247124));
         this.btnDown.UseVisualStyleBackColor = true;
         this.btnDown.Click += new System.EventHandler(this.btnDown_Click);
         // 
@@ -204,7 +204,7 @@ internal sealed class FeedListForm : BaseForm
         this.btnUp.Size = new System.Drawing.Size(75, 23);
         this.btnUp.TabIndex = 2;
         this.btnUp.Text = ResourceDecoder.GetString(1673247049);
-        this.toolTip1.SetToolTip(this.btnUp, ResourceDecoder.GetString(1673247066));
+        this.toolTip.SetToolTip(this.btnUp, ResourceDecoder.GetString(1673247066));
         this.btnUp.UseVisualStyleBackColor = true;
         this.btnUp.Click += new System.EventHandler(this.btnUp_Click);
         // 
@@ -241,7 +241,7 @@ internal sealed class FeedListForm : BaseForm
         this.btnTest.Size = new System.Drawing.Size(75, 23);
         this.btnTest.TabIndex = 11;
         this.btnTest.Text = ResourceDecoder.GetString(1673246999);
-        this.toolTip1.SetToolTip(this.btnTest, ResourceDecoder.GetString(1673247020));
+        this.toolTip.SetToolTip(this.btnTest, ResourceDecoder.GetString(1673247020));
         this.btnTest.UseVisualStyleBackColor = true;
         this.btnTest.Click += new System.EventHandler(this.btnTest_Click);
         // 
@@ -255,7 +255,7 @@ internal sealed class FeedListForm : BaseForm
         this.chklstFeeds.ScrollAlwaysVisible = true;
         this.chklstFeeds.Size = new System.Drawing.Size(273, 244);
         this.chklstFeeds.TabIndex = 1;
-        this.toolTip1.SetToolTip(this.chklstFeeds, ResourceDecoder.GetString(1673247429));
+        this.toolTip.SetToolTip(this.chklstFeeds, ResourceDecoder.GetString(1673247429));
         this.chklstFeeds.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.chklstFeeds_ItemCheck);
         this.chklstFeeds.SelectedIndexChanged += new System.EventHandler(this.chklstFeeds_SelectedIndexChanged);
         this.chklstFeeds.MouseDown += new System.Windows.Forms.MouseEventHandler(this.chklstFeeds_MouseDown);
@@ -339,7 +339,7 @@ internal sealed class FeedListForm : BaseForm
         this.picFeedSources.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
         this.picFeedSources.TabIndex = 104;
         this.picFeedSources.TabStop = false;
-        this.toolTip1.SetToolTip(this.picFeedSources, ResourceDecoder.GetString(1673247626));
+        this.toolTip.SetToolTip(this.picFeedSources, ResourceDecoder.GetString(1673247626));
         this.picFeedSources.Click += new System.EventHandler(this.picFeedSources_Click);
         // 
         // contextMenuStrip2
@@ -448,15 +448,15 @@ internal sealed class FeedListForm : BaseForm
         this.Controls.Add(this.picFeedSources);
         this.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
         this.MinimumSize = new System.Drawing.Size(258, 365);
-        this.Controls.SetChildIndex(this.tabStrip, 0);
-        this.Controls.SetChildIndex(this.btnCancel, 0);
-        this.Controls.SetChildIndex(this.btnOK, 0);
-        this.Controls.SetChildIndex(this.picHelp, 0);
+        this.Controls.SetChildIndex(this.tabControl, 0);
+        this.Controls.SetChildIndex(this.cancelButton, 0);
+        this.Controls.SetChildIndex(this.okButton, 0);
+        this.Controls.SetChildIndex(this.helpPictureBox, 0);
         this.Controls.SetChildIndex(this.picFeedSources, 0);
-        this.tabStrip.ResumeLayout(false);
-        this.tabPageFeeds.ResumeLayout(false);
-        this.tabPageFeeds.PerformLayout();
-        ((System.ComponentModel.ISupportInitialize)(this.picHelp)).EndInit();
+        this.tabControl.ResumeLayout(false);
+        this.tabPage.ResumeLayout(false);
+        this.tabPage.PerformLayout();
+        ((System.ComponentModel.ISupportInitialize)(this.helpPictureBox)).EndInit();
         this.contextMenuStrip1.ResumeLayout(false);
         ((System.ComponentModel.ISupportInitialize)(this.picFeedSources)).EndInit();
         this.contextMenuStrip2.ResumeLayout(false);
@@ -561,7 +561,7 @@ internal sealed class FeedListForm : BaseForm
 
     private void Test()
     {
-        AppHelper.ShowNotice(ResourceDecoder.GetString(1673233549), false);
+        AppHelper.LogEnter(ResourceDecoder.GetString(1673233549), false);
 
         Cursor previousCursor = Cursor;
         try
@@ -741,7 +741,7 @@ internal sealed class FeedListForm : BaseForm
             Cursor = previousCursor;
         }
 
-        AppHelper.Idle();
+        AppHelper.LogExit();
     }
 
     private void txtFeedUrl_TextChanged(object sender, EventArgs e)
@@ -818,7 +818,7 @@ internal sealed class FeedListForm : BaseForm
     {
         if (_list[chklstFeeds.SelectedIndex] is NewsFeed)
         {
-            AppHelper.Navigate(((NewsFeed)_list[chklstFeeds.SelectedIndex]).GetFeedUrl(), this);
+            AppHelper.OpenLink(((NewsFeed)_list[chklstFeeds.SelectedIndex]).GetFeedUrl(), this);
         }
     }
 
@@ -842,7 +842,7 @@ internal sealed class FeedListForm : BaseForm
 
     private void picHelp_Click(object sender, EventArgs e)
     {
-        AppHelper.Navigate(AppHelper.GetWebHomepageUrl(), this);
+        AppHelper.OpenLink(AppHelper.GetWebHomepageUrl(), this);
     }
 
     private void btnLoad_Click(object sender, EventArgs e)
@@ -1159,7 +1159,7 @@ internal sealed class FeedListForm : BaseForm
 
     private void tabStrip_SelectedIndexChanged(object sender, EventArgs e)
     {
-        if (tabStrip.SelectedTab == tabPageMaintenance)
+        if (tabControl.SelectedTab == tabPageMaintenance)
         {
             Cursor previousCursor = Cursor;
             try

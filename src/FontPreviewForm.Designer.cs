@@ -34,46 +34,46 @@ internal sealed partial class FontPreviewForm : BaseForm
 		sampleGroupBox = new GroupBox();
 		defaultButton = new Button();
 		errorProvider = new ErrorProvider(components);
-		containerBox.SuspendLayout();
-		groupBox.SuspendLayout();
-		((System.ComponentModel.ISupportInitialize)helpButton).BeginInit();
+		tabControl.SuspendLayout();
+		tabPage.SuspendLayout();
+		((System.ComponentModel.ISupportInitialize)helpPictureBox).BeginInit();
 		((System.ComponentModel.ISupportInitialize)fontSizeNumeric).BeginInit();
 		((System.ComponentModel.ISupportInitialize)errorProvider).BeginInit();
 		SuspendLayout();
 		// 
-		// buttonOk
+		// okButton
 		// 
-		buttonOk.Font = new Font(ResourceDecoder.GetString(1673241853), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-		buttonOk.Location = new System.Drawing.Point(228, 302);
-		buttonOk.Size = new System.Drawing.Size(75, 23);
+		okButton.Font = new Font(ResourceDecoder.GetString(1673241853), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+		okButton.Location = new System.Drawing.Point(228, 302);
+		okButton.Size = new System.Drawing.Size(75, 23);
 		// 
-		// buttonCancel
+		// cancelButton
 		// 
-		buttonCancel.Font = new Font(ResourceDecoder.GetString(1673241853), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-		buttonCancel.Location = new System.Drawing.Point(309, 302);
-		buttonCancel.Size = new System.Drawing.Size(75, 23);
+		cancelButton.Font = new Font(ResourceDecoder.GetString(1673241853), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+		cancelButton.Location = new System.Drawing.Point(309, 302);
+		cancelButton.Size = new System.Drawing.Size(75, 23);
 		// 
-		// containerBox
+		// tabControl
 		// 
-		containerBox.Font = new Font(ResourceDecoder.GetString(1673241853), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-		containerBox.Size = new System.Drawing.Size(378, 290);
+		tabControl.Font = new Font(ResourceDecoder.GetString(1673241853), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+		tabControl.Size = new System.Drawing.Size(378, 290);
 		// 
-		// groupBox
+		// tabPage
 		// 
-		groupBox.Controls.Add(this.sampleGroupBox);
-		groupBox.Controls.Add(this.fontSizeLabel);
-		groupBox.Controls.Add(this.fontSizeNumeric);
-		groupBox.Controls.Add(this.fontNameLabel);
-		groupBox.Controls.Add(this.fontComboBox);
-		groupBox.Padding = new System.Windows.Forms.Padding(12);
-		groupBox.Text = ResourceDecoder.GetString(1673248628);
+		tabPage.Controls.Add(this.sampleGroupBox);
+		tabPage.Controls.Add(this.fontSizeLabel);
+		tabPage.Controls.Add(this.fontSizeNumeric);
+		tabPage.Controls.Add(this.fontNameLabel);
+		tabPage.Controls.Add(this.fontComboBox);
+		tabPage.Padding = new System.Windows.Forms.Padding(12);
+		tabPage.Text = ResourceDecoder.GetString(1673248628);
 		// 
-		// helpButton
+		// helpPictureBox
 		// 
-		helpButton.Font = new Font(ResourceDecoder.GetString(1673241853), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-		helpButton.Location = new System.Drawing.Point(364, 6);
-		toolTip.SetToolTip(helpButton, ResourceDecoder.GetString(1673241732));
-		helpButton.Click += new System.EventHandler(HelpButton_Click);
+		helpPictureBox.Font = new Font(ResourceDecoder.GetString(1673241853), 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+		helpPictureBox.Location = new System.Drawing.Point(364, 6);
+		toolTip.SetToolTip(helpPictureBox, ResourceDecoder.GetString(1673241732));
+		helpPictureBox.Click += new System.EventHandler(HelpButton_Click);
 		// 
 		// fontComboBox
 		// 
@@ -138,15 +138,15 @@ internal sealed partial class FontPreviewForm : BaseForm
 		Controls.Add(this.defaultButton);
 		FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 		Shown += new System.EventHandler(FontPreviewForm_Shown);
-		Controls.SetChildIndex(this.buttonCancel, 0);
-		Controls.SetChildIndex(this.buttonOk, 0);
-		Controls.SetChildIndex(this.containerBox, 0);
-		Controls.SetChildIndex(this.helpButton, 0);
+		Controls.SetChildIndex(this.cancelButton, 0);
+		Controls.SetChildIndex(this.okButton, 0);
+		Controls.SetChildIndex(this.tabControl, 0);
+		Controls.SetChildIndex(this.helpPictureBox, 0);
 		Controls.SetChildIndex(this.defaultButton, 0);
-		containerBox.ResumeLayout(false);
-		groupBox.ResumeLayout(false);
-		groupBox.PerformLayout();
-		((System.ComponentModel.ISupportInitialize)helpButton).EndInit();
+		tabControl.ResumeLayout(false);
+		tabPage.ResumeLayout(false);
+		tabPage.PerformLayout();
+		((System.ComponentModel.ISupportInitialize)helpPictureBox).EndInit();
 		((System.ComponentModel.ISupportInitialize)fontSizeNumeric).EndInit();
 		((System.ComponentModel.ISupportInitialize)errorProvider).EndInit();
 		ResumeLayout(false);

@@ -13,7 +13,7 @@ internal sealed partial class FontPreviewForm : BaseForm
 
 	public FontPreviewForm(TickerSettings currentSettings): base(false, true)
 	{
-		AppHelper.TrackAction(ResourceDecoder.GetString(1673248301), false);
+		AppHelper.LogEnter(ResourceDecoder.GetString(1673248301), false);
 		InitializeComponent();
 
 		// Edits go to a clone, so cancelling leaves the caller's settings untouched; GetSettings
@@ -49,7 +49,7 @@ internal sealed partial class FontPreviewForm : BaseForm
 		fontComboBox.SelectedIndexChanged += new EventHandler(FontComboBox_SelectedIndexChanged);
 		fontSizeNumeric.ValueChanged += new EventHandler(FontSizeNumeric_ValueChanged);
 
-		AppHelper.EndAction();
+		AppHelper.LogExit();
 	}
 
 	private void DrawSample() // on Paint
@@ -111,34 +111,34 @@ internal sealed partial class FontPreviewForm : BaseForm
 
 			// OK is enabled only while the current name and size produce a font that can be drawn;
 			// any failure disables it and shows the message next to the sample.
-			buttonOk.Enabled = true;
+			okButton.Enabled = true;
 		}
 		catch (Exception ex)
 		{
-			buttonOk.Enabled = false;
+			okButton.Enabled = false;
 			errorProvider.SetError(sampleGroupBox, ResourceDecoder.GetString(1673248720) + Environment.NewLine + Environment.NewLine + ex.Message);
 		}
 	}
 
 	private void FontComboBox_SelectedIndexChanged(object sender, EventArgs e) // font name
 	{
-		AppHelper.TrackAction(ResourceDecoder.GetString(1673248757), false);
+		AppHelper.LogEnter(ResourceDecoder.GetString(1673248757), false);
 		// Clears the previous failure's message so the next repaint can set or leave it.
 		errorProvider.Clear();
 		settings.SetContentFolder(fontComboBox.Text);
 		sampleGroupBox.Invalidate();
 
-		AppHelper.EndAction();
+		AppHelper.LogExit();
 	}
 
 	private void FontSizeNumeric_ValueChanged(object sender, EventArgs e) // font size
 	{
-		AppHelper.TrackAction(ResourceDecoder.GetString(1673248682), false);
+		AppHelper.LogEnter(ResourceDecoder.GetString(1673248682), false);
 		errorProvider.Clear();
 		settings.SetOpacity(Convert.ToInt32(fontSizeNumeric.Value));
 		sampleGroupBox.Invalidate();
 
-		AppHelper.EndAction();
+		AppHelper.LogExit();
 	}
 
 	private void SyncControls() // sync UI
@@ -155,7 +155,7 @@ internal sealed partial class FontPreviewForm : BaseForm
 
 	private void DefaultButton_Click(object sender, EventArgs e) // default
 	{
-		AppHelper.TrackAction(ResourceDecoder.GetString(1673248607), false);
+		AppHelper.LogEnter(ResourceDecoder.GetString(1673248607), false);
 		errorProvider.Clear();
 		settings.SetContentFolder(TickerSettings.TickerDefaults.BasePath);
 		// 8 is the default size, within the 5 to 96 range set above.
@@ -165,7 +165,7 @@ internal sealed partial class FontPreviewForm : BaseForm
 
 		sampleGroupBox.Invalidate();
 
-		AppHelper.EndAction();
+		AppHelper.LogExit();
 	}
 
 	public TickerSettings GetSettings()

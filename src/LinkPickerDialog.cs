@@ -33,7 +33,7 @@ internal sealed class LinkPickerDialog: BaseForm
         int retVal = 0;
 
         // Get data from URI
-        WebRequest request               = AppHelper.CreateRequest(_versionCheckUrl, null, false, false, true);
+        WebRequest request               = AppHelper.CreateWebRequest(_versionCheckUrl, null, false, false, true);
         using (WebResponse response = request.GetResponse())
         using (Stream stream = response.GetResponseStream())
         {
@@ -203,7 +203,7 @@ internal sealed class LinkPickerDialog: BaseForm
 
     void CheckDownloadEnabled()
     {
-        _buttonOK.Enabled = _checkedListBoxResources.CheckedItems.Count > 0;
+        okButton.Enabled = _checkedListBoxResources.CheckedItems.Count > 0;
     }
 
     public List<FeedBase> GetCandidates()
@@ -224,40 +224,40 @@ internal sealed class LinkPickerDialog: BaseForm
     private void InitializeComponent() {
         this._checkedListBoxResources = new System.Windows.Forms.CheckedListBox();
         this._labelResources = new System.Windows.Forms.Label();
-        this._panelInner.SuspendLayout();
-        this._panelInterior.SuspendLayout();
-        ((System.ComponentModel.ISupportInitialize)(this._errorProvider)).BeginInit();
+        this.tabControl.SuspendLayout();
+        this.tabPage.SuspendLayout();
+        ((System.ComponentModel.ISupportInitialize)(this.helpPictureBox)).BeginInit();
         this.SuspendLayout();
         // 
-        // _buttonOK
+        // okButton
         // 
-        this._buttonOK.Location = new System.Drawing.Point(228, 305);
-        this._buttonOK.Size = new System.Drawing.Size(75, 23);
-        this._buttonOK.Click += new System.EventHandler(this._buttonDownload_Click);
+        this.okButton.Location = new System.Drawing.Point(228, 305);
+        this.okButton.Size = new System.Drawing.Size(75, 23);
+        this.okButton.Click += new System.EventHandler(this._buttonDownload_Click);
         // 
-        // _buttonCancel
+        // cancelButton
         // 
-        this._buttonCancel.Location = new System.Drawing.Point(309, 305);
-        this._buttonCancel.Size = new System.Drawing.Size(75, 23);
+        this.cancelButton.Location = new System.Drawing.Point(309, 305);
+        this.cancelButton.Size = new System.Drawing.Size(75, 23);
         // 
-        // _panelInner
+        // tabControl
         // 
-        this._panelInner.Size = new System.Drawing.Size(376, 291);
+        this.tabControl.Size = new System.Drawing.Size(376, 291);
         // 
-        // _panelInterior
+        // tabPage
         // 
-        this._panelInterior.Controls.Add(this._checkedListBoxResources);
-        this._panelInterior.Controls.Add(this._labelResources);
-        this._panelInterior.Size = new System.Drawing.Size(368, 265);
-        this._panelInterior.Text = ResourceDecoder.GetString(1673246189);
+        this.tabPage.Controls.Add(this._checkedListBoxResources);
+        this.tabPage.Controls.Add(this._labelResources);
+        this.tabPage.Size = new System.Drawing.Size(368, 265);
+        this.tabPage.Text = ResourceDecoder.GetString(1673246189);
         // 
-        // _toolTip
+        // toolTip
         // 
-        this._toolTip.SetToolTip(this._errorProvider, ResourceDecoder.GetString(1673241732));
+        this.toolTip.SetToolTip(this.helpPictureBox, ResourceDecoder.GetString(1673241732));
         // 
-        // _errorProvider
+        // helpPictureBox
         // 
-        this._errorProvider.Visible = false;
+        this.helpPictureBox.Visible = false;
         // 
         // _checkedListBoxResources
         // 
@@ -284,10 +284,10 @@ internal sealed class LinkPickerDialog: BaseForm
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.ClientSize = new System.Drawing.Size(392, 336);
         this.MinimumSize = new System.Drawing.Size(180, 175);
-        this._panelInner.ResumeLayout(false);
-        this._panelInterior.ResumeLayout(false);
-        this._panelInterior.PerformLayout();
-        ((System.ComponentModel.ISupportInitialize)(this._errorProvider)).EndInit();
+        this.tabControl.ResumeLayout(false);
+        this.tabPage.ResumeLayout(false);
+        this.tabPage.PerformLayout();
+        ((System.ComponentModel.ISupportInitialize)(this.helpPictureBox)).EndInit();
         this.ResumeLayout(false);
         this.PerformLayout();
     }

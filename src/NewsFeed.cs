@@ -81,7 +81,7 @@ internal sealed class NewsFeed : FeedBase {
 
 	public override void Refresh(object settings)
 	{
-		AppHelper.OutputString(ResourceDecoder.GetString(1673240540), false);
+		AppHelper.LogEnter(ResourceDecoder.GetString(1673240540), false);
 		LastException = null;
 		_hasNewerItems = false;
 		bool addTitleItem = false;
@@ -179,12 +179,12 @@ internal sealed class NewsFeed : FeedBase {
 		}
 		// This is set whether or not the refresh succeeded.
 		_lastChecked = System.DateTime.Now;
-		AppHelper.ForceOutput();
+		AppHelper.LogExit();
 	}
 
 	private void ReadPlainText(Uri uri, string contentType, Stream stream, EntryStore store, TickerSettings settings)
 	{
-		AppHelper.OutputString(ResourceDecoder.GetString(1673238724), false);
+		AppHelper.LogEnter(ResourceDecoder.GetString(1673238724), false);
 		int segments = uri.Segments.Length;
 		if (segments > 0) {
 			_feedName = uri.Segments[segments - 1];
@@ -250,12 +250,12 @@ internal sealed class NewsFeed : FeedBase {
 			reader.Dispose();
 		}
 
-		AppHelper.ForceOutput();
+		AppHelper.LogExit();
 	}
 
 	private void ReadImage(Uri uri, string contentType, Stream stream, FeedContext context)
 	{
-		AppHelper.OutputString(ResourceDecoder.GetString(1673238777), false);
+		AppHelper.LogEnter(ResourceDecoder.GetString(1673238777), false);
 		int segments = uri.Segments.Length;
 		if (segments > 0) {
 			_feedName = uri.Segments[segments - 1];
@@ -275,12 +275,12 @@ internal sealed class NewsFeed : FeedBase {
 			newsItems.Add(item);
 		}
 		_itemCount++;
-		AppHelper.ForceOutput();
+		AppHelper.LogExit();
 	}
 
 	private void ReadXml(FeedContext context, Stream stream)
 	{
-		AppHelper.OutputString(ResourceDecoder.GetString(1673238702), false);
+		AppHelper.LogEnter(ResourceDecoder.GetString(1673238702), false);
 		TimeSpan publishedWithin = new TimeSpan(0L);
 		FeedItemOrder order = FeedItemOrder.Original;
 		bool loadImages = false;
@@ -380,7 +380,7 @@ internal sealed class NewsFeed : FeedBase {
 				}
 			}
 		}
-		AppHelper.ForceOutput();
+		AppHelper.LogExit();
 	}
 
 	private void ReadRssNodes(XmlNode node, TimeSpan publishedWithin, bool loadImages, FeedContext context)

@@ -146,7 +146,7 @@ internal sealed class OptionsForm : BaseForm
         // Taken from the caller's settings, not the clone. btnOK_Click puts this value back when
         // the start-up checkbox can't be used, so the user can't change it from here.
         this.originalStartWithWindows = settings.StartWithWindows();
-        this.savedSettingsPath = AppHelper.bjc(Path.Combine(AppHelper.js(AppHelper.bjl()), AppHelper.ju(this.settings.StartWithWindows())));
+        this.savedSettingsPath = AppHelper.Ensured(Path.Combine(AppHelper.GetFolderPath(AppHelper.GetProgramFolder()), AppHelper.GetSettingsFileName(this.settings.StartWithWindows())));
 
         //Load the form
         numRefreshEvery.Maximum = 9999;
@@ -169,9 +169,9 @@ internal sealed class OptionsForm : BaseForm
         soundPlayer = new System.Media.SoundPlayer();
 
 
-        timerSound.Interval = AppHelper.bit();
+        timerSound.Interval = AppHelper.GetSoundTimerInterval();
 
-        // Set before itemsRefresh, because itemsRefresh ends by enabling ei from !okLocked.
+        // Set before itemsRefresh, because itemsRefresh ends by enabling okButton from !okLocked.
         okLocked = !isFirstTimeRunning;
         // LoadItems must come before itemsRefresh. itemsRefresh reads control state
         // (cbFeedTitleFormat.SelectedIndex, chkRefreshEvery.Checked, chkShowFeedIcon.Checked) that
@@ -180,9 +180,9 @@ internal sealed class OptionsForm : BaseForm
         itemsRefresh();
 
         //If there is more than 1 desktop ticker running, add a counter to the window title
-        if (AppHelper.biw().bkg() > 1)
+        if (AppHelper.GetInstanceLock().GetResultCode() > 1)
         {
-            this.Text = this.Text + " (" + AppHelper.biw().bkg().ToString();
+            this.Text = this.Text + " (" + AppHelper.GetInstanceLock().GetResultCode().ToString();
         }
     }
     #endregion
@@ -313,9 +313,9 @@ internal sealed class OptionsForm : BaseForm
         this.cbBranding = new System.Windows.Forms.ComboBox();
         this.chkShowHeader = new System.Windows.Forms.CheckBox();
         this.chkShowFeedBranding = new System.Windows.Forms.CheckBox();
-        this.ek.SuspendLayout();
-        this.el.SuspendLayout();
-        ((System.ComponentModel.ISupportInitialize)(this.em)).BeginInit();
+        this.tabControl.SuspendLayout();
+        this.tabPage.SuspendLayout();
+        ((System.ComponentModel.ISupportInitialize)(this.helpPictureBox)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.picColorScheme)).BeginInit();
         this.tabFeed.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)(this.picStockTickerInfo)).BeginInit();
@@ -338,76 +338,76 @@ internal sealed class OptionsForm : BaseForm
         // 
         // OKButton
         // 
-        this.ei.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-        this.ei.Location = new System.Drawing.Point(271, 416);
-        this.ei.Size = new System.Drawing.Size(75, 23);
-        this.ei.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-        this.ei.Click += new System.EventHandler(this.btnOK_Click);
+        this.okButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.okButton.Location = new System.Drawing.Point(271, 416);
+        this.okButton.Size = new System.Drawing.Size(75, 23);
+        this.okButton.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+        this.okButton.Click += new System.EventHandler(this.btnOK_Click);
         // 
         // CancelButton
         // 
-        this.ej.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-        this.ej.Location = new System.Drawing.Point(352, 416);
-        this.ej.Size = new System.Drawing.Size(75, 23);
-        this.ej.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+        this.cancelButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.cancelButton.Location = new System.Drawing.Point(352, 416);
+        this.cancelButton.Size = new System.Drawing.Size(75, 23);
+        this.cancelButton.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
         // 
         // tabControlOptions
         // 
-        this.ek.Controls.Add(this.tabMouse);
-        this.ek.Controls.Add(this.tabFeed);
-        this.ek.Controls.Add(this.tabPopup);
-        this.ek.Controls.Add(this.tabFilters);
-        this.ek.Controls.Add(this.tabReading);
-        this.ek.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-        this.ek.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-        this.ek.Size = new System.Drawing.Size(419, 402);
-        this.ek.SelectedIndexChanged += new System.EventHandler(this.tabControl_SelectedIndexChanged);
-        this.ek.Controls.SetChildIndex(this.tabReading, 0);
-        this.ek.Controls.SetChildIndex(this.tabFilters, 0);
-        this.ek.Controls.SetChildIndex(this.tabPopup, 0);
-        this.ek.Controls.SetChildIndex(this.tabFeed, 0);
-        this.ek.Controls.SetChildIndex(this.tabMouse, 0);
-        this.ek.Controls.SetChildIndex(this.el, 0);
+        this.tabControl.Controls.Add(this.tabMouse);
+        this.tabControl.Controls.Add(this.tabFeed);
+        this.tabControl.Controls.Add(this.tabPopup);
+        this.tabControl.Controls.Add(this.tabFilters);
+        this.tabControl.Controls.Add(this.tabReading);
+        this.tabControl.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.tabControl.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+        this.tabControl.Size = new System.Drawing.Size(419, 402);
+        this.tabControl.SelectedIndexChanged += new System.EventHandler(this.tabControl_SelectedIndexChanged);
+        this.tabControl.Controls.SetChildIndex(this.tabReading, 0);
+        this.tabControl.Controls.SetChildIndex(this.tabFilters, 0);
+        this.tabControl.Controls.SetChildIndex(this.tabPopup, 0);
+        this.tabControl.Controls.SetChildIndex(this.tabFeed, 0);
+        this.tabControl.Controls.SetChildIndex(this.tabMouse, 0);
+        this.tabControl.Controls.SetChildIndex(this.tabPage, 0);
         // 
         // tabGeneral
         // 
-        this.el.Controls.Add(this.chkShowFeedBranding);
-        this.el.Controls.Add(this.chkShowHeader);
-        this.el.Controls.Add(this.cbBranding);
-        this.el.Controls.Add(this.lblBranding);
-        this.el.Controls.Add(this.lblReadLaterButton);
-        this.el.Controls.Add(this.cbReadLaterButton);
-        this.el.Controls.Add(this.picStartWithWindowsInfo);
-        this.el.Controls.Add(this.chkStartWithWindows);
-        this.el.Controls.Add(this.cbTaskbarIcon);
-        this.el.Controls.Add(this.lblTaskbarIcon);
-        this.el.Controls.Add(this.chkNotifyOnNewItem);
-        this.el.Controls.Add(this.cbNotificationIcon);
-        this.el.Controls.Add(this.lblNotificationIcon);
-        this.el.Controls.Add(this.chkScrollReverse);
-        this.el.Controls.Add(this.numScrollDistance);
-        this.el.Controls.Add(this.lblScrollDistance);
-        this.el.Controls.Add(this.chkMultilineText);
-        this.el.Controls.Add(this.picAnimateTextInfo);
-        this.el.Controls.Add(this.chkShowDescription);
-        this.el.Controls.Add(this.chkAnimateText);
-        this.el.Controls.Add(this.btnSelectCustomSound);
-        this.el.Controls.Add(this.btnPreviewSound);
-        this.el.Controls.Add(this.lblNewItemSound);
-        this.el.Controls.Add(this.cbNewItemSound);
-        this.el.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-        this.el.Padding = new System.Windows.Forms.Padding(4, 5, 4, 5);
-        this.el.Size = new System.Drawing.Size(411, 376);
-        this.el.TabIndex = 1;
-        this.el.Text = "General";
+        this.tabPage.Controls.Add(this.chkShowFeedBranding);
+        this.tabPage.Controls.Add(this.chkShowHeader);
+        this.tabPage.Controls.Add(this.cbBranding);
+        this.tabPage.Controls.Add(this.lblBranding);
+        this.tabPage.Controls.Add(this.lblReadLaterButton);
+        this.tabPage.Controls.Add(this.cbReadLaterButton);
+        this.tabPage.Controls.Add(this.picStartWithWindowsInfo);
+        this.tabPage.Controls.Add(this.chkStartWithWindows);
+        this.tabPage.Controls.Add(this.cbTaskbarIcon);
+        this.tabPage.Controls.Add(this.lblTaskbarIcon);
+        this.tabPage.Controls.Add(this.chkNotifyOnNewItem);
+        this.tabPage.Controls.Add(this.cbNotificationIcon);
+        this.tabPage.Controls.Add(this.lblNotificationIcon);
+        this.tabPage.Controls.Add(this.chkScrollReverse);
+        this.tabPage.Controls.Add(this.numScrollDistance);
+        this.tabPage.Controls.Add(this.lblScrollDistance);
+        this.tabPage.Controls.Add(this.chkMultilineText);
+        this.tabPage.Controls.Add(this.picAnimateTextInfo);
+        this.tabPage.Controls.Add(this.chkShowDescription);
+        this.tabPage.Controls.Add(this.chkAnimateText);
+        this.tabPage.Controls.Add(this.btnSelectCustomSound);
+        this.tabPage.Controls.Add(this.btnPreviewSound);
+        this.tabPage.Controls.Add(this.lblNewItemSound);
+        this.tabPage.Controls.Add(this.cbNewItemSound);
+        this.tabPage.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+        this.tabPage.Padding = new System.Windows.Forms.Padding(4, 5, 4, 5);
+        this.tabPage.Size = new System.Drawing.Size(411, 376);
+        this.tabPage.TabIndex = 1;
+        this.tabPage.Text = "General";
         // 
         // btnHelp
         // 
-        this.em.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-        this.em.Location = new System.Drawing.Point(407, 6);
-        this.em.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-        this.en.SetToolTip(this.em, "Restart Desktop Ticker immediately, using the new settings.");
-        this.em.Click += new System.EventHandler(this.btnHelp_Click);
+        this.helpPictureBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.helpPictureBox.Location = new System.Drawing.Point(407, 6);
+        this.helpPictureBox.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+        this.toolTip.SetToolTip(this.helpPictureBox, "Restart Desktop Ticker immediately, using the new settings.");
+        this.helpPictureBox.Click += new System.EventHandler(this.btnHelp_Click);
         // 
         // btnCustomColors
         // 
@@ -543,7 +543,7 @@ internal sealed class OptionsForm : BaseForm
         this.picStockTickerInfo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
         this.picStockTickerInfo.TabIndex = 3191;
         this.picStockTickerInfo.TabStop = false;
-        this.en.SetToolTip(this.picStockTickerInfo, "Configure this app to launch at startup to enable.");
+        this.toolTip.SetToolTip(this.picStockTickerInfo, "Configure this app to launch at startup to enable.");
         this.picStockTickerInfo.Visible = false;
         // 
         // lblControlClick
@@ -997,7 +997,7 @@ internal sealed class OptionsForm : BaseForm
         this.picAnimateTextInfo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
         this.picAnimateTextInfo.TabIndex = 1091;
         this.picAnimateTextInfo.TabStop = false;
-        this.en.SetToolTip(this.picAnimateTextInfo, "Configure this app to launch at startup to enable.");
+        this.toolTip.SetToolTip(this.picAnimateTextInfo, "Configure this app to launch at startup to enable.");
         this.picAnimateTextInfo.Visible = false;
         // 
         // chkShowDescription
@@ -1178,7 +1178,7 @@ internal sealed class OptionsForm : BaseForm
         this.picStartWithWindowsInfo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
         this.picStartWithWindowsInfo.TabIndex = 1142;
         this.picStartWithWindowsInfo.TabStop = false;
-        this.en.SetToolTip(this.picStartWithWindowsInfo, "Configure this app to launch at startup to enable.");
+        this.toolTip.SetToolTip(this.picStartWithWindowsInfo, "Configure this app to launch at startup to enable.");
         this.picStartWithWindowsInfo.Visible = false;
         // 
         // cbReadLaterButton
@@ -1592,14 +1592,14 @@ internal sealed class OptionsForm : BaseForm
         this.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
         this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OptionsForm_FormClosing);
         this.Controls.SetChildIndex(this.btnRestoreDefaults, 0);
-        this.Controls.SetChildIndex(this.ej, 0);
-        this.Controls.SetChildIndex(this.ei, 0);
-        this.Controls.SetChildIndex(this.ek, 0);
-        this.Controls.SetChildIndex(this.em, 0);
-        this.ek.ResumeLayout(false);
-        this.el.ResumeLayout(false);
-        this.el.PerformLayout();
-        ((System.ComponentModel.ISupportInitialize)(this.em)).EndInit();
+        this.Controls.SetChildIndex(this.cancelButton, 0);
+        this.Controls.SetChildIndex(this.okButton, 0);
+        this.Controls.SetChildIndex(this.tabControl, 0);
+        this.Controls.SetChildIndex(this.helpPictureBox, 0);
+        this.tabControl.ResumeLayout(false);
+        this.tabPage.ResumeLayout(false);
+        this.tabPage.PerformLayout();
+        ((System.ComponentModel.ISupportInitialize)(this.helpPictureBox)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.picColorScheme)).EndInit();
         this.tabFeed.ResumeLayout(false);
         this.tabFeed.PerformLayout();
@@ -1684,9 +1684,9 @@ internal sealed class OptionsForm : BaseForm
     /// </summary>
     private void LoadItems()
     {
-        // Paired with the AppHelper.bjk() call at the end of this method. The sub-dialog, import
+        // Paired with the AppHelper.LogExit() call at the end of this method. The sub-dialog, import
         // and export handlers use the same bracket.
-        AppHelper.js(ResourceDecoder.GetString(1673260127), false);
+        AppHelper.LogEnter(ResourceDecoder.GetString(1673260127), false);
 
         pnlBackColor.BackColor = settings.BackColor();
         pnlTextColor.BackColor = settings.TextColor();
@@ -1701,18 +1701,18 @@ internal sealed class OptionsForm : BaseForm
         chkShowFeedIcon.Checked = settings.ShowFeedIcon();
         // When bjo() is false the box shows unchecked whatever is stored. The handler ignores
         // changes while bjo() is false, so the stored value survives.
-        chkAnimateText.Checked = settings.AnimateText() && AppHelper.bjo();
+        chkAnimateText.Checked = settings.AnimateText() && AppHelper.IsRegistered();
 
         // Only one reason can show on the info icon. The ShowDescription case is checked first and
         // takes priority over the lock/dock case.
-        if (!settings.ShowDescription() && AppHelper.bjo())
+        if (!settings.ShowDescription() && AppHelper.IsRegistered())
         {
-            en.SetToolTip(this.picAnimateTextInfo, "Configure Desktop Ticker to appear in the notification icons to enable.");
+            toolTip.SetToolTip(this.picAnimateTextInfo, "Configure Desktop Ticker to appear in the notification icons to enable.");
             this.picAnimateTextInfo.Visible = true;
         }
-        else if (!settings.LockPosition() && settings.DockStyle() != DockStyle.None && AppHelper.bjo())
+        else if (!settings.LockPosition() && settings.DockStyle() != DockStyle.None && AppHelper.IsRegistered())
         {
-            en.SetToolTip(this.picAnimateTextInfo, "Configure this app to launch at startup to enable.");
+            toolTip.SetToolTip(this.picAnimateTextInfo, "Configure this app to launch at startup to enable.");
             this.picAnimateTextInfo.Visible = true;
         }
         else
@@ -1724,7 +1724,7 @@ internal sealed class OptionsForm : BaseForm
         // A direct cast: the NewItemSound enum order must match the seven combo items ("None"
         // through "Custom"). An enum value of 7 or more would throw.
         cbNewItemSound.SelectedIndex = (int)settings.NewItemSound();
-        chkMultilineText.Checked = settings.MultilineText() && AppHelper.bjo();
+        chkMultilineText.Checked = settings.MultilineText() && AppHelper.IsRegistered();
         chkPauseOnHover.Checked = settings.PauseOnHover();
         chkStripHtml.Checked = settings.StripHtml();
         chkScrollOnStart.Checked = settings.ScrollOnStart();
@@ -1870,7 +1870,7 @@ internal sealed class OptionsForm : BaseForm
 
         // When bjo() is false the combos show fixed values (Always / Never) rather than the stored
         // ones. Their handlers skip the write in that case, so the stored modes are kept.
-        if (!AppHelper.bjo())
+        if (!AppHelper.IsRegistered())
         {
             cbTaskbarIcon.SelectedIndex = 2;
             cbNotificationIcon.SelectedIndex = 0;
@@ -1910,10 +1910,10 @@ internal sealed class OptionsForm : BaseForm
             }
         }
 
-        chkNotifyOnNewItem.Checked = settings.NotifyOnNewItem() && AppHelper.bjo();
+        chkNotifyOnNewItem.Checked = settings.NotifyOnNewItem() && AppHelper.IsRegistered();
         chkShowFavicons.Checked = settings.ShowFavicons();
         // A bkg() result of -1 forces the box to show checked whatever is stored.
-        chkStartWithWindows.Checked = AppHelper.biw().bkg() == -1 || settings.StartWithWindows();
+        chkStartWithWindows.Checked = AppHelper.GetInstanceLock().GetResultCode() == -1 || settings.StartWithWindows();
 
         switch (settings.ControlClickFunction())
         {
@@ -1988,7 +1988,7 @@ internal sealed class OptionsForm : BaseForm
 
         chkShowHeader.Checked = settings.ShowHeader();
         chkShowFeedBranding.Checked = settings.ShowFeedBranding();
-        chkShowStockTicker.Checked = settings.ShowStockTicker() && AppHelper.bjo();
+        chkShowStockTicker.Checked = settings.ShowStockTicker() && AppHelper.IsRegistered();
         // The info icon follows the stored value alone, even when bjo() is false and the box is
         // shown unchecked.
         picStockTickerInfo.Visible = settings.ShowStockTicker();
@@ -1997,7 +1997,7 @@ internal sealed class OptionsForm : BaseForm
         // settings lists in order.
         LoadIncludeWords();
         LoadExcludeWords();
-        AppHelper.bjk();
+        AppHelper.LogExit();
     }
 
     /// <summary>
@@ -2009,7 +2009,7 @@ internal sealed class OptionsForm : BaseForm
         // Cleared first so that a message set on an earlier pass goes away once the
         // taskbar/notification combination is valid again.
         errorProvider.Clear();
-        chkAnimateText.Enabled = settings.ShowDescription() && (settings.LockPosition() || settings.DockStyle() == DockStyle.None) && AppHelper.bjo();
+        chkAnimateText.Enabled = settings.ShowDescription() && (settings.LockPosition() || settings.DockStyle() == DockStyle.None) && AppHelper.IsRegistered();
         // Preview needs a real sound: none is off, and Custom counts only if its file exists on
         // disk.
         btnPreviewSound.Enabled = settings.NewItemSound() != NewItemSound.None && (settings.NewItemSound() != NewItemSound.Custom || File.Exists(settings.PrefixText()));
@@ -2023,36 +2023,36 @@ internal sealed class OptionsForm : BaseForm
         numFeedTitleFontSize.Enabled = cbFeedImageStyle.Enabled && cbFeedImageStyle.SelectedIndex == 1 && !settings.ShowStockTicker();
         lblFeedTitleFontSize.Enabled = numFeedTitleFontSize.Enabled;
         btnBorderColor.Enabled = chkShowFeedIcon.Checked;
-        cbTaskbarIcon.Enabled = AppHelper.bjo();
+        cbTaskbarIcon.Enabled = AppHelper.IsRegistered();
         // Reads cbTaskbarIcon.Enabled set on the line above, so that line must run first.
         chkMultilineText.Enabled = (settings.ShowTaskbarIconMode() == ShowTaskbarIcon.Always || settings.ShowTaskbarIconMode() == ShowTaskbarIcon.Minimized) && cbTaskbarIcon.Enabled;
-        cbNotificationIcon.Enabled = AppHelper.bjo();
-        chkNotifyOnNewItem.Enabled = (settings.ShowNotificationIcon() != ShowNotificationIcon.Never) && AppHelper.bjo();
+        cbNotificationIcon.Enabled = AppHelper.IsRegistered();
+        chkNotifyOnNewItem.Enabled = (settings.ShowNotificationIcon() != ShowNotificationIcon.Never) && AppHelper.IsRegistered();
         // Enabled only when bkg() is exactly 1. The branches below choose an explanation for the
         // other results.
-        chkStartWithWindows.Enabled = AppHelper.biw().bkg() == 1;
+        chkStartWithWindows.Enabled = AppHelper.GetInstanceLock().GetResultCode() == 1;
 
         if (!chkStartWithWindows.Enabled)
         {
-            if (AppHelper.biw().bkg() > 1)
+            if (AppHelper.GetInstanceLock().GetResultCode() > 1)
             {
-                en.SetToolTip(this.picStartWithWindowsInfo, ResourceDecoder.GetString(1673260067));
+                toolTip.SetToolTip(this.picStartWithWindowsInfo, ResourceDecoder.GetString(1673260067));
                 picStartWithWindowsInfo.Visible = true;
             }
-            else if (AppHelper.biw().bkg() == -1)
+            else if (AppHelper.GetInstanceLock().GetResultCode() == -1)
             {
-                en.SetToolTip(this.picStartWithWindowsInfo, ResourceDecoder.GetString(1673260521));
+                toolTip.SetToolTip(this.picStartWithWindowsInfo, ResourceDecoder.GetString(1673260521));
                 picStartWithWindowsInfo.Visible = true;
             }
-            else if (AppHelper.biw().bkg() < 1 && AppHelper.biw().bkg() != -5)
+            else if (AppHelper.GetInstanceLock().GetResultCode() < 1 && AppHelper.GetInstanceLock().GetResultCode() != -5)
             {
-                en.SetToolTip(this.picStartWithWindowsInfo, ResourceDecoder.GetString(1673260429));
+                toolTip.SetToolTip(this.picStartWithWindowsInfo, ResourceDecoder.GetString(1673260429));
                 picStartWithWindowsInfo.Visible = true;
             }
         }
 
         chkShowHeader.Enabled = settings.BrandingType() == BrandingType.TickerItem;
-        chkShowStockTicker.Enabled = AppHelper.bjo();
+        chkShowStockTicker.Enabled = AppHelper.IsRegistered();
         UpdateFilterButtons();
 
         //The ticker must stay reachable from the taskbar or the notification area
@@ -2063,7 +2063,7 @@ internal sealed class OptionsForm : BaseForm
             // returns early, so the okLocked assignment below does not re-enable it.
             if (settings.ShowNotificationIcon() == ShowNotificationIcon.Never || settings.ShowNotificationIcon() == ShowNotificationIcon.NewItems)
             {
-                ei.Enabled = false;
+                okButton.Enabled = false;
                 string message = ResourceDecoder.GetString(1673260459);
                 errorProvider.SetError(this.cbTaskbarIcon, message);
                 errorProvider.SetError(this.cbNotificationIcon, message);
@@ -2073,7 +2073,7 @@ internal sealed class OptionsForm : BaseForm
 
         // Reached only when the combination is valid. OK is then enabled unless the form was
         // opened with okLocked set.
-        ei.Enabled = !okLocked;
+        okButton.Enabled = !okLocked;
     }
 #endregion Private Subroutines
     #region REST OF FORM - Event handlers
@@ -2174,7 +2174,7 @@ internal sealed class OptionsForm : BaseForm
     {
         // While bjo() is false the box is forced unchecked by LoadItems, and that must not
         // overwrite the stored value.
-        if (AppHelper.bjo())
+        if (AppHelper.IsRegistered())
         {
             settings.SetAnimateText(chkAnimateText.Checked);
         }
@@ -2196,7 +2196,7 @@ internal sealed class OptionsForm : BaseForm
 
     private void btnCustomColors_Click(object sender, EventArgs e)
     {
-        AppHelper.js(ResourceDecoder.GetString(1673260402), false);
+        AppHelper.LogEnter(ResourceDecoder.GetString(1673260402), false);
 
         // The cursor is restored in finally so that an exception from the sub-dialog does not
         // leave the wait cursor on.
@@ -2221,7 +2221,7 @@ internal sealed class OptionsForm : BaseForm
             this.Cursor = current;
         }
 
-        AppHelper.bjk();
+        AppHelper.LogExit();
     }
 
     private void cbNewItemSound_SelectedIndexChanged(object sender, EventArgs e)
@@ -2318,12 +2318,12 @@ internal sealed class OptionsForm : BaseForm
 
     private void btnHelp_Click(object sender, EventArgs e)
     {
-        AppHelper.js(AppHelper.ka(), this);
+        AppHelper.ShowHelp(AppHelper.GetHelpTopic(), this);
     }
 
     private void chkMultilineText_CheckedChanged(object sender, EventArgs e)
     {
-        if (AppHelper.bjo())
+        if (AppHelper.IsRegistered())
         {
             settings.SetMultilineText(chkMultilineText.Checked);
         }
@@ -2453,7 +2453,7 @@ internal sealed class OptionsForm : BaseForm
     //*** OTHER OPTIONS ***
     private void btnFontPreview_Click(object sender, EventArgs e)
     {
-        AppHelper.js(ResourceDecoder.GetString(1673260746), false);
+        AppHelper.LogEnter(ResourceDecoder.GetString(1673260746), false);
 
         System.Windows.Forms.Cursor current = this.Cursor;
         try
@@ -2474,12 +2474,12 @@ internal sealed class OptionsForm : BaseForm
             this.Cursor = current;
         }
 
-        AppHelper.bjk();
+        AppHelper.LogExit();
     }
 
     private void cbNotificationIcon_SelectedIndexChanged(object sender, EventArgs e)
     {
-        if (AppHelper.bjo())
+        if (AppHelper.IsRegistered())
         {
             settings.SetShowNotificationIcon((ShowNotificationIcon)cbNotificationIcon.SelectedIndex);
             itemsRefresh();
@@ -2488,7 +2488,7 @@ internal sealed class OptionsForm : BaseForm
 
     private void chkNotifyOnNewItem_CheckedChanged(object sender, EventArgs e)
     {
-        if (AppHelper.bjo())
+        if (AppHelper.IsRegistered())
         {
             settings.SetNotifyOnNewItem(chkNotifyOnNewItem.Checked);
         }
@@ -2501,7 +2501,7 @@ internal sealed class OptionsForm : BaseForm
 
     private void cbTaskbarIcon_SelectedIndexChanged(object sender, EventArgs e)
     {
-        if (AppHelper.bjo())
+        if (AppHelper.IsRegistered())
         {
             settings.SetShowTaskbarIconMode((ShowTaskbarIcon)cbTaskbarIcon.SelectedIndex);
             itemsRefresh();
@@ -2510,7 +2510,7 @@ internal sealed class OptionsForm : BaseForm
 
     private void btnSaveSettingsFile_Click(object sender, EventArgs e)
     {
-        AppHelper.js(ResourceDecoder.GetString(1673260799), false);
+        AppHelper.LogEnter(ResourceDecoder.GetString(1673260799), false);
 
         // Proposes a default file name each time the dialog opens.
         saveFileDialogSettings.FileName = "DesktopTicker.dt";
@@ -2539,12 +2539,12 @@ internal sealed class OptionsForm : BaseForm
             }
         }
 
-        AppHelper.bjk();
+        AppHelper.LogExit();
     }
 
     private void btnLoadSettingsFile_Click(object sender, EventArgs e)
     {
-        AppHelper.js(ResourceDecoder.GetString(1673260612), false);
+        AppHelper.LogEnter(ResourceDecoder.GetString(1673260612), false);
 
         if (openFileDialogSettings.ShowDialog() == DialogResult.OK)
         {
@@ -2585,7 +2585,7 @@ internal sealed class OptionsForm : BaseForm
             }
         }
 
-        AppHelper.bjk();
+        AppHelper.LogExit();
     }
 
     private void chkStartWithWindows_CheckedChanged(object sender, EventArgs e)
@@ -2977,7 +2977,7 @@ internal sealed class OptionsForm : BaseForm
 
     private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
     {
-        if (ek.SelectedTab == tabReading)
+        if (tabControl.SelectedTab == tabReading)
         {
             System.Windows.Forms.Cursor current = this.Cursor;
             try
@@ -3014,7 +3014,7 @@ internal sealed class OptionsForm : BaseForm
     }
     private void chkShowStockTicker_CheckedChanged(object sender, EventArgs e)
     {
-        if (AppHelper.bjo())
+        if (AppHelper.IsRegistered())
         {
             settings.SetShowStockTicker(chkShowStockTicker.Checked);
             // LoadItems updates the info icon, and itemsRefresh follows because the title

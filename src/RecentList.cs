@@ -31,7 +31,7 @@ sealed class RecentList
     {
         // Adds one item unless an entry with the same feed name, title and URL already exists, and
         // saves right after each real addition.
-        AppHelper.WriteToDebugFile("--- Add(NewsItem), Deserialized user selection.  ---", false);
+        AppHelper.Log("--- Add(NewsItem), Deserialized user selection.  ---", false);
         // A null feed is stored as an empty feed name so the duplicate comparison never sees null.
         RecentEntry notificationWindowData = new RecentEntry(
             (newsItem.GetFeed() != null) ? newsItem.GetFeed().GetName() : string.Empty, 
@@ -128,7 +128,7 @@ sealed class RecentList
                 xmlTextWriter.WriteStartElement("NotificationWindowDataList");
 
                 xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234391));
-                xmlTextWriter.WriteElementString("MainFormRssTickerBuildAsDouble", AppHelper.GetMainFormBuild());
+                xmlTextWriter.WriteElementString("MainFormRssTickerBuildAsDouble", AppHelper.GetAppVersion());
 
                 foreach (RecentEntry notificationWindowData in this.list)
                 {

@@ -141,7 +141,7 @@ internal sealed class EntryStore
                 xmlWriter.WriteStartElement(ResourceDecoder.GetString(1673234274));
 
                 xmlWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234391));
-                xmlWriter.WriteElementString(ResourceDecoder.GetString(1673232580), AppHelper.GetVersion());
+                xmlWriter.WriteElementString(ResourceDecoder.GetString(1673232580), AppHelper.GetAppVersion());
 
                 foreach (RecentEntry recentEntry in _recentEntries)
                 {

@@ -22,7 +22,7 @@ internal sealed class SplashForm : BaseForm
 
   public SplashForm(Screen screen, bool showActionButton)
   {
-    AppHelper.TraceEnter(ResourceDecoder.GetString(1673261193), false);
+    AppHelper.LogEnter(ResourceDecoder.GetString(1673261193), false);
 
     InitializeComponent();
 
@@ -60,7 +60,7 @@ internal sealed class SplashForm : BaseForm
     infoLinkLabel.Cursor = AppHelper.GetHandCursor();
     actionLabel.Cursor = AppHelper.GetHandCursor();
 
-    versionLabel.Text = ResourceDecoder.GetString(1673241821) + AppHelper.GetVersion() + (AppHelper.IsAlternateEdition() ? ResourceDecoder.GetString(1673241838) : string.Empty);
+    versionLabel.Text = ResourceDecoder.GetString(1673241821) + AppHelper.GetAppVersion() + (AppHelper.IsAlternateEdition() ? ResourceDecoder.GetString(1673241838) : string.Empty);
     copyrightLabel.Text = AppHelper.GetCopyright();
 
     // Replaces the designer value of 7000 ms. The countdown starts only in SplashForm_Shown, so
@@ -71,13 +71,13 @@ internal sealed class SplashForm : BaseForm
     try
     {
       if (!showActionButton)
-        Height = Convert.ToInt32(AppHelper.GetSplashHeight()*Math.Max(1f,DpiScale.Height));
+        Height = Convert.ToInt32(AppHelper.GetSplashHeight()*Math.Max(1f,dpiScale.Height));
       else
-        Height = Convert.ToInt32(AppHelper.GetSplashHeightWithButton()*Math.Max(1f,DpiScale.Height));
+        Height = Convert.ToInt32(AppHelper.GetSplashHeightWithButton()*Math.Max(1f,dpiScale.Height));
 
       // Width is scaled by the height DPI factor, like the height. Math.Max keeps both at their
       // base size or larger, so a factor of 0.8 still gives the unscaled size.
-      Width = Convert.ToInt32(AppHelper.GetSplashWidth()*Math.Max(1f,DpiScale.Height));
+      Width = Convert.ToInt32(AppHelper.GetSplashWidth()*Math.Max(1f,dpiScale.Height));
 
       if (screen != null)
       {
@@ -110,7 +110,7 @@ internal sealed class SplashForm : BaseForm
     {
       StartPosition = FormStartPosition.CenterScreen;
     }
-    AppHelper.TraceExit();
+    AppHelper.LogExit();
   }
   
   protected override void Dispose(bool disposing)
@@ -135,8 +135,8 @@ internal sealed class SplashForm : BaseForm
     this.copyrightLabel = new System.Windows.Forms.Label();
     this.titleLabel = new System.Windows.Forms.Label();
     this.closeTimer = new System.Windows.Forms.Timer(this.components);
-    this.contentPanel.SuspendLayout();
-    ((System.ComponentModel.ISupportInitialize) (this.fullScreenPictureBox)).BeginInit();
+    this.tabControl.SuspendLayout();
+    ((System.ComponentModel.ISupportInitialize) (this.helpPictureBox)).BeginInit();
     this.backgroundPanel.SuspendLayout();
     ((System.ComponentModel.ISupportInitialize) (this.logoPictureBox)).BeginInit();
     this.SuspendLayout();
@@ -155,21 +155,21 @@ internal sealed class SplashForm : BaseForm
     this.cancelButton.Location = new System.Drawing.Point(342, 319);
     this.cancelButton.Visible = false;
     // 
-    // contentPanel
+    // tabControl
     // 
-    this.contentPanel.Font = new System.Drawing.Font(ResourceDecoder.GetString(1673241853), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte) (0)));
-    this.contentPanel.Size = new System.Drawing.Size(409, 305);
-    this.contentPanel.Visible = false;
+    this.tabControl.Font = new System.Drawing.Font(ResourceDecoder.GetString(1673241853), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte) (0)));
+    this.tabControl.Size = new System.Drawing.Size(409, 305);
+    this.tabControl.Visible = false;
     // 
-    // innerPanel
+    // tabPage
     // 
-    this.innerPanel.Size = new System.Drawing.Size(401, 279);
+    this.tabPage.Size = new System.Drawing.Size(401, 279);
     // 
-    // fullScreenPictureBox
+    // helpPictureBox
     // 
-    this.fullScreenPictureBox.Font = new System.Drawing.Font(ResourceDecoder.GetString(1673241853), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte) (0)));
-    this.fullScreenPictureBox.Location = new System.Drawing.Point(397, 6);
-    this.toolTip.SetToolTip(this.fullScreenPictureBox, ResourceDecoder.GetString(1673241732));
+    this.helpPictureBox.Font = new System.Drawing.Font(ResourceDecoder.GetString(1673241853), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte) (0)));
+    this.helpPictureBox.Location = new System.Drawing.Point(397, 6);
+    this.toolTip.SetToolTip(this.helpPictureBox, ResourceDecoder.GetString(1673241732));
     // 
     // backgroundPanel
     // 
@@ -298,13 +298,13 @@ internal sealed class SplashForm : BaseForm
     this.Text = ResourceDecoder.GetString(1673261178);
     this.TopMost = true;
     this.Shown += new System.EventHandler(this.SplashForm_Shown);
-    this.Controls.SetChildIndex(this.fullScreenPictureBox, 0);
-    this.Controls.SetChildIndex(this.contentPanel, 0);
+    this.Controls.SetChildIndex(this.helpPictureBox, 0);
+    this.Controls.SetChildIndex(this.tabControl, 0);
     this.Controls.SetChildIndex(this.okButton, 0);
     this.Controls.SetChildIndex(this.backgroundPanel, 0);
     this.Controls.SetChildIndex(this.cancelButton, 0);
-    this.contentPanel.ResumeLayout(false);
-    ((System.ComponentModel.ISupportInitialize) (this.fullScreenPictureBox)).EndInit();
+    this.tabControl.ResumeLayout(false);
+    ((System.ComponentModel.ISupportInitialize) (this.helpPictureBox)).EndInit();
     this.backgroundPanel.ResumeLayout(false);
     this.backgroundPanel.PerformLayout();
     ((System.ComponentModel.ISupportInitialize) (this.logoPictureBox)).EndInit();
@@ -352,7 +352,7 @@ internal sealed class SplashForm : BaseForm
 
   private void backgroundPanel_Paint(object sender, PaintEventArgs e)
   {
-    AppHelper.TraceEnter(ResourceDecoder.GetString(1673261065), false);
+    AppHelper.LogEnter(ResourceDecoder.GetString(1673261065), false);
 
     Graphics q = e.Graphics;
     q.SetClip(new Rectangle(new Point(0, 0), backgroundPanel.Size));
@@ -366,7 +366,7 @@ internal sealed class SplashForm : BaseForm
     // lower-right curve crosses the panel, giving a white area with a colored edge.
     q.FillEllipse(b, Convert.ToSingle(-backgroundPanel.Width) + (backgroundPanel.Width*0.2f), Convert.ToSingle(-backgroundPanel.Height) - (backgroundPanel.Height*0.05f), backgroundPanel.Width*2.1f, backgroundPanel.Height*2);
 
-    AppHelper.TraceExit();
+    AppHelper.LogExit();
   }
 
   private void actionLabel_Click(object sender, EventArgs e)

@@ -2490,7 +2490,7 @@ internal sealed class TickerSettings
 		{
 		}
 
-		public static string BasePath = AppHelper.GetDefaultBasePath();
+		public static string BasePath = AppHelper.GetFontName();
 
 		public static readonly Color DefaultBorderColor = Color.FromArgb(10, 0, 10);
 	}

@@ -14,15 +14,15 @@ internal sealed class UpdateChecker
 	/// <returns>True if a newer version is available otherwise false</returns>
 	public static bool IsUpdateAvailable()
 	{
-		AppHelper.js("CheckLatestVersion", false);
+		AppHelper.LogEnter("CheckLatestVersion", false);
 		// Stays false unless the fetched version is strictly newer and the second check passes;
 		// any exception in the try also leaves it false.
 		bool flag = false;
 		try
 		{
-			Version version = AppHelper.bix().GetName().Version;
+			Version version = AppHelper.GetAssembly().GetName().Version;
 			Version version2;
-			WebRequest webRequest = AppHelper.js(AppHelper.ki(), null, false, false, false);
+			WebRequest webRequest = AppHelper.CreateWebRequest(AppHelper.GetUpdateCheckUrl(), null, false, false, false);
 			// 4000 ms, so a slow server gives up after four seconds and counts as no update.
 			webRequest.Timeout = 4000;
 			using (WebResponse webResponse = webRequest.GetResponse())
@@ -37,7 +37,7 @@ internal sealed class UpdateChecker
 					}
 				}
 			}
-			if (version2 > version && !AppHelper.js())
+			if (version2 > version && !AppHelper.IsAlternateEdition())
 			{
 				flag = true;
 			}
@@ -46,7 +46,7 @@ internal sealed class UpdateChecker
 		{
 		}
 		// Runs after both success and failure, because the catch swallows every exception.
-		AppHelper.bjk();
+		AppHelper.LogExit();
 		return flag;
 	}
 
@@ -63,7 +63,7 @@ internal sealed class UpdateChecker
 			{
 				if (bpVar.ShowDialog() == DialogResult.Yes)
 				{
-					AppHelper.js(AppHelper.jy(), null);
+					AppHelper.OpenLink(AppHelper.GetActionUrl(), null);
 				}
 			}
 		}

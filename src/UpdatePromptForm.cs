@@ -22,7 +22,7 @@ public sealed class UpdatePromptForm : Form
 		// Called first so that the icon and title set below replace the designer values.
 		InitializeComponent();
 		Icon = ImageResources.LoadIcon();
-		this.Text = AppHelper.kn();
+		this.Text = AppHelper.GetProductName();
 	}
 
 	protected override void Dispose(bool disposing)
