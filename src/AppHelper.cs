@@ -161,13 +161,21 @@ internal static class AppHelper
 	public static string GetHelpTopic()      { return ConfigurationManager.AppSettings["HelpTopic"]; }
 
 	/// <summary>
-	/// Opens the link in the user's browser; a failure is shown to the user.
+	/// Opens the link in the user's browser, through xdg-open on Unix; a failure is shown to the
+	/// user.
 	/// </summary>
 	public static void OpenLink(string url, IWin32Window owner)
 	{
 		try
 		{
-			Process.Start(url);
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+			{
+				Process.Start("xdg-open", "\"" + url + "\"");
+			}
+			else
+			{
+				Process.Start(url);
+			}
 		}
 		catch (Exception exception)
 		{
@@ -253,5 +261,70 @@ internal static class AppHelper
 		}
 		request.Proxy = (useProxy || useProxyAddress) ? WebRequest.GetSystemWebProxy() : null;
 		return request;
+	}
+
+	/// <summary>
+	/// The program's folder in the user's application data, where it keeps its files.
+	/// </summary>
+	public static string GetAppDataLocation()
+	{
+		return GetFolderPath(GetProgramFolder());
+	}
+
+	/// <summary>
+	/// Ends a folder path with a separator, so the folder itself is the path's directory.
+	/// </summary>
+	public static string EnsureFolderPathAppEnd(string path)
+	{
+		return path.EndsWith(Path.DirectorySeparatorChar.ToString()) ? path : path + Path.DirectorySeparatorChar;
+	}
+
+	/// <summary>
+	/// The file of seen feed entries; the album mode keeps its own.
+	/// </summary>
+	public static string GetEntryFileName(bool isAlbumMode)
+	{
+		return isAlbumMode ? "entries-album.xml" : "entries.xml";
+	}
+
+	/// <summary>
+	/// The file of the read-later list; with messages enabled it keeps its own.
+	/// </summary>
+	public static string GetMessagesDatFile(bool isMessagesEnabled)
+	{
+		return isMessagesEnabled ? "readlater-messages.xml" : "readlater.xml";
+	}
+
+	/// <summary>
+	/// The feed list of the program, in OPML.
+	/// </summary>
+	public static string GetFeedListPath()
+	{
+		return Path.Combine(GetAppDataLocation(), "feeds.opml");
+	}
+
+	public static void CreateFileIfMissing(string path)
+	{
+		if (!File.Exists(path))
+		{
+			File.Create(path).Close();
+		}
+	}
+
+	public static byte[] ReadAllBytes(Stream stream)
+	{
+		using (MemoryStream memory = new MemoryStream())
+		{
+			stream.CopyTo(memory);
+			return memory.ToArray();
+		}
+	}
+
+	/// <summary>
+	/// The scroll timer runs on ProxyTimer, whose ticks come at the interval asked for.
+	/// </summary>
+	public static bool UseHighResolutionTimer()
+	{
+		return true;
 	}
 }

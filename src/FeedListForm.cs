@@ -480,7 +480,7 @@ internal sealed class FeedListForm : BaseForm
 
             foreach (FeedBase item in _list)
             {
-                string url = item.GetDisplayText();
+                string url = item.Name;
                 // Long texts are cut to 197 characters plus a suffix; for a 250-character text the
                 // row shows characters 0 to 196 and then the suffix.
                 if (url.Length > 200)
@@ -1039,12 +1039,12 @@ internal sealed class FeedListForm : BaseForm
     {
         // CompareTo on string is culture-sensitive and case-aware, and List.Sort is not stable, so
         // entries with equal text may swap.
-        return item1.GetDisplayText().CompareTo(item2.GetDisplayText());
+        return item1.Name.CompareTo(item2.Name);
     }
 
     private static int SortUsingDesc(FeedBase item1, FeedBase item2)
     {
-        return item2.GetDisplayText().CompareTo(item1.GetDisplayText());
+        return item2.Name.CompareTo(item1.Name);
     }
 
     private void tsmiSortAscending_Click(object sender, EventArgs e)

@@ -133,9 +133,9 @@ internal sealed class LinkPickerDialog: BaseForm
 
                                             // Shows the title together with the URL only when they
                                             // differ.
-                                            if (resource.GetTitle() != resource.GetFeedUrl())
+                                            if (resource.Name != resource.GetFeedUrl())
                                             {
-                                                _checkedListBoxResources.Items.Add(resource.GetTitle() + ResourceDecoder.GetString(1673245008) + resource.GetFeedUrl() + ResourceDecoder.GetString(1673245016));
+                                                _checkedListBoxResources.Items.Add(resource.Name + ResourceDecoder.GetString(1673245008) + resource.GetFeedUrl() + ResourceDecoder.GetString(1673245016));
                                             }
                                             else
                                             {

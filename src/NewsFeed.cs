@@ -8,6 +8,7 @@ using System.Text;
 using System.Web;
 using System.Xml;
 using DesktopTicker;
+using HtmlAgilityPack;
 
 /// <summary>
 /// This class contains all settings about a feed, as well as the list of news items itself.
@@ -929,7 +930,7 @@ internal sealed class NewsFeed : FeedBase {
 
 				HtmlDocument htmlDocument = new HtmlDocument();
 				htmlDocument.LoadHtml(strContent);
-				resultSite = htmlDocument.GetRoot().FindElements(ResourceDecoder.GetString(1673239225)).FirstElement().GetAttribute(ResourceDecoder.GetString(1673239198)).GetValue();
+				resultSite = System.Linq.Enumerable.First(htmlDocument.DocumentNode.Descendants(ResourceDecoder.GetString(1673239225))).Attributes[ResourceDecoder.GetString(1673239198)].Value;
 				// Sources with this prefix are discarded and treated as no image.
 				if (resultSite.StartsWith(ResourceDecoder.GetString(1673239117), StringComparison.OrdinalIgnoreCase)) {
 					resultSite = string.Empty;

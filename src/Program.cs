@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -26,8 +27,8 @@ internal static class Program
 	}
 
 	/// <summary>
-	/// Takes the lock and builds the ticker from the settings file in the program's folder; a
-	/// missing or unreadable file leaves the defaults.
+	/// Takes the lock and builds the ticker from the settings file and the feed list in the
+	/// program's folder; a missing or unreadable settings file leaves the defaults.
 	/// </summary>
 	internal static TickerForm CreateTicker()
 	{
@@ -35,7 +36,12 @@ internal static class Program
 		string settingsPath = AppHelper.Ensured(Path.Combine(AppHelper.GetFolderPath(AppHelper.GetProgramFolder()), AppHelper.GetSettingsFileName(false)));
 		TickerSettings settings = new TickerSettings();
 		settings.LoadSettings(settingsPath);
-		return new TickerForm(settings, settingsPath);
+		List<FeedBase> feeds = new List<FeedBase>();
+		if (File.Exists(AppHelper.GetFeedListPath()))
+		{
+			feeds = OpmlFile.Load(AppHelper.GetFeedListPath(), true, true, true);
+		}
+		return new TickerForm(settings, settingsPath, feeds);
 	}
 
 	/// <summary>

@@ -23,6 +23,9 @@ sealed class RecentEntry
     /// <summary>Notification window image URL.</summary>
     private string imageUrl = string.Empty;
 
+    /// <summary>Still seen in the current refresh (EntryStore's mark-and-sweep).</summary>
+    private bool marked;
+
     /// <summary>
     /// Initializes a new instance of the RecentEntry class.
     /// </summary>
@@ -40,6 +43,26 @@ sealed class RecentEntry
         this.newsUrl = newsUrl;
         this.imageUrl = imageUrl;
         this.dateTimeAdded = dateTimeAdded;
+    }
+
+    /// <summary>
+    /// Initializes a seen-item entry for EntryStore: the feed's name, the item's URI, its time
+    /// and whether it was taken successfully (kept in the read flag).
+    /// </summary>
+    public RecentEntry(string name, string uri, DateTime timeAdded, bool successfulUpload)
+        : this(string.Empty, name, uri, string.Empty, timeAdded)
+    {
+        this.hasBeenRead = successfulUpload;
+    }
+
+    public bool IsMarked()
+    {
+        return this.marked;
+    }
+
+    public void SetMarked(bool value)
+    {
+        this.marked = value;
     }
 
     /// <summary>

@@ -34,10 +34,10 @@ sealed class RecentList
         AppHelper.Log("--- Add(NewsItem), Deserialized user selection.  ---", false);
         // A null feed is stored as an empty feed name so the duplicate comparison never sees null.
         RecentEntry notificationWindowData = new RecentEntry(
-            (newsItem.GetFeed() != null) ? newsItem.GetFeed().GetName() : string.Empty, 
+            (newsItem.GetFeed() != null) ? newsItem.GetFeed().Name : string.Empty, 
             newsItem.GetTitle(), 
-            newsItem.GetUrl(), 
-            newsItem.GetImageUrl(), 
+            newsItem.GetLink(), 
+            newsItem.GetImageLocation(), 
             DateTime.Now);
 
         // Avoid duplicates.
@@ -104,7 +104,7 @@ sealed class RecentList
         // All I/O and XML errors are swallowed, so a failed save leaves no sign to the caller.
         try
         {
-            string path = AppHelper.FilterPathForShell(AppHelper.GetCachePath());
+            string path = AppHelper.EnsureFolderPathAppEnd(AppHelper.GetAppDataLocation());
             // Creates the parent of the cache path, not the cache path itself.
             if (!Directory.Exists(Path.GetDirectoryName(path)))
             {
@@ -115,7 +115,7 @@ sealed class RecentList
 
             if (prepareFile)
             {
-                AppHelper.PrepareFile(filePath);
+                AppHelper.CreateFileIfMissing(filePath);
             }
 
             // The file is UTF-16; XmlTextWriter replaces any existing file.
@@ -181,7 +181,7 @@ sealed class RecentList
             {
                 this.list.Clear();
 
-                string filePath = Path.Combine(AppHelper.FilterPathForShell(AppHelper.GetCachePath()), AppHelper.GetMessagesDatFile(isMessagesEnabled));
+                string filePath = Path.Combine(AppHelper.EnsureFolderPathAppEnd(AppHelper.GetAppDataLocation()), AppHelper.GetMessagesDatFile(isMessagesEnabled));
 
                 if (File.Exists(filePath))
                 {

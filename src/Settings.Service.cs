@@ -29,7 +29,7 @@ internal sealed class EntryStore
         try
         {
             _recentEntries.Clear();
-            string fileName = Path.Combine(AppHelper.MapPath(AppHelper.GetSavePath()), AppHelper.GetEntryFileName(isAlbumMode));
+            string fileName = Path.Combine(AppHelper.EnsureFolderPathAppEnd(AppHelper.GetAppDataLocation()), AppHelper.GetEntryFileName(isAlbumMode));
 
             if (File.Exists(fileName))
             {
@@ -118,7 +118,7 @@ internal sealed class EntryStore
     {
         try
         {
-            string path = AppHelper.MapPath(AppHelper.GetSavePath());
+            string path = AppHelper.EnsureFolderPathAppEnd(AppHelper.GetAppDataLocation());
             if (!Directory.Exists(Path.GetDirectoryName(path)))
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
@@ -152,21 +152,21 @@ internal sealed class EntryStore
                     xmlWriter.WriteElementString(ResourceDecoder.GetString(1673234197), recentEntry.GetName());
 
                     xmlWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234403));
-                    xmlWriter.WriteElementString(ResourceDecoder.GetString(1673234215), recentEntry.GetUri());
+                    xmlWriter.WriteElementString(ResourceDecoder.GetString(1673234215), recentEntry.GetPath());
 
                     xmlWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234403));
                     // MinValue is written as an empty element so that Load can restore it.
-                    if (recentEntry.GetTimeAdded() == DateTime.MinValue)
+                    if (recentEntry.GetLastUsed() == DateTime.MinValue)
                     {
                         xmlWriter.WriteElementString(ResourceDecoder.GetString(1673234234), string.Empty);
                     }
                     else
                     {
-                        xmlWriter.WriteElementString(ResourceDecoder.GetString(1673234234), recentEntry.GetTimeAdded().ToString(ResourceDecoder.GetString(1673232623)));
+                        xmlWriter.WriteElementString(ResourceDecoder.GetString(1673234234), recentEntry.GetLastUsed().ToString(ResourceDecoder.GetString(1673232623)));
                     }
 
                     xmlWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234403));
-                    xmlWriter.WriteElementString(ResourceDecoder.GetString(1673246125), recentEntry.GetSuccessfulUpload().ToString());
+                    xmlWriter.WriteElementString(ResourceDecoder.GetString(1673246125), recentEntry.GetIsPinned().ToString());
 
                     xmlWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234391));
                     xmlWriter.WriteEndElement();
@@ -198,7 +198,7 @@ internal sealed class EntryStore
         {
             string name = feed.GetFeedUrl();
 
-            RecentEntry recentEntry = new RecentEntry(name, item.GetUri(), item.GetTimestamp(), successfulUpload);
+            RecentEntry recentEntry = new RecentEntry(name, item.GetKey(), item.GetTimestamp(), successfulUpload);
             _recentEntries.Add(recentEntry);
         }
 
@@ -275,8 +275,8 @@ internal sealed class EntryStore
 
             foreach (RecentEntry recentEntry in _recentEntries)
             {
-                if (recentEntry.GetName() == name && recentEntry.GetUri() == item.GetUri()  && 
-                    (recentEntry.GetTimeAdded() == item.GetTimestamp() || !onlySuccessfulUploads || recentEntry.GetSuccessfulUpload()))
+                if (recentEntry.GetName() == name && recentEntry.GetPath() == item.GetKey()  && 
+                    (recentEntry.GetLastUsed() == item.GetTimestamp() || !onlySuccessfulUploads || recentEntry.GetIsPinned()))
                 {
                     retVal = true;
 

@@ -1,21 +1,37 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 
 /// <summary>
-/// The ticker: a borderless, top-most strip in the settings' colours. Its right-click menu opens
-/// the program's dialogs.
+/// The ticker: a borderless, top-most strip in the settings' colours that scrolls the items of
+/// the checked feeds. A click opens an item's link; its right-click menu opens the program's
+/// dialogs.
 /// </summary>
 internal sealed class TickerForm : Form
 {
 	private TickerSettings settings;
 	private readonly string settingsPath;
 	private readonly ContextMenuStrip menu = new ContextMenuStrip();
+	private readonly List<FeedBase> feeds;
+	private readonly EntryStore entryStore = new EntryStore();
+	private readonly IntervalTimer scrollTimer;
+	private readonly System.Windows.Forms.Timer refreshTimer = new System.Windows.Forms.Timer();
+	private List<FeedItem> items = new List<FeedItem>();
+	private int offset;
+	private int refreshing;
 
-	public TickerForm(TickerSettings settings, string settingsPath)
+	public TickerForm(TickerSettings settings, string settingsPath, List<FeedBase> feeds)
 	{
 		this.settings = settings;
 		this.settingsPath = settingsPath;
+		this.feeds = feeds;
+		this.entryStore.Load(false);
+		this.scrollTimer = new IntervalTimer(this, 100);
+		this.scrollTimer.AddTick(this.ScrollTimer_Tick);
+		this.refreshTimer.Tick += delegate { this.RefreshFeeds(); };
 		this.FormBorderStyle = FormBorderStyle.None;
 		this.TopMost = true;
 		this.ShowInTaskbar = false;
@@ -48,12 +64,170 @@ internal sealed class TickerForm : Form
 		this.BackColor = this.settings.BackColor();
 		this.ForeColor = this.settings.TextColor();
 		this.Font = new Font(this.settings.ContentFolder(), this.settings.Opacity());
+		// ScrollSpeed runs from 20 to 100; the strip moves one pixel a tick, every 20 ms at 100.
+		this.scrollTimer.SetInterval(2000 / this.settings.ScrollSpeed());
+		this.refreshTimer.Interval = this.settings.FeedRefreshMinutes() * 60000;
 		this.Invalidate();
+	}
+
+	protected override void OnShown(EventArgs e)
+	{
+		base.OnShown(e);
+		this.scrollTimer.Start();
+		this.refreshTimer.Start();
+		this.RefreshFeeds();
+	}
+
+	/// <summary>
+	/// Refreshes the checked, active feeds off the UI thread, then shows their items. The seen
+	/// entries that no feed marks in a full refresh are dropped from the store.
+	/// </summary>
+	public void RefreshFeeds()
+	{
+		if (Interlocked.Exchange(ref this.refreshing, 1) == 1)
+		{
+			return;
+		}
+		FeedContext context = new FeedContext(this.settings, this.entryStore);
+		List<FeedBase> toRefresh = this.feeds.FindAll(feed => feed.IsChecked() && feed.IsActive() && !feed.IsHeading());
+		ThreadPool.QueueUserWorkItem(delegate
+		{
+			this.entryStore.ResetMarks();
+			foreach (FeedBase feed in toRefresh)
+			{
+				feed.Refresh(context);
+			}
+			this.entryStore.PruneEntries(false, true);
+			List<FeedItem> refreshed = new List<FeedItem>();
+			foreach (FeedBase feed in toRefresh)
+			{
+				refreshed.AddRange(feed.GetNewsItems());
+			}
+			this.refreshing = 0;
+			if (this.IsHandleCreated && !this.IsDisposed)
+			{
+				this.BeginInvoke((MethodInvoker)delegate { this.ShowItems(refreshed); });
+			}
+		});
+	}
+
+	public List<FeedItem> GetItems()
+	{
+		return this.items;
+	}
+
+	private void ShowItems(List<FeedItem> shown)
+	{
+		this.items = shown;
+		this.Invalidate();
+	}
+
+	private int ItemStep()
+	{
+		return this.settings.ItemWidth() + this.settings.ItemSpacing();
+	}
+
+	/// <summary>
+	/// The left edge of each item: they follow one another from the scroll offset and come round
+	/// again once all have passed.
+	/// </summary>
+	private int ItemLeft(int index)
+	{
+		int cycle = Math.Max(this.items.Count * this.ItemStep(), this.ClientSize.Width + this.ItemStep());
+		int left = ((this.offset + index * this.ItemStep()) % cycle + cycle) % cycle;
+		return (left > this.ClientSize.Width) ? left - cycle : left;
+	}
+
+	/// <summary>
+	/// The item under a point of the strip, or null.
+	/// </summary>
+	public FeedItem ItemAt(Point point)
+	{
+		for (int index = 0; index < this.items.Count; index++)
+		{
+			int left = this.ItemLeft(index);
+			if (point.X >= left && point.X < left + this.settings.ItemWidth())
+			{
+				return this.items[index];
+			}
+		}
+		return null;
+	}
+
+	private void ScrollTimer_Tick(object sender, EventArgs e)
+	{
+		this.offset += (this.settings.TickerDirection() == DesktopTicker.TickerDirection.RightToLeft) ? -1 : 1;
+		this.Invalidate();
+	}
+
+	/// <summary>
+	/// A click opens the item's link. Ctrl+click hides the item when the settings say so: it
+	/// leaves the feed and goes into the seen entries, so the next refresh leaves it out too.
+	/// </summary>
+	protected override void OnMouseClick(MouseEventArgs e)
+	{
+		base.OnMouseClick(e);
+		FeedItem item = this.ItemAt(e.Location);
+		if (e.Button != MouseButtons.Left || item == null)
+		{
+			return;
+		}
+		if ((Control.ModifierKeys & Keys.Control) == 0)
+		{
+			if (!string.IsNullOrEmpty(item.GetLink()))
+			{
+				AppHelper.OpenLink(item.GetLink(), this);
+			}
+		}
+		else if (this.settings.ControlClickFunction() == DesktopTicker.ControlClickFunction.HideItem)
+		{
+			this.HideItem(item);
+		}
+	}
+
+	public void HideItem(FeedItem item)
+	{
+		NewsFeed feed = item.GetFeed() as NewsFeed;
+		if (feed != null && feed.RemoveItem(item))
+		{
+			this.entryStore.AddEntry(item, false, true, true);
+			List<FeedItem> left = feed.GetNewsItems();
+			this.items.RemoveAll(shown => shown.GetFeed() == feed && !left.Contains(shown));
+			this.Invalidate();
+		}
 	}
 
 	protected override void OnPaint(PaintEventArgs e)
 	{
 		base.OnPaint(e);
+		int width = this.settings.ItemWidth();
+		Rectangle strip = this.ClientRectangle;
+		for (int index = 0; index < this.items.Count; index++)
+		{
+			FeedItem item = this.items[index];
+			Rectangle place = new Rectangle(this.ItemLeft(index), strip.Top, width, strip.Height);
+			if (place.Right < 0 || place.Left > strip.Right)
+			{
+				continue;
+			}
+			if (item.GetKind() == FeedItem.FeedItemKind.Image && item.GetImage() != null)
+			{
+				Image image = item.GetImage();
+				float scale = Math.Min((float)place.Width / image.Width, (float)place.Height / image.Height);
+				e.Graphics.DrawImage(image, place.Left, place.Top + (place.Height - image.Height * scale) / 2, image.Width * scale, image.Height * scale);
+				continue;
+			}
+			Color color = this.settings.TextColor();
+			if (item.GetKind() == FeedItem.FeedItemKind.Header)
+			{
+				color = this.settings.HighlightColor();
+			}
+			else if (item.GetKind() == FeedItem.FeedItemKind.Error)
+			{
+				color = this.settings.AccentColor();
+			}
+			TextRenderer.DrawText(e.Graphics, item.GetTitle(), this.Font, place, color, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine);
+		}
 		using (Pen border = new Pen(this.settings.BorderColor()))
 		{
 			e.Graphics.DrawRectangle(border, 0, 0, this.ClientSize.Width - 1, this.ClientSize.Height - 1);
@@ -68,6 +242,8 @@ internal sealed class TickerForm : Form
 		this.settings.SetLocation(this.Location);
 		this.settings.SetSize(this.Size);
 		this.settings.SaveSettings(this.settingsPath, false, true);
+		this.scrollTimer.Dispose();
+		this.refreshTimer.Dispose();
 		AppHelper.GetInstanceLock().Release();
 		base.OnFormClosed(e);
 	}
