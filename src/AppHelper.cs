@@ -18,6 +18,8 @@ internal static class AppHelper
 	private static int singleItemAlertTimerIntervalMilliseconds = 5000;
 	private static int threadExceptionDisplaySeconds = 10;
 	private static readonly InstanceLock instanceLock = new InstanceLock();
+	private static readonly RecentList recentList = new RecentList();
+	private static bool recentListMessagesEnabled;
 	private static int traceDepth;
 
 	public static string ColorToIntValueString(Color color)
@@ -326,5 +328,44 @@ internal static class AppHelper
 	public static bool UseHighResolutionTimer()
 	{
 		return true;
+	}
+
+	public static bool DirExists(string path)
+	{
+		return Directory.Exists(path);
+	}
+
+	/// <summary>
+	/// The folder of the read-later list, relative to the program's folder: the folder itself.
+	/// </summary>
+	public static string GetDataFolder(bool startWithWindows)
+	{
+		return string.Empty;
+	}
+
+	/// <summary>
+	/// The copy of the feed list kept before it is overwritten, which the feed list can restore.
+	/// </summary>
+	public static string AutoBackupMultiFeedsFileName(bool isMultiFeedsFile)
+	{
+		return isMultiFeedsFile ? "feeds-multi-backup.opml" : "feeds-backup.opml";
+	}
+
+	/// <summary>
+	/// Loads the program's read-later list from its file; saving goes back to the same file.
+	/// </summary>
+	public static RecentList LoadRecentList(bool isMessagesEnabled)
+	{
+		recentListMessagesEnabled = isMessagesEnabled;
+		recentList.LoadFromFile(isMessagesEnabled);
+		return recentList;
+	}
+
+	/// <summary>
+	/// Saves the program's read-later list.
+	/// </summary>
+	public static void SaveNotificationWindowDataListData()
+	{
+		recentList.SaveToFile(recentListMessagesEnabled, true);
 	}
 }

@@ -60,7 +60,7 @@ internal class BaseForm : Form
 		this.MaximizeBox = false;
 		this.MinimizeBox = false;
 		this.ShowInTaskbar = false;
-		this.StartPosition = FormStartPosition.CenterParent;
+		this.StartPosition = FormStartPosition.CenterScreen;
 		using (Graphics graphics = this.CreateGraphics())
 		{
 			this.dpiScale = new SizeF(graphics.DpiX / 96f, graphics.DpiY / 96f);

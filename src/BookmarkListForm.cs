@@ -22,14 +22,14 @@ internal sealed class BookmarkListForm : BaseForm
 		// The saved size is applied only when both dimensions reach the form's minimum. Otherwise
 		// the designer size is kept, so a zero or unset width never shrinks the window below 300
 		// by 300.
-		if (config.ExtraSettings().GetBookmarkFormWidth() >= this.MinimumSize.Width)
-			if (config.ExtraSettings().GetBookmarkFormHeight() >= this.MinimumSize.Height)
-				this.Size = new Size(config.ExtraSettings().GetBookmarkFormWidth(), config.ExtraSettings().GetBookmarkFormHeight());
+		if (config.ExtraSettings().GetSecondMin() >= this.MinimumSize.Width)
+			if (config.ExtraSettings().GetSecondMax() >= this.MinimumSize.Height)
+				this.Size = new Size(config.ExtraSettings().GetSecondMin(), config.ExtraSettings().GetSecondMax());
 
 		// int.MinValue in either coordinate means no position has been saved, and the window is
 		// centred instead.
-		if (config.ExtraSettings().GetBookmarkFormX() != int.MinValue && config.ExtraSettings().GetBookmarkFormY() != int.MinValue)
-			this.Location = new Point(config.ExtraSettings().GetBookmarkFormX(), config.ExtraSettings().GetBookmarkFormY());
+		if (config.ExtraSettings().GetFirstMax() != int.MinValue && config.ExtraSettings().GetFirstMin() != int.MinValue)
+			this.Location = new Point(config.ExtraSettings().GetFirstMax(), config.ExtraSettings().GetFirstMin());
 		else this.StartPosition = FormStartPosition.CenterScreen;
 
 		// This keeps a remembered size or position from a larger or removed monitor usable. An
@@ -507,8 +507,8 @@ internal sealed class BookmarkListForm : BaseForm
 		// the constructor. The settings object is not saved here.
 		if (config != null)
 		{
-			config.ExtraSettings().SetBookmarkFormWidth(this.Width);
-			config.ExtraSettings().SetBookmarkFormHeight(this.Height);
+			config.ExtraSettings().SetSecondMin(this.Width);
+			config.ExtraSettings().SetSecondMax(this.Height);
 		}
 	}
 
@@ -516,8 +516,8 @@ internal sealed class BookmarkListForm : BaseForm
 	{
 		if (config != null)
 		{
-			config.ExtraSettings().SetBookmarkFormX(this.Left);
-			config.ExtraSettings().SetBookmarkFormY(this.Top);
+			config.ExtraSettings().SetFirstMax(this.Left);
+			config.ExtraSettings().SetFirstMin(this.Top);
 		}
 	}
 

@@ -842,7 +842,7 @@ internal sealed class FeedListForm : BaseForm
 
     private void picHelp_Click(object sender, EventArgs e)
     {
-        AppHelper.OpenLink(AppHelper.GetWebHomepageUrl(), this);
+        AppHelper.OpenLink(AppHelper.GetWebsiteUrl(), this);
     }
 
     private void btnLoad_Click(object sender, EventArgs e)

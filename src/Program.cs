@@ -27,8 +27,8 @@ internal static class Program
 	}
 
 	/// <summary>
-	/// Takes the lock and builds the ticker from the settings file and the feed list in the
-	/// program's folder; a missing or unreadable settings file leaves the defaults.
+	/// Takes the lock and builds the ticker from the settings file, the feed list and the read-later
+	/// list in the program's folder; a missing or unreadable settings file leaves the defaults.
 	/// </summary>
 	internal static TickerForm CreateTicker()
 	{
@@ -41,7 +41,7 @@ internal static class Program
 		{
 			feeds = OpmlFile.Load(AppHelper.GetFeedListPath(), true, true, true);
 		}
-		return new TickerForm(settings, settingsPath, feeds);
+		return new TickerForm(settings, settingsPath, feeds, AppHelper.LoadRecentList(settings.StartWithWindows()));
 	}
 
 	/// <summary>

@@ -15,7 +15,8 @@ internal sealed class TickerForm : Form
 	private TickerSettings settings;
 	private readonly string settingsPath;
 	private readonly ContextMenuStrip menu = new ContextMenuStrip();
-	private readonly List<FeedBase> feeds;
+	private List<FeedBase> feeds;
+	private readonly RecentList recentList;
 	private readonly EntryStore entryStore = new EntryStore();
 	private readonly IntervalTimer scrollTimer;
 	private readonly System.Windows.Forms.Timer refreshTimer = new System.Windows.Forms.Timer();
@@ -23,11 +24,12 @@ internal sealed class TickerForm : Form
 	private int offset;
 	private int refreshing;
 
-	public TickerForm(TickerSettings settings, string settingsPath, List<FeedBase> feeds)
+	public TickerForm(TickerSettings settings, string settingsPath, List<FeedBase> feeds, RecentList recentList)
 	{
 		this.settings = settings;
 		this.settingsPath = settingsPath;
 		this.feeds = feeds;
+		this.recentList = recentList;
 		this.entryStore.Load(false);
 		this.scrollTimer = new IntervalTimer(this, 100);
 		this.scrollTimer.AddTick(this.ScrollTimer_Tick);
@@ -46,6 +48,12 @@ internal sealed class TickerForm : Form
 		}
 		this.Location = settings.Location();
 		this.Size = settings.Size();
+		this.menu.Items.Add("Feeds...", null, delegate { this.ShowFeedList(); });
+		this.menu.Items.Add("Read later...", null, delegate { this.ShowReadLater(); });
+		this.menu.Items.Add("Options...", null, delegate { this.ShowOptions(); });
+		this.menu.Items.Add("Check for updates", null, delegate { this.CheckForUpdates(); });
+		this.menu.Items.Add("About", null, delegate { new SplashForm(Screen.FromControl(this), true).Show(this); });
+		this.menu.Items.Add(new ToolStripSeparator());
 		this.menu.Items.Add("Exit", null, delegate { this.Close(); });
 		this.ContextMenuStrip = this.menu;
 		this.ApplySettings();
@@ -76,6 +84,87 @@ internal sealed class TickerForm : Form
 		this.scrollTimer.Start();
 		this.refreshTimer.Start();
 		this.RefreshFeeds();
+		if (this.settings.BrandingType() == DesktopTicker.BrandingType.Splash)
+		{
+			new SplashForm(Screen.FromControl(this), false).Show(this);
+		}
+	}
+
+	/// <summary>
+	/// The options work on a copy; OK takes the edited settings, shows and saves them.
+	/// </summary>
+	public void ShowOptions()
+	{
+		using (OptionsForm options = new OptionsForm(this.settings, false, true))
+		{
+			if (options.ShowDialog(this) == DialogResult.OK)
+			{
+				this.settings = options.GetSettings();
+				this.ApplySettings();
+				this.settings.SaveSettings(this.settingsPath, false, true);
+			}
+		}
+	}
+
+	/// <summary>
+	/// The feed list works on a copy; OK takes the new list, saves it and refreshes.
+	/// </summary>
+	public void ShowFeedList()
+	{
+		List<NewsFeed> newsFeeds = new List<NewsFeed>();
+		foreach (FeedBase feed in this.feeds)
+		{
+			if (feed is NewsFeed)
+			{
+				newsFeeds.Add((NewsFeed)feed);
+			}
+		}
+		using (FeedListForm feedList = new FeedListForm(new List<FeedBase>(this.feeds), newsFeeds, false, true, false))
+		{
+			if (feedList.ShowDialog(this) == DialogResult.OK)
+			{
+				this.feeds = feedList.GetFeedItems();
+				this.SaveFeedList();
+				this.RefreshFeeds();
+			}
+		}
+	}
+
+	/// <summary>
+	/// Writes the feed list, keeping the list it replaces as the backup the feed list can restore.
+	/// </summary>
+	private void SaveFeedList()
+	{
+		string path = AppHelper.GetFeedListPath();
+		if (File.Exists(path))
+		{
+			File.Copy(path, AppHelper.Ensured(Path.Combine(AppHelper.EnsureFolderPathAppEnd(AppHelper.GetAppDataLocation()), AppHelper.AutoBackupMultiFeedsFileName(false))), true);
+		}
+		OpmlFile.Save(path, this.feeds, true, false);
+	}
+
+	/// <summary>
+	/// The read-later list; the dialog keeps its place and size in the settings.
+	/// </summary>
+	public void ShowReadLater()
+	{
+		using (BookmarkListForm readLater = new BookmarkListForm(false, true, this.settings, this.recentList))
+		{
+			readLater.ShowDialog(this);
+		}
+		this.settings.SaveSettings(this.settingsPath, false, true);
+	}
+
+	public void CheckForUpdates()
+	{
+		if (UpdateChecker.IsUpdateAvailable())
+		{
+			UpdateChecker.ShowUpdatePrompt();
+		}
+		else
+		{
+			MessageBox.Show(this, "There is no newer version.", AppHelper.GetProductName(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+		}
 	}
 
 	/// <summary>
@@ -161,8 +250,9 @@ internal sealed class TickerForm : Form
 	}
 
 	/// <summary>
-	/// A click opens the item's link. Ctrl+click hides the item when the settings say so: it
-	/// leaves the feed and goes into the seen entries, so the next refresh leaves it out too.
+	/// A click opens the item's link. Ctrl+click does what the settings say: hide the item (it
+	/// leaves the feed and goes into the seen entries, so the next refresh leaves it out too) or
+	/// keep it in the read-later list.
 	/// </summary>
 	protected override void OnMouseClick(MouseEventArgs e)
 	{
@@ -182,6 +272,10 @@ internal sealed class TickerForm : Form
 		else if (this.settings.ControlClickFunction() == DesktopTicker.ControlClickFunction.HideItem)
 		{
 			this.HideItem(item);
+		}
+		else if (this.settings.ControlClickFunction() == DesktopTicker.ControlClickFunction.ReadLater)
+		{
+			this.recentList.AddFromSession(item);
 		}
 	}
 
