@@ -30,8 +30,10 @@ internal static class Dialogs {
         Answer(form => form.GetType().Name.Contains("MessageBox"), form => Press(form, result));
     }
 
+    /// <summary>Presses the button that ends the form with the result; a message box's buttons
+    /// are known by their text.</summary>
     public static void Press(Form form, DialogResult result) {
-        form.Controls.OfType<Button>().First(button => button.DialogResult == result).PerformClick();
+        form.Controls.OfType<Button>().First(button => button.DialogResult == result || button.Text.Replace("&", "") == result.ToString()).PerformClick();
     }
 
     public static T Field<T>(object owner, string name) {

@@ -31,6 +31,9 @@ internal sealed class LocalServer : IDisposable {
             Tuple<int, string, byte[]> answer = responder(context.Request);
             context.Response.StatusCode = answer.Item1;
             context.Response.ContentType = answer.Item2;
+            if (answer.Item1 == 401) {
+                context.Response.AddHeader("WWW-Authenticate", "Basic realm=\"feeds\"");
+            }
             context.Response.OutputStream.Write(answer.Item3, 0, answer.Item3.Length);
             context.Response.Close();
         }
