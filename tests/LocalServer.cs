@@ -12,16 +12,23 @@ internal sealed class LocalServer : IDisposable {
     private readonly Func<HttpListenerRequest, Tuple<int, string, byte[]>> responder;
     public readonly string Prefix;
 
-    public LocalServer(Func<HttpListenerRequest, Tuple<int, string, byte[]>> responder) {
+    public LocalServer(Func<HttpListenerRequest, Tuple<int, string, byte[]>> responder) : this(FreePort(), responder) {
+    }
+
+    public LocalServer(int port, Func<HttpListenerRequest, Tuple<int, string, byte[]>> responder) {
         this.responder = responder;
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
         Prefix = "http://127.0.0.1:" + port + "/";
         listener.Prefixes.Add(Prefix);
         listener.Start();
         new Thread(Serve) { IsBackground = true }.Start();
+    }
+
+    private static int FreePort() {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        return port;
     }
 
     private void Serve() {

@@ -2,6 +2,9 @@ using System;
 using System.Drawing;
 using Xunit;
 
+// Windows Forms under Mono is not safe across threads at once, so the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class DateParserTests {
     [Theory]
     [InlineData("Sat, 01 Jan 2000 10:00:00 +0200", 2000, 1, 1, 8, 0)]
