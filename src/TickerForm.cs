@@ -171,7 +171,7 @@ internal sealed class TickerForm : Form
 	/// Refreshes the checked, active feeds off the UI thread, then shows their items. The seen
 	/// entries that no feed marks in a full refresh are dropped from the store.
 	/// </summary>
-	public void RefreshFeeds()
+	private void RefreshFeeds()
 	{
 		if (Interlocked.Exchange(ref this.refreshing, 1) == 1)
 		{
@@ -200,11 +200,6 @@ internal sealed class TickerForm : Form
 		});
 	}
 
-	public List<FeedItem> GetItems()
-	{
-		return this.items;
-	}
-
 	private void ShowItems(List<FeedItem> shown)
 	{
 		this.items = shown;
@@ -230,7 +225,7 @@ internal sealed class TickerForm : Form
 	/// <summary>
 	/// The item under a point of the strip, or null.
 	/// </summary>
-	public FeedItem ItemAt(Point point)
+	private FeedItem ItemAt(Point point)
 	{
 		for (int index = 0; index < this.items.Count; index++)
 		{
@@ -279,7 +274,7 @@ internal sealed class TickerForm : Form
 		}
 	}
 
-	public void HideItem(FeedItem item)
+	private void HideItem(FeedItem item)
 	{
 		NewsFeed feed = item.GetFeed() as NewsFeed;
 		if (feed != null && feed.RemoveItem(item))

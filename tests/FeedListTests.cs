@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -9,14 +7,6 @@ using System.Windows.Forms;
 using Xunit;
 
 public class FeedListTests {
-    private static byte[] Png() {
-        using (var bitmap = new Bitmap(8, 4))
-        using (var memory = new MemoryStream()) {
-            bitmap.Save(memory, ImageFormat.Png);
-            return memory.ToArray();
-        }
-    }
-
     private static List<FeedBase> Feeds(params string[] names) {
         return names.Select(name => (FeedBase)new NewsFeed("http://127.0.0.1:1/" + name, true, name)).ToList();
     }
@@ -46,7 +36,7 @@ public class FeedListTests {
 
     [Fact]
     public void TestAddsAnImageFeedAndRetriesA401WithTheCredentialGiven() {
-        byte[] png = Png();
+        byte[] png = FeedTests.Png();
         string login = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes("reader:secret"));
         using (var server = new LocalServer(request =>
             request.Url.AbsolutePath == "/open.png" || request.Headers["Authorization"] == login

@@ -8,7 +8,7 @@ using System.Text;
 using Xunit;
 
 public class FeedTests {
-    private static byte[] Png() {
+    internal static byte[] Png() {
         using (var bitmap = new Bitmap(8, 4))
         using (var memory = new MemoryStream()) {
             bitmap.Save(memory, ImageFormat.Png);
