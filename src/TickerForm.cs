@@ -119,6 +119,8 @@ internal sealed class TickerForm : Form
 				newsFeeds.Add((NewsFeed)feed);
 			}
 		}
+		// The dialog sets the flags on the feeds themselves; Cancel puts them back.
+		List<bool[]> flags = this.feeds.ConvertAll(feed => new[] { feed.IsChecked(), feed.IsActive(), feed.IsHeading() });
 		using (FeedListForm feedList = new FeedListForm(new List<FeedBase>(this.feeds), newsFeeds, false, true, false))
 		{
 			if (feedList.ShowDialog(this) == DialogResult.OK)
@@ -126,7 +128,14 @@ internal sealed class TickerForm : Form
 				this.feeds = feedList.GetFeedItems();
 				this.SaveFeedList();
 				this.RefreshFeeds();
+				return;
 			}
+		}
+		for (int index = 0; index < this.feeds.Count; index++)
+		{
+			this.feeds[index].SetChecked(flags[index][0]);
+			this.feeds[index].SetActive(flags[index][1]);
+			this.feeds[index].SetHeading(flags[index][2]);
 		}
 	}
 

@@ -31,6 +31,20 @@ public class FeedListTests {
         List<FeedBase> feeds = OpmlFile.Load(AppHelper.GetFeedListPath(), true, true, true);
         Assert.Equal(new[] { "a", "c", "b" }, feeds.Select(feed => feed.Name).ToArray());
         Assert.All(feeds, feed => Assert.False(feed.IsChecked()));
+
+        // Cancel leaves the list and its flags as they were.
+        Dialogs.Answer<FeedListForm>(form => {
+            Dialogs.Field<ToolStripMenuItem>(form, "tsmiCheckAll").PerformClick();
+            Dialogs.Field<CheckedListBox>(form, "chklstFeeds").SelectedIndex = 0;
+            Dialogs.Field<Button>(form, "btnDown").PerformClick();
+            Dialogs.Press(form, DialogResult.Cancel);
+        });
+        ticker.ShowFeedList();
+        Dialogs.Answer<FeedListForm>(form => Dialogs.Press(form, DialogResult.OK));
+        ticker.ShowFeedList();
+        feeds = OpmlFile.Load(AppHelper.GetFeedListPath(), true, true, true);
+        Assert.Equal(new[] { "a", "c", "b" }, feeds.Select(feed => feed.Name).ToArray());
+        Assert.All(feeds, feed => Assert.False(feed.IsChecked()));
         ticker.Dispose();
     }
 
