@@ -333,7 +333,7 @@ internal sealed class TickerForm : Form
 	}
 
 	/// <summary>
-	/// Saves the settings, with the window's place and size, and gives up the instance lock.
+	/// Saves the settings, with the window's place and size; the start gives up the instance lock.
 	/// </summary>
 	protected override void OnFormClosed(FormClosedEventArgs e)
 	{
@@ -342,7 +342,6 @@ internal sealed class TickerForm : Form
 		this.settings.SaveSettings(this.settingsPath, false, true);
 		this.scrollTimer.Dispose();
 		this.refreshTimer.Dispose();
-		AppHelper.GetInstanceLock().Release();
 		base.OnFormClosed(e);
 	}
 }
