@@ -147,7 +147,7 @@ internal sealed class TickerForm : Form
 		string path = AppHelper.GetFeedListPath();
 		if (File.Exists(path))
 		{
-			File.Copy(path, AppHelper.Ensured(Path.Combine(AppHelper.EnsureFolderPathAppEnd(AppHelper.GetAppDataLocation()), AppHelper.AutoBackupMultiFeedsFileName(false))), true);
+			File.Copy(path, Path.Combine(AppHelper.GetAppDataLocation(), AppHelper.AutoBackupMultiFeedsFileName(false)), true);
 		}
 		OpmlFile.Save(path, this.feeds, true, false);
 	}
