@@ -47,10 +47,7 @@ public class StartTests {
 
 public class DialogBaseTests {
     private static DialogResult ShowAndPress(Form dialog, DialogResult which) {
-        dialog.Shown += delegate {
-            Button button = dialog.Controls.OfType<Button>().First(b => b.DialogResult == which);
-            button.PerformClick();
-        };
+        Dialogs.Answer(form => form == dialog, form => Dialogs.Press(form, which));
         return dialog.ShowDialog();
     }
 
