@@ -399,9 +399,9 @@ internal sealed class BookmarkListForm : BaseForm
 						recordBank.SaveToFile(config.StartWithWindows(), config.ShowFeedBranding());
 					}
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
-					MessageBox.Show("Unable to open recording:" + Environment.NewLine + Environment.NewLine + "Error: " + Environment.NewLine, "Information", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					MessageBox.Show("Unable to open recording:" + Environment.NewLine + Environment.NewLine + "Error: " + ex.Message, "Information", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 			finally

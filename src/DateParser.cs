@@ -29,8 +29,8 @@ static class DateParser
         // Replace a trailing z with a space.
         s = Regex.Replace(s, @"([+,\-]?)z$", " ");
 
-        // Remove any extra whitespace.
-        s = Regex.Replace(s, @"\s\s+", string.Empty);
+        // Collapse any extra whitespace to a single space.
+        s = Regex.Replace(s, @"\s\s+", " ");
 
         // Applied after the whitespace collapse and before the day-of-week split, so whatever it
         // strips cannot affect either step.

@@ -95,14 +95,14 @@ internal sealed class LinkPickerDialog: BaseForm
 
                                         if (!string.IsNullOrEmpty(url))
                                         {
-                                            // Resolve the source
-                                            if (url[0] == '/')
+                                            // Resolve a relative source against the page's address
+                                            if (!Uri.IsWellFormedUriString(url, UriKind.Absolute))
                                             {
                                                 HttpWebRequest httpWebRequest = request as HttpWebRequest;
 
                                                 if (httpWebRequest != null)
                                                 {      
-                                                    url = httpWebRequest.Address.GetLeftPart(UriPartial.Authority) + url;
+                                                    url = new Uri(httpWebRequest.Address, url).ToString();
                                                 }
                                             }
 
@@ -201,6 +201,14 @@ internal sealed class LinkPickerDialog: BaseForm
         CheckDownloadEnabled();
     }
 
+    /// <summary>
+    /// By key-up the space bar has already changed the check state, as a click has by mouse-up.
+    /// </summary>
+    void _checkedListBoxResources_KeyUp(object sender, KeyEventArgs e)
+    {
+        CheckDownloadEnabled();
+    }
+
     void CheckDownloadEnabled()
     {
         okButton.Enabled = _checkedListBoxResources.CheckedItems.Count > 0;
@@ -270,6 +278,7 @@ internal sealed class LinkPickerDialog: BaseForm
         this._checkedListBoxResources.Size = new System.Drawing.Size(346, 228);
         this._checkedListBoxResources.TabIndex = 1;
         this._checkedListBoxResources.MouseUp += new System.Windows.Forms.MouseEventHandler(this._checkedListBoxResources_MouseUp);
+        this._checkedListBoxResources.KeyUp += new System.Windows.Forms.KeyEventHandler(this._checkedListBoxResources_KeyUp);
         // 
         // _labelResources
         // 

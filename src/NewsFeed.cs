@@ -435,7 +435,7 @@ internal sealed class NewsFeed : FeedBase {
 								timestamp = innerNode.InnerText;
 							} else if (innerNode.Name.Equals(ResourceDecoder.GetString(1673238999), StringComparison.OrdinalIgnoreCase)) {
 								if (loadImages && string.IsNullOrEmpty(imageLocation)) {
-									trySeekHtmlImage(channelNode.InnerText, ref imageLocation);
+									trySeekHtmlImage(innerNode.InnerText, ref imageLocation);
 								}
 							} else if (innerNode.Name.Equals(descriptionName, StringComparison.OrdinalIgnoreCase)) {
 								description = TidyText(DecodeText(innerNode.InnerText, true));

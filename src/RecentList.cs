@@ -147,9 +147,9 @@ sealed class RecentList
                     // LoadFromFile.
                     xmlTextWriter.WriteElementString("HasBeenRead", notificationWindowData.GetIsPinned().ToString());
                     xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234403));
-                    // "r" is the RFC 1123 format, which labels the local time held here as GMT
-                    // without converting it.
-                    xmlTextWriter.WriteElementString("DateTimeAdded", notificationWindowData.GetLastUsed().ToString("r"));
+                    // "r" is the RFC 1123 format, which labels the time as GMT without converting it,
+                    // so the local time held here is converted to UTC first.
+                    xmlTextWriter.WriteElementString("DateTimeAdded", notificationWindowData.GetLastUsed().ToUniversalTime().ToString("r"));
                     xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234391));
                     xmlTextWriter.WriteEndElement();
                 }

@@ -260,8 +260,9 @@ internal sealed class EntryStore
     }
 
     /// <summary>
-    /// Name and URI must both match. With onlySuccessfulUploads false, any such entry counts. Only
-    /// the first match is marked.
+    /// Name and URI must both match. With onlySuccessfulUploads false, any such entry counts;
+    /// otherwise only one whose upload succeeded with the same timestamp. Only the first match is
+    /// marked.
     /// </summary>
     public bool MarkMatchingEntry(FeedItem item, bool onlySuccessfulUploads)
     {
@@ -276,7 +277,7 @@ internal sealed class EntryStore
             foreach (RecentEntry recentEntry in _recentEntries)
             {
                 if (recentEntry.GetName() == name && recentEntry.GetPath() == item.GetKey()  && 
-                    (recentEntry.GetLastUsed() == item.GetTimestamp() || !onlySuccessfulUploads || recentEntry.GetIsPinned()))
+                    ((recentEntry.GetLastUsed() == item.GetTimestamp() && recentEntry.GetIsPinned()) || !onlySuccessfulUploads))
                 {
                     retVal = true;
 

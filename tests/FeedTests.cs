@@ -91,6 +91,12 @@ public class FeedTests {
             new NewsFeed(server.Prefix + "other.png", true).Refresh(context);
             store.PruneEntries(false, true);
             Assert.Equal(0, store.GetEntryCount());
+
+            // An entry whose upload failed counts only when failed uploads count too.
+            var failed = new EntryStore();
+            failed.AddEntry(item, false, false, true);
+            Assert.False(failed.MarkMatchingEntry(item, true));
+            Assert.True(failed.MarkMatchingEntry(item, false));
         }
     }
 

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -12,20 +13,31 @@ public class ReadLaterTests {
 
     [Fact]
     public void SavedListLoadsBackWithPlainNames() {
-        var feed = new NewsFeed("http://127.0.0.1:1/news.xml", true, "News");
-        var list = new RecentList();
-        list.AddFromSession(Item(feed, "First", "http://127.0.0.1:1/1"));
-        list.AddFromSession(Item(feed, "Second", "http://127.0.0.1:1/2"));
-        list.SaveToFile(false, true);
-        string file = Path.Combine(AppHelper.GetAppDataLocation(), AppHelper.GetMessagesDatFile(false));
-        Assert.Contains("<TitleData>Second</TitleData>", File.ReadAllText(file));
+        // Outside GMT, so that a time written without converting it comes back shifted.
+        string zone = Environment.GetEnvironmentVariable("TZ");
+        Environment.SetEnvironmentVariable("TZ", "Asia/Tokyo");
+        TimeZoneInfo.ClearCachedData();
+        try {
+            var feed = new NewsFeed("http://127.0.0.1:1/news.xml", true, "News");
+            var list = new RecentList();
+            list.AddFromSession(Item(feed, "First", "http://127.0.0.1:1/1"));
+            list.AddFromSession(Item(feed, "Second", "http://127.0.0.1:1/2"));
+            list.SaveToFile(false, true);
+            string file = Path.Combine(AppHelper.GetAppDataLocation(), AppHelper.GetMessagesDatFile(false));
+            Assert.Contains("<TitleData>Second</TitleData>", File.ReadAllText(file));
 
-        var loaded = new RecentList();
-        loaded.LoadFromFile(false);
-        Assert.Equal(2, loaded.GetEntries().Count);
-        Assert.Equal("News", loaded.GetEntries()[0].GetOwner());
-        Assert.Equal("First", loaded.GetEntries()[0].GetName());
-        Assert.True(loaded.ContainsPath("http://127.0.0.1:1/2"));
+            var loaded = new RecentList();
+            loaded.LoadFromFile(false);
+            Assert.Equal(2, loaded.GetEntries().Count);
+            Assert.Equal("News", loaded.GetEntries()[0].GetOwner());
+            Assert.Equal("First", loaded.GetEntries()[0].GetName());
+            Assert.True(loaded.ContainsPath("http://127.0.0.1:1/2"));
+            TimeSpan shift = loaded.GetEntries()[0].GetLastUsed() - list.GetEntries()[0].GetLastUsed();
+            Assert.InRange(shift.Duration(), TimeSpan.Zero, TimeSpan.FromSeconds(1));
+        } finally {
+            Environment.SetEnvironmentVariable("TZ", zone);
+            TimeZoneInfo.ClearCachedData();
+        }
     }
 
     [Fact]

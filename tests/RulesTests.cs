@@ -11,6 +11,7 @@ public class DateParserTests {
     [InlineData("01 Jan 2000 10:00:00 -0130", 2000, 1, 1, 11, 30)]
     [InlineData("Mon, 03 Jan 2000 12:00:00 PST", 2000, 1, 3, 20, 0)]
     [InlineData("03 Jan 2000 12:00:00 N", 2000, 1, 3, 11, 0)]
+    [InlineData("Sat, 01 Jan 2000  10:00:00  +0200", 2000, 1, 1, 8, 0)]
     public void AcceptedFormsGiveUtc(string text, int year, int month, int day, int hour, int minute) {
         DateTime parsed = DateParser.ParseDate(text);
         Assert.Equal(new DateTime(year, month, day, hour, minute, 0), parsed);
