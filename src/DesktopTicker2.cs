@@ -634,11 +634,11 @@ sealed class SettingsForm : BaseForm
         this.activeTextButton.Enabled = !this.settings.DisplayOptions().GetEnabled();
         this.borderColorButton.Enabled = !this.settings.DisplayOptions().GetEnabled();
         this.activeTextButton.Enabled = !this.settings.DisplayOptions().GetEnabled();
-        // The base colour can be picked unless the accent checkbox is both enabled and checked.
-        // This reads the checkbox's Enabled from before the next line updates it.
-        this.baseColorButton.Enabled = !this.systemAccentCheckBox.Enabled || !this.systemAccentCheckBox.Checked;
         // The accent option needs automatic colours and an OS that reports accent support.
         this.systemAccentCheckBox.Enabled = this.settings.DisplayOptions().GetEnabled() && ThemeColors.IsAccentSupported();
+        // The base colour can be picked unless the accent checkbox is both enabled and checked.
+        // This reads the checkbox's Enabled as the line above has just set it.
+        this.baseColorButton.Enabled = !this.systemAccentCheckBox.Enabled || !this.systemAccentCheckBox.Checked;
     }
 
     private void BorderColorButton_Click(object obj, EventArgs eventArgs)
@@ -714,6 +714,7 @@ sealed class InstanceLock
         }
         var sha = new SHA256Managed();
         byte[] hash = sha.ComputeHash(Encoding.UTF8.GetBytes(identity));
+        sha.Dispose();
         var builder = new StringBuilder();
         // Only the first four hash bytes are kept, which keeps the file name short while still
         // separating users.
@@ -792,7 +793,7 @@ sealed class InstanceLock
                     this.resultCode = index;
                     this.lockPath = this.lockStream.Name;
                 }
-                else if (index >= maxIndex)
+                else if (index > maxIndex)
                 {
                     this.resultCode = -2;
                     this.statusMessage = ResourceDecoder.GetString(1673233029);

@@ -37,6 +37,7 @@ internal sealed partial class FontPreviewForm : BaseForm
 				fontNames.Add(installedFonts.Families[i].Name);
 			}
 		}
+		installedFonts.Dispose();
 		fontNames.Sort();
 
 		fontComboBox.Items.AddRange(fontNames.ToArray());
@@ -75,8 +76,8 @@ internal sealed partial class FontPreviewForm : BaseForm
 						// The sample is centred in the display area but never starts left of or
 						// above the padded edge; if the text is wider than the box it starts at
 						// the edge and the clip cuts it off.
-						int x = Math.Max(sampleGroupBox.DisplayRectangle.X + sampleGroupBox.Padding.Left, (sampleGroupBox.DisplayRectangle.Left + sampleGroupBox.DisplayRectangle.Width - Convert.ToInt32(textSize.Width)) / 2);
-						int y = Math.Max(sampleGroupBox.DisplayRectangle.Y + sampleGroupBox.Padding.Top, (sampleGroupBox.DisplayRectangle.Top + sampleGroupBox.DisplayRectangle.Height - Convert.ToInt32(textSize.Height)) / 2);
+						int x = Math.Max(sampleGroupBox.DisplayRectangle.X + sampleGroupBox.Padding.Left, sampleGroupBox.DisplayRectangle.Left + (sampleGroupBox.DisplayRectangle.Width - Convert.ToInt32(textSize.Width)) / 2);
+						int y = Math.Max(sampleGroupBox.DisplayRectangle.Y + sampleGroupBox.Padding.Top, sampleGroupBox.DisplayRectangle.Top + (sampleGroupBox.DisplayRectangle.Height - Convert.ToInt32(textSize.Height)) / 2);
 
 						Pen pen = new Pen(Color.FromArgb(96, ForeColor));
 						try

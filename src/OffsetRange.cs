@@ -94,6 +94,15 @@ sealed class OffsetRange
         this.secondMax = value;
     }
 
+    /// <summary>
+    /// Copies the position and size.
+    /// </summary>
+    /// <returns>A copy that changes independently of this one.</returns>
+    public OffsetRange Clone()
+    {
+        return (OffsetRange)this.MemberwiseClone();
+    }
+
     #region Serialization
 
     /// <summary>

@@ -172,7 +172,7 @@ internal sealed class OptionsForm : BaseForm
         timerSound.Interval = AppHelper.GetSoundTimerInterval();
 
         // Set before itemsRefresh, because itemsRefresh ends by enabling okButton from !okLocked.
-        okLocked = !isFirstTimeRunning;
+        okLocked = readOnlyMode;
         // LoadItems must come before itemsRefresh. itemsRefresh reads control state
         // (cbFeedTitleFormat.SelectedIndex, chkRefreshEvery.Checked, chkShowFeedIcon.Checked) that
         // LoadItems sets.
@@ -182,7 +182,7 @@ internal sealed class OptionsForm : BaseForm
         //If there is more than 1 desktop ticker running, add a counter to the window title
         if (AppHelper.GetInstanceLock().GetResultCode() > 1)
         {
-            this.Text = this.Text + " (" + AppHelper.GetInstanceLock().GetResultCode().ToString();
+            this.Text = this.Text + " (" + AppHelper.GetInstanceLock().GetResultCode().ToString() + ")";
         }
     }
     #endregion
@@ -192,6 +192,7 @@ internal sealed class OptionsForm : BaseForm
         if (disposing && components != null)
         {
             components.Dispose();
+            soundPlayer.Dispose();
         }
         base.Dispose(disposing);
     }

@@ -95,7 +95,7 @@ internal sealed class TickerForm : Form
 	/// </summary>
 	public void ShowOptions()
 	{
-		using (OptionsForm options = new OptionsForm(this.settings, false, true))
+		using (OptionsForm options = new OptionsForm(this.settings, false, false))
 		{
 			if (options.ShowDialog(this) == DialogResult.OK)
 			{

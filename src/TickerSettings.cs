@@ -342,9 +342,8 @@ internal sealed class TickerSettings
 		settings.SetContentFolder(this.contentFolder);
 		settings.SetStartWithWindows(this.startWithWindows);
 		settings.SetNotificationDelay(this.notificationDelay);
-		// The OffsetRange reference is shared rather than copied, so changes through either
-		// instance are seen by both.
-		settings.SetExtraSettings(this.extraSettings);
+		// The OffsetRange is copied, so changes through the clone leave this instance unchanged.
+		settings.SetExtraSettings(this.extraSettings.Clone());
 		settings.SetShowReadLater(this.showReadLater);
 		settings.SetReadLaterTitles(this.readLaterTitles);
 		settings.SetReadLaterButtonFunction(this.readLaterButtonFunction);

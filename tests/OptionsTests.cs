@@ -41,7 +41,8 @@ public class OptionsTests {
 
     [Fact]
     public void ScrollDirectionAndDistanceAreJoinedOnlyOnOk() {
-        using (var options = new OptionsForm(new TickerSettings(), false, true)) {
+        using (var options = new OptionsForm(new TickerSettings(), false, false)) {
+            Assert.True(Dialogs.Field<Button>(options, "okButton").Enabled);
             Dialogs.Field<CheckBox>(options, "chkScrollReverse").Checked = true;
             Dialogs.Field<NumericUpDown>(options, "numScrollDistance").Value = 60;
             Assert.Equal(50, options.GetSettings().ScrollDistance());

@@ -63,8 +63,8 @@ public class DialogBaseTests {
 
     [Fact]
     public void SecondFlagEnablesOk() {
-        using (var locked = new OptionsForm(new TickerSettings(), false, false))
-        using (var open = new OptionsForm(new TickerSettings(), false, true)) {
+        using (var locked = new BookmarkListForm(false, false, new TickerSettings(), new RecentList()))
+        using (var open = new BookmarkListForm(false, true, new TickerSettings(), new RecentList())) {
             Func<Form, Button> ok = form => form.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK);
             Assert.False(ok(locked).Enabled);
             Assert.True(ok(open).Enabled);
