@@ -125,9 +125,9 @@ public sealed partial class DocumentNavigator : XPathNavigator {
     get {
       this.TraceNavigation(ResourceDecoder.GetString(1673249673) + this.currentNode.bpm());
 
-      // Name and LocalName agree for elements because the document has no namespaces and no
-      // prefixes.
-      return this.nameTable.GetOrAdd(this.currentNode.bpm());
+      // Name and LocalName agree, for elements and attributes alike, because the document has no
+      // namespaces and no prefixes.
+      return this.LocalName;
     }
   }
 
@@ -324,10 +324,10 @@ public sealed partial class DocumentNavigator : XPathNavigator {
       return false;
     }
         
-    this.TraceNavigation(ResourceDecoder.GetString(1673249673) + (navigator.currentNode == this.currentNode));
-    // Only the node is compared, not currentIndex, so an element and one of its attributes compare
-    // as the same position.
-    return (navigator.currentNode == this.currentNode);
+    this.TraceNavigation(ResourceDecoder.GetString(1673249673) + (navigator.currentNode == this.currentNode && navigator.currentIndex == this.currentIndex));
+    // The node and currentIndex are compared, so an element and one of its attributes, or two of
+    // its attributes, are different positions.
+    return (navigator.currentNode == this.currentNode && navigator.currentIndex == this.currentIndex);
   }
 
   //
@@ -392,7 +392,7 @@ public sealed partial class DocumentNavigator : XPathNavigator {
     }
     
     // The node stays the same; only the attribute index changes, so MoveToParent later returns to
-    // the owning element's parent, not the element.
+    // the owning element.
     this.currentIndex = index;
     this.TraceNavigation(ResourceDecoder.GetString(1673255961));
     return true;
@@ -407,7 +407,7 @@ public sealed partial class DocumentNavigator : XPathNavigator {
   //     True if the navigator successfully moved to the first sibling;
   //     otherwise, false.
   public override bool MoveToFirst() {
-    if (this.currentNode.bpz() == null) {
+    if (this.currentIndex != -1 || this.currentNode.bpz() == null) {
       this.TraceNavigation(ResourceDecoder.GetString(1673256125));
       return false;
     }
@@ -454,13 +454,13 @@ public sealed partial class DocumentNavigator : XPathNavigator {
   //     node or if the XPathNavigator is not positioned on a node that can have child
   //     nodes.
   public override bool MoveToFirstChild() {
-    if (!this.currentNode.awu()) {
+    if (this.currentIndex != -1 || !this.currentNode.awu()) {
       this.TraceNavigation(ResourceDecoder.GetString(1673256125));
       return false;
     }
     
     // Index 0 is safe here only because the check above succeeded; bot() is the same child list
-    // used by HasChildren.
+    // used by HasChildren. An attribute has no children, so the index is already -1.
     this.currentNode = this.currentNode.bot()[0];
     
     this.TraceNavigation(ResourceDecoder.GetString(1673255961));
@@ -497,6 +497,7 @@ public sealed partial class DocumentNavigator : XPathNavigator {
     }
     
     this.currentNode = node;
+    this.currentIndex = -1;
     this.TraceNavigation(ResourceDecoder.GetString(1673255961));
     return true;
   } 
@@ -522,7 +523,7 @@ public sealed partial class DocumentNavigator : XPathNavigator {
   //     on a node.
   public override bool MoveToNext() {
 
-    if (this.currentNode.bpn() == null) {
+    if (this.currentIndex != -1 || this.currentNode.bpn() == null) {
       this.TraceNavigation(ResourceDecoder.GetString(1673256125));
       return false;
     }
@@ -577,14 +578,19 @@ public sealed partial class DocumentNavigator : XPathNavigator {
   //     true if there is a parent node; otherwise, false if there is no parent node
   //     or if the XPathNavigator is not positioned on a node that can have a parent.
   public override bool MoveToParent() {
+    // The parent of an attribute is its element: only the attribute index is cleared.
+    if (this.currentIndex != -1) {
+      this.currentIndex = -1;
+      this.TraceNavigation(ResourceDecoder.GetString(1673255961));
+      return true;
+    }
+
     // If document node, return false
     if (this.currentNode.bpz() == null) {
       this.TraceNavigation(ResourceDecoder.GetString(1673256125));
       return false;
     }
     
-    // The attribute index is left untouched when moving up, so callers that were on an attribute
-    // keep a non -1 index on the parent.
     this.currentNode = this.currentNode.bpz();
     this.TraceNavigation(ResourceDecoder.GetString(1673255961));
     return true;
@@ -600,8 +606,8 @@ public sealed partial class DocumentNavigator : XPathNavigator {
   //     otherwise, false if there is no previous sibling node or if the XPathNavigator
   //     is not positioned on a node.
   public override bool MoveToPrevious() {
-    // Check if this is the first node
-    if (this.currentNode.axa() == null) {
+    // Check if this is an attribute or the first node
+    if (this.currentIndex != -1 || this.currentNode.axa() == null) {
       this.TraceNavigation(ResourceDecoder.GetString(1673256125));
       return false;
     }
@@ -619,6 +625,7 @@ public sealed partial class DocumentNavigator : XPathNavigator {
   public override void MoveToRoot() {
     // Document node is always the first node.
     this.currentNode = this.document.bqo();
+    this.currentIndex = -1;
     this.TraceNavigation(null);
   }
 

@@ -26,7 +26,7 @@ public sealed class ItemCollection : ICollection<AttributeNode>, IList<Attribute
   /// </summary>
   public AttributeNode FindItem(string name) {
     // The dictionary keeps only the most recent item stored under a name, so with duplicate names
-    // this returns the last one added or inserted.
+    // this returns the last one added or inserted; once that one is removed, the first left.
     if (name == null) throw new ArgumentNullException(ResourceDecoder.GetString(1673249510));
 
     if (!nameItemDictionary.ContainsKey(name.ToLowerInvariant())) {
@@ -46,7 +46,7 @@ public sealed class ItemCollection : ICollection<AttributeNode>, IList<Attribute
 
   public AttributeNode this[int index] {
     get { return tempList[index]; }
-    set { tempList[index] = value; }
+    set { Insert(index, value); RemoveAt(index + 1); }
   }
 
   public void Add(AttributeNode item) {
@@ -54,7 +54,7 @@ public sealed class ItemCollection : ICollection<AttributeNode>, IList<Attribute
   }
 
   void ICollection<AttributeNode>.Clear() {
-    tempList.Clear();
+    Reset();
   }
 
   public bool Contains(AttributeNode item) {
@@ -95,14 +95,30 @@ public sealed class ItemCollection : ICollection<AttributeNode>, IList<Attribute
   }
 
   bool ICollection<AttributeNode>.Remove(AttributeNode item) {
-    return tempList.Remove(item);
+    int idx = tempList.IndexOf(item);
+    if (idx == -1) {
+      return false;
+    }
+
+    RemoveAt(idx);
+    return true;
   }
 
   public void RemoveAt(int index) {
     AttributeNode item = tempList[index];
+    string name = item.GetNormalizedName();
 
-    this.nameItemDictionary.Remove(item.GetNormalizedName());
     this.tempList.RemoveAt(index);
+    // The name's entry changes only if it held this item; another item under the name takes it.
+    AttributeNode stored;
+    if (this.nameItemDictionary.TryGetValue(name, out stored) && object.ReferenceEquals(stored, item)) {
+      int other = IndexOfName(name);
+      if (other == -1) {
+        this.nameItemDictionary.Remove(name);
+      } else {
+        this.nameItemDictionary[name] = tempList[other];
+      }
+    }
     this.owner.Modified = true;
     this.owner.NeedsUpdate = true;
   }
