@@ -1,7 +1,6 @@
 #define TRACE
 
 using System;
-using System.Text;
 using System.Xml;
 using System.Xml.XPath;
 

@@ -2,7 +2,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Text;
 using System.Xml.XPath;
-using System.Xml.Schema;
 
 public sealed partial class DocumentNavigator : XPathNavigator
 {

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Windows.Forms;
 
 /// <summary>
 /// Wraps either ProxyTimer or a Windows Forms timer. The choice is fixed at construction, so

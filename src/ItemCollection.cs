@@ -1,16 +1,5 @@
-using Microsoft.Win32;
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Diagnostics.CodeAnalysis;
-using System.Media;
-using System.Security;
-using System.Security.Cryptography;
-using System.Security.Cryptography.X509Certificates;
-using System.Text;
-using System.Web;
-using System.Web.Caching;
-using System.Windows.Forms;
 
 /// <summary>
 /// Keeps the items twice: a list for order and index access, and a dictionary keyed by lower-cased

@@ -1,19 +1,7 @@
 using System;
-using System.IO;
-using System.Web;
-using System.Data;
-using System.Linq;
 using System.Drawing;
-using System.Drawing.Text;
-using System.Reflection;
-using System.Resources;
 using System.Windows.Forms;
-using System.Threading;
 using System.ComponentModel;
-using System.Text;
-using System.Security.Cryptography;
-using Timer = System.Threading.Timer;
-using Microsoft.Win32;
 
 sealed class SettingsForm : BaseForm
 {

@@ -1,6 +1,3 @@
-using System.Xml.XPath;
-using System.Xml.Schema;
-
 /// <summary>
 /// Holds an optional text override; while it is null, the value comes from the document through the
 /// base class.

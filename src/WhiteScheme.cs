@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.Windows.Forms;
 
 internal sealed class WhiteScheme : ColorSchemeBase
 {

@@ -1,14 +1,3 @@
-using Microsoft.Win32;
-using System.Diagnostics.CodeAnalysis;
-using System.Drawing;
-using System.Media;
-using System.Security;
-using System.Security.Cryptography;
-using System.Security.Cryptography.X509Certificates;
-using System.Web;
-using System.Web.Caching;
-using System.Windows.Forms;
-
 namespace DesktopTicker {
   #region Enums
 
