@@ -9,8 +9,8 @@ internal sealed class BookmarkListForm : BaseForm
 {
 	#region Constructor & Destructor
 
-	public BookmarkListForm(bool wcs, bool ddf, TickerSettings config, RecentList recordBank)
-		: base(wcs, ddf)
+	public BookmarkListForm(bool readOnlyMode, bool okEnabled, TickerSettings config, RecentList recordBank)
+		: base(readOnlyMode, okEnabled)
 	{
 		AppHelper.LogEnter("FormRecordings.Constructor", false);
 
@@ -22,14 +22,14 @@ internal sealed class BookmarkListForm : BaseForm
 		// The saved size is applied only when both dimensions reach the form's minimum. Otherwise
 		// the designer size is kept, so a zero or unset width never shrinks the window below 300
 		// by 300.
-		if (config.ExtraSettings().GetSecondMin() >= this.MinimumSize.Width)
-			if (config.ExtraSettings().GetSecondMax() >= this.MinimumSize.Height)
-				this.Size = new Size(config.ExtraSettings().GetSecondMin(), config.ExtraSettings().GetSecondMax());
+		if (config.ExtraSettings().GetBookmarkFormWidth() >= this.MinimumSize.Width)
+			if (config.ExtraSettings().GetBookmarkFormHeight() >= this.MinimumSize.Height)
+				this.Size = new Size(config.ExtraSettings().GetBookmarkFormWidth(), config.ExtraSettings().GetBookmarkFormHeight());
 
 		// int.MinValue in either coordinate means no position has been saved, and the window is
 		// centred instead.
-		if (config.ExtraSettings().GetFirstMax() != int.MinValue && config.ExtraSettings().GetFirstMin() != int.MinValue)
-			this.Location = new Point(config.ExtraSettings().GetFirstMax(), config.ExtraSettings().GetFirstMin());
+		if (config.ExtraSettings().GetBookmarkFormX() != int.MinValue && config.ExtraSettings().GetBookmarkFormY() != int.MinValue)
+			this.Location = new Point(config.ExtraSettings().GetBookmarkFormX(), config.ExtraSettings().GetBookmarkFormY());
 		else this.StartPosition = FormStartPosition.CenterScreen;
 
 		// This keeps a remembered size or position from a larger or removed monitor usable. An
@@ -142,7 +142,7 @@ internal sealed class BookmarkListForm : BaseForm
 		this.helpPictureBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 		this.helpPictureBox.Location = new System.Drawing.Point(655, 6);
 		this.toolTip.SetToolTip(this.helpPictureBox, "Help");
-		this.helpPictureBox.Click += new System.EventHandler(pictureBoxClose_Click);
+		this.helpPictureBox.Click += new System.EventHandler(helpPictureBox_Click);
 		// 
 		// listView1
 		// 
@@ -242,8 +242,8 @@ internal sealed class BookmarkListForm : BaseForm
 		this.ClientSize = new System.Drawing.Size(683, 362);
 		this.MinimumSize = new System.Drawing.Size(300, 300);
 		this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-		this.LocationChanged += new System.EventHandler(FormRecordings_LocationChanged);
-		this.SizeChanged += new System.EventHandler(FormRecordings_SizeChanged);
+		this.LocationChanged += new System.EventHandler(BookmarkListForm_LocationChanged);
+		this.SizeChanged += new System.EventHandler(BookmarkListForm_SizeChanged);
 		this.tabControl.ResumeLayout(false);
 		this.tabPage.ResumeLayout(false);
 		((System.ComponentModel.ISupportInitialize)(this.helpPictureBox)).EndInit();
@@ -268,8 +268,8 @@ internal sealed class BookmarkListForm : BaseForm
 			List<RecentEntry> selections = new List<RecentEntry>();
 			foreach (ListViewItem lvi in this.listView1.SelectedItems)
 			{
-				RecentEntry emvd = lvi.Tag as RecentEntry;
-				if (emvd != null) selections.Add(emvd);
+				RecentEntry entry = lvi.Tag as RecentEntry;
+				if (entry != null) selections.Add(entry);
 			}
 
 			int selectedIndex = -1;
@@ -456,10 +456,10 @@ internal sealed class BookmarkListForm : BaseForm
 			// nothing and shows no message.
 			if (this.listView1.SelectedItems.Count == 1)
 			{
-				RecentEntry emvd = this.listView1.SelectedItems[0].Tag as RecentEntry;
-				if (emvd != null && !string.IsNullOrEmpty(emvd.GetPath()))
+				RecentEntry entry = this.listView1.SelectedItems[0].Tag as RecentEntry;
+				if (entry != null && !string.IsNullOrEmpty(entry.GetPath()))
 				{
-					Clipboard.SetText(emvd.GetPath());
+					Clipboard.SetText(entry.GetPath());
 					MessageBox.Show("The URL has been copied to the clipboard.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
 			}
@@ -501,23 +501,23 @@ internal sealed class BookmarkListForm : BaseForm
 		SetState();
 	}
 
-	private void FormRecordings_SizeChanged(object sender, EventArgs e)
+	private void BookmarkListForm_SizeChanged(object sender, EventArgs e)
 	{
 		// Every move and resize writes straight into the settings, including the changes made in
 		// the constructor. The settings object is not saved here.
 		if (config != null)
 		{
-			config.ExtraSettings().SetSecondMin(this.Width);
-			config.ExtraSettings().SetSecondMax(this.Height);
+			config.ExtraSettings().SetBookmarkFormWidth(this.Width);
+			config.ExtraSettings().SetBookmarkFormHeight(this.Height);
 		}
 	}
 
-	private void FormRecordings_LocationChanged(object sender, EventArgs e)
+	private void BookmarkListForm_LocationChanged(object sender, EventArgs e)
 	{
 		if (config != null)
 		{
-			config.ExtraSettings().SetFirstMax(this.Left);
-			config.ExtraSettings().SetFirstMin(this.Top);
+			config.ExtraSettings().SetBookmarkFormX(this.Left);
+			config.ExtraSettings().SetBookmarkFormY(this.Top);
 		}
 	}
 
@@ -528,7 +528,7 @@ internal sealed class BookmarkListForm : BaseForm
 			OpenSelected();
 	}
 
-	private void pictureBoxClose_Click(object sender, EventArgs e)
+	private void helpPictureBox_Click(object sender, EventArgs e)
 	{
 		AppHelper.OpenLink(AppHelper.GetHelpUrl(), this);
 	}

@@ -48,8 +48,8 @@ internal sealed class FeedListForm : BaseForm
     private FeedBase _contextMenuItems;
     private string _backup;
 
-    public FeedListForm(List<FeedBase> list, List<NewsFeed> listNewsFeeds, bool installWebProxy, bool isForceUpdate, bool isMultiFeedsFile)
-        : base(installWebProxy, isForceUpdate)
+    public FeedListForm(List<FeedBase> list, List<NewsFeed> listNewsFeeds, bool readOnlyMode, bool okEnabled, bool isMultiFeedsFile)
+        : base(readOnlyMode, okEnabled)
     {
         InitializeComponent();
 
@@ -137,7 +137,7 @@ internal sealed class FeedListForm : BaseForm
         this.tabControl.Font = new System.Drawing.Font(ResourceDecoder.GetString(1673241853), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.tabControl.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
         this.tabControl.Size = new System.Drawing.Size(376, 320);
-        this.tabControl.SelectedIndexChanged += new System.EventHandler(this.tabStrip_SelectedIndexChanged);
+        this.tabControl.SelectedIndexChanged += new System.EventHandler(this.tabControl_SelectedIndexChanged);
         this.tabControl.Controls.SetChildIndex(this.tabPageMaintenance, 0);
         this.tabControl.Controls.SetChildIndex(this.tabPage, 0);
         // 
@@ -1157,7 +1157,7 @@ internal sealed class FeedListForm : BaseForm
         }
     }
 
-    private void tabStrip_SelectedIndexChanged(object sender, EventArgs e)
+    private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
     {
         if (tabControl.SelectedTab == tabPageMaintenance)
         {

@@ -12,17 +12,17 @@ using System.Windows.Forms;
 /// </summary>
 internal sealed class LinkPickerDialog: BaseForm
 {
-    string                          _versionCheckUrl;
+    string                          _pageUrl;
     List<FeedBase>                  _resources;
     IContainer                      _components;
     private CheckedListBox          _checkedListBoxResources;
     private Label                   _labelResources;
 
-    public LinkPickerDialog(string versionCheckUrl) : base(false, true)
+    public LinkPickerDialog(string pageUrl) : base(false, true)
     {
         InitializeComponent();
         _resources = new List<FeedBase>();
-        _versionCheckUrl = versionCheckUrl;
+        _pageUrl = pageUrl;
     }
 
     /// <summary>
@@ -33,7 +33,7 @@ internal sealed class LinkPickerDialog: BaseForm
         int retVal = 0;
 
         // Get data from URI
-        WebRequest request               = AppHelper.CreateWebRequest(_versionCheckUrl, null, false, false, true);
+        WebRequest request               = AppHelper.CreateWebRequest(_pageUrl, null, false, false, true);
         using (WebResponse response = request.GetResponse())
         using (Stream stream = response.GetResponseStream())
         {

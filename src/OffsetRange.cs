@@ -9,89 +9,89 @@ sealed class OffsetRange
     private const int RecordNotFound = int.MinValue;
 
     /// <summary>Vertical position of the notification window.</summary>
-    private int firstMin = RecordNotFound;
+    private int y = RecordNotFound;
 
     /// <summary>Horizontal position of the notification window.</summary>
-    private int firstMax = RecordNotFound;
+    private int x = RecordNotFound;
 
     /// <summary>Width of the notification window.</summary>
-    private int secondMin = RecordNotFound;
+    private int width = RecordNotFound;
 
     /// <summary>Height of the notification window.</summary>
-    private int secondMax = RecordNotFound;
+    private int height = RecordNotFound;
 
     /// <summary>
     /// Gets the vertical position of the notification window.
     /// </summary>
     /// <returns>The vertical position of the notification window.</returns>
-    public int GetFirstMin()
+    public int GetBookmarkFormY()
     {
         // Each field stays int.MinValue until set or read from XML; that value means "not
         // recorded".
-        return this.firstMin;
+        return this.y;
     }
 
     /// <summary>
     /// Sets the vertical position of the notification window.
     /// </summary>
     /// <param name="value">The new vertical position of the notification window.</param>
-    public void SetFirstMin(int value)
+    public void SetBookmarkFormY(int value)
     {
-        this.firstMin = value;
+        this.y = value;
     }
 
     /// <summary>
     /// Gets the horizontal position of the notification window.
     /// </summary>
     /// <returns>The horizontal position of the notification window.</returns>
-    public int GetFirstMax()
+    public int GetBookmarkFormX()
     {
-        return this.firstMax;
+        return this.x;
     }
 
     /// <summary>
     /// Sets the horizontal position of the notification window.
     /// </summary>
     /// <param name="value">The new horizontal position of the notification window.</param>
-    public void SetFirstMax(int value)
+    public void SetBookmarkFormX(int value)
     {
-        this.firstMax = value;
+        this.x = value;
     }
 
     /// <summary>
     /// Gets the width of the notification window.
     /// </summary>
     /// <returns>The width of the notification window.</returns>
-    public int GetSecondMin()
+    public int GetBookmarkFormWidth()
     {
-        return this.secondMin;
+        return this.width;
     }
 
     /// <summary>
     /// Sets the width of the notification window.
     /// </summary>
     /// <param name="value">The new width of the notification window.</param>
-    public void SetSecondMin(int value)
+    public void SetBookmarkFormWidth(int value)
     {
-        this.secondMin = value;
+        this.width = value;
     }
 
     /// <summary>
     /// Gets the height of the notification window.
     /// </summary>
     /// <returns>The height of the notification window.</returns>
-    public int GetSecondMax()
+    public int GetBookmarkFormHeight()
     {
-        return this.secondMax;
+        return this.height;
     }
 
     /// <summary>
     /// Sets the height of the notification window.
     /// </summary>
     /// <param name="value">The new height of the notification window.</param>
-    public void SetSecondMax(int value)
+    public void SetBookmarkFormHeight(int value)
     {
-        this.secondMax = value;
+        this.height = value;
     }
 
     /// <summary>
@@ -116,9 +116,9 @@ sealed class OffsetRange
     public void WriteXml(XmlTextWriter xmlTextWriter, string tabCount)
     {
         // If there are valid size and location then serialize them.
-        bool bLocationValid = (this.firstMax != RecordNotFound) && (this.firstMin != RecordNotFound);
+        bool bLocationValid = (this.x != RecordNotFound) && (this.y != RecordNotFound);
         // Location and size are tracked separately, so one can be saved without the other.
-        bool bSizeValid = (this.secondMin != RecordNotFound) && (this.secondMax != RecordNotFound);
+        bool bSizeValid = (this.width != RecordNotFound) && (this.height != RecordNotFound);
 
         // When neither pair is complete nothing is written, not even the outer element, and
         // ReadXml then leaves every field at the not-recorded marker.
@@ -133,11 +133,11 @@ sealed class OffsetRange
                 xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234391) + tabCount);
                 xmlTextWriter.WriteStartElement("Location");
                 xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234403) + tabCount);
-                // firstMax is written as X and firstMin as Y; ReadXml uses the same mapping, so
+                // x is written as X and y as Y; ReadXml uses the same mapping, so
                 // the two must change together.
-                xmlTextWriter.WriteElementString("X", this.firstMax.ToString());
+                xmlTextWriter.WriteElementString("X", this.x.ToString());
                 xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234403) + tabCount);
-                xmlTextWriter.WriteElementString("Y", this.firstMin.ToString());
+                xmlTextWriter.WriteElementString("Y", this.y.ToString());
                 xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234391) + tabCount);
                 xmlTextWriter.WriteEndElement();
             }
@@ -147,9 +147,9 @@ sealed class OffsetRange
                 xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234391) + tabCount);
                 xmlTextWriter.WriteStartElement("Size");
                 xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234403) + tabCount);
-                xmlTextWriter.WriteElementString("Width", this.secondMin.ToString());
+                xmlTextWriter.WriteElementString("Width", this.width.ToString());
                 xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234403) + tabCount);
-                xmlTextWriter.WriteElementString("Height", this.secondMax.ToString());
+                xmlTextWriter.WriteElementString("Height", this.height.ToString());
                 xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234391) + tabCount);
                 xmlTextWriter.WriteEndElement();
             }
@@ -178,11 +178,11 @@ sealed class OffsetRange
                     {
                         // On a parse failure TryParse sets the field to 0, not to the not-recorded
                         // marker, so a bad value reads back as position 0.
-                        int.TryParse(childNode.InnerText, out this.firstMax);
+                        int.TryParse(childNode.InnerText, out this.x);
                     }
                     else if (childNode.Name.Equals("Y", System.StringComparison.OrdinalIgnoreCase))
                     {
-                        int.TryParse(childNode.InnerText, out this.firstMin);
+                        int.TryParse(childNode.InnerText, out this.y);
                     }
                 }
             }
@@ -194,11 +194,11 @@ sealed class OffsetRange
                     {
                         // A missing Width or Height element leaves that field at the not-recorded
                         // marker, and WriteXml then skips the whole size pair.
-                        int.TryParse(childNode.InnerText, out this.secondMin);
+                        int.TryParse(childNode.InnerText, out this.width);
                     }
                     else if (childNode.Name.Equals("Height", System.StringComparison.OrdinalIgnoreCase))
                     {
-                        int.TryParse(childNode.InnerText, out this.secondMax);
+                        int.TryParse(childNode.InnerText, out this.height);
                     }
                 }
             }

@@ -132,8 +132,8 @@ internal sealed class OptionsForm : BaseForm
    private string savedSettingsPath;
    #endregion
     #region Constructors
-    public OptionsForm(TickerSettings settings, bool readOnlyMode, bool isFirstTimeRunning)
-        : base(readOnlyMode, isFirstTimeRunning)
+    public OptionsForm(TickerSettings settings, bool readOnlyMode, bool okEnabled)
+        : base(readOnlyMode, okEnabled)
     {
         // Designer setup must run first: every line below touches controls it creates.
         InitializeComponent();
@@ -1697,8 +1697,8 @@ internal sealed class OptionsForm : BaseForm
         chkShowDescription.Checked = settings.ShowDescription();
         chkShowTimestamp.Checked = settings.ShowTimestamp();
         chkShowFeedIcon.Checked = settings.ShowFeedIcon();
-        // When bjo() is false the box shows unchecked whatever is stored. The handler ignores
-        // changes while bjo() is false, so the stored value survives.
+        // When IsRegistered() is false the box shows unchecked whatever is stored. The handler ignores
+        // changes while IsRegistered() is false, so the stored value survives.
         chkAnimateText.Checked = settings.AnimateText() && AppHelper.IsRegistered();
 
         // Only one reason can show on the info icon. The ShowDescription case is checked first and
@@ -1866,7 +1866,7 @@ internal sealed class OptionsForm : BaseForm
 
         chkHighlightNewItems.Checked = settings.HighlightNewItems();
 
-        // When bjo() is false the combos show fixed values (Always / Never) rather than the stored
+        // When IsRegistered() is false the combos show fixed values (Always / Never) rather than the stored
         // ones. Their handlers skip the write in that case, so the stored modes are kept.
         if (!AppHelper.IsRegistered())
         {
@@ -1910,7 +1910,7 @@ internal sealed class OptionsForm : BaseForm
 
         chkNotifyOnNewItem.Checked = settings.NotifyOnNewItem() && AppHelper.IsRegistered();
         chkShowFavicons.Checked = settings.ShowFavicons();
-        // A bkg() result of -1 forces the box to show checked whatever is stored.
+        // A GetResultCode() result of -1 forces the box to show checked whatever is stored.
         chkStartWithWindows.Checked = AppHelper.GetInstanceLock().GetResultCode() == -1 || settings.StartWithWindows();
 
         switch (settings.ControlClickFunction())
@@ -1987,7 +1987,7 @@ internal sealed class OptionsForm : BaseForm
         chkShowHeader.Checked = settings.ShowHeader();
         chkShowFeedBranding.Checked = settings.ShowFeedBranding();
         chkShowStockTicker.Checked = settings.ShowStockTicker() && AppHelper.IsRegistered();
-        // The info icon follows the stored value alone, even when bjo() is false and the box is
+        // The info icon follows the stored value alone, even when IsRegistered() is false and the box is
         // shown unchecked.
         picStockTickerInfo.Visible = settings.ShowStockTicker();
 
@@ -2026,7 +2026,7 @@ internal sealed class OptionsForm : BaseForm
         chkMultilineText.Enabled = (settings.ShowTaskbarIconMode() == ShowTaskbarIcon.Always || settings.ShowTaskbarIconMode() == ShowTaskbarIcon.Minimized) && cbTaskbarIcon.Enabled;
         cbNotificationIcon.Enabled = AppHelper.IsRegistered();
         chkNotifyOnNewItem.Enabled = (settings.ShowNotificationIcon() != ShowNotificationIcon.Never) && AppHelper.IsRegistered();
-        // Enabled only when bkg() is exactly 1. The branches below choose an explanation for the
+        // Enabled only when GetResultCode() is exactly 1. The branches below choose an explanation for the
         // other results.
         chkStartWithWindows.Enabled = AppHelper.GetInstanceLock().GetResultCode() == 1;
 
@@ -2170,7 +2170,7 @@ internal sealed class OptionsForm : BaseForm
 
     private void chkAnimateText_CheckedChanged(object sender, EventArgs e)
     {
-        // While bjo() is false the box is forced unchecked by LoadItems, and that must not
+        // While IsRegistered() is false the box is forced unchecked by LoadItems, and that must not
         // overwrite the stored value.
         if (AppHelper.IsRegistered())
         {
@@ -2435,7 +2435,7 @@ internal sealed class OptionsForm : BaseForm
         {
             settings.SetLockPosition(true);
         }
-        // The checkbox is disabled whenever bkg() is not 1. In that case the value the form opened
+        // The checkbox is disabled whenever GetResultCode() is not 1. In that case the value the form opened
         // with is restored, whatever the box shows.
         if (!chkStartWithWindows.Enabled) //if cannot be selected
         {

@@ -72,25 +72,25 @@ public class SettingsTests {
     [Fact]
     public void OffsetRangeRoundTripAndNotRecordedMarker() {
         var range = new OffsetRange();
-        range.SetFirstMax(10);
-        range.SetFirstMin(20);
-        range.SetSecondMin(300);
-        range.SetSecondMax(400);
+        range.SetBookmarkFormX(10);
+        range.SetBookmarkFormY(20);
+        range.SetBookmarkFormWidth(300);
+        range.SetBookmarkFormHeight(400);
         var read = new OffsetRange();
         read.ReadXml(WriteAndLoad(range));
-        Assert.Equal(new[] { 10, 20, 300, 400 }, new[] { read.GetFirstMax(), read.GetFirstMin(), read.GetSecondMin(), read.GetSecondMax() });
+        Assert.Equal(new[] { 10, 20, 300, 400 }, new[] { read.GetBookmarkFormX(), read.GetBookmarkFormY(), read.GetBookmarkFormWidth(), read.GetBookmarkFormHeight() });
 
         // Only a complete pair is written; the other pair reads back as not recorded.
         var partial = new OffsetRange();
-        partial.SetFirstMax(5);
-        partial.SetSecondMin(7);
-        partial.SetSecondMax(8);
+        partial.SetBookmarkFormX(5);
+        partial.SetBookmarkFormWidth(7);
+        partial.SetBookmarkFormHeight(8);
         read = new OffsetRange();
         read.ReadXml(WriteAndLoad(partial));
-        Assert.Equal(int.MinValue, read.GetFirstMax());
-        Assert.Equal(int.MinValue, read.GetFirstMin());
-        Assert.Equal(7, read.GetSecondMin());
-        Assert.Equal(8, read.GetSecondMax());
+        Assert.Equal(int.MinValue, read.GetBookmarkFormX());
+        Assert.Equal(int.MinValue, read.GetBookmarkFormY());
+        Assert.Equal(7, read.GetBookmarkFormWidth());
+        Assert.Equal(8, read.GetBookmarkFormHeight());
     }
 
     private static XmlNode WriteAndLoad(OffsetRange range) {
