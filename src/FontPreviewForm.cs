@@ -59,9 +59,7 @@ internal sealed partial class FontPreviewForm : BaseForm
 
 			Application.DoEvents();
 
-			// ContentFolder holds the font name and Opacity the size, as the two change handlers
-			// store them.
-			Font font = new Font(settings.ContentFolder(), settings.Opacity(), FontStyle.Regular);
+			Font font = new Font(settings.FontName(), settings.FontSize(), FontStyle.Regular);
 			try
 			{
 				using (Graphics graphics = sampleGroupBox.CreateGraphics())
@@ -124,7 +122,7 @@ internal sealed partial class FontPreviewForm : BaseForm
 		AppHelper.LogEnter(ResourceDecoder.GetString(1673248757), false);
 		// Clears the previous failure's message so the next repaint can set or leave it.
 		errorProvider.Clear();
-		settings.SetContentFolder(fontComboBox.Text);
+		settings.SetFontName(fontComboBox.Text);
 		sampleGroupBox.Invalidate();
 
 		AppHelper.LogExit();
@@ -134,7 +132,7 @@ internal sealed partial class FontPreviewForm : BaseForm
 	{
 		AppHelper.LogEnter(ResourceDecoder.GetString(1673248682), false);
 		errorProvider.Clear();
-		settings.SetOpacity(Convert.ToInt32(fontSizeNumeric.Value));
+		settings.SetFontSize(Convert.ToInt32(fontSizeNumeric.Value));
 		sampleGroupBox.Invalidate();
 
 		AppHelper.LogExit();
@@ -142,13 +140,13 @@ internal sealed partial class FontPreviewForm : BaseForm
 
 	private void SyncControls() // sync UI
 	{
-		fontSizeNumeric.Value = settings.Opacity();
+		fontSizeNumeric.Value = settings.FontSize();
 		// IndexOf gives -1 when the saved name isn't in the filtered list; the default name is
 		// tried next, and if it is missing too, nothing is selected.
-		fontComboBox.SelectedIndex = fontComboBox.Items.IndexOf(settings.ContentFolder());
+		fontComboBox.SelectedIndex = fontComboBox.Items.IndexOf(settings.FontName());
 		if (fontComboBox.SelectedIndex == -1)
 		{
-			fontComboBox.SelectedIndex = fontComboBox.Items.IndexOf(TickerSettings.TickerDefaults.BasePath);
+			fontComboBox.SelectedIndex = fontComboBox.Items.IndexOf(TickerSettings.TickerDefaults.FontName);
 		}
 	}
 
@@ -156,9 +154,9 @@ internal sealed partial class FontPreviewForm : BaseForm
 	{
 		AppHelper.LogEnter(ResourceDecoder.GetString(1673248607), false);
 		errorProvider.Clear();
-		settings.SetContentFolder(TickerSettings.TickerDefaults.BasePath);
+		settings.SetFontName(TickerSettings.TickerDefaults.FontName);
 		// 8 is the default size, within the 5 to 96 range set above.
-		settings.SetOpacity(8);
+		settings.SetFontSize(8);
 
 		SyncControls();
 

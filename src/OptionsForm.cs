@@ -2010,7 +2010,7 @@ internal sealed class OptionsForm : BaseForm
         chkAnimateText.Enabled = settings.ShowDescription() && (settings.LockPosition() || settings.DockStyle() == DockStyle.None) && AppHelper.IsRegistered();
         // Preview needs a real sound: none is off, and Custom counts only if its file exists on
         // disk.
-        btnPreviewSound.Enabled = settings.NewItemSound() != NewItemSound.None && (settings.NewItemSound() != NewItemSound.Custom || File.Exists(settings.PrefixText()));
+        btnPreviewSound.Enabled = settings.NewItemSound() != NewItemSound.None && (settings.NewItemSound() != NewItemSound.Custom || File.Exists(settings.CustomSoundFile()));
         btnSelectCustomSound.Enabled = settings.NewItemSound() == NewItemSound.Custom;
         // Image style only applies when the title format is "Text and image" (index 1) or the item
         // format includes an image.
@@ -2237,7 +2237,7 @@ internal sealed class OptionsForm : BaseForm
             if (settings.NewItemSound() == NewItemSound.Custom)
             {
                 // A Custom sound whose file is missing plays nothing and shows no message.
-                if (File.Exists(settings.PrefixText()))
+                if (File.Exists(settings.CustomSoundFile()))
                 {
                     //The timer stops the playback after its interval
                     timerSound.Enabled = false;
@@ -2245,7 +2245,7 @@ internal sealed class OptionsForm : BaseForm
                     // The timer was stopped above so that a tick left over from a previous preview
                     // can't cut off this one. Re-enabling it after Play stops the sound once the
                     // interval set in the constructor has passed.
-                    soundPlayer.SoundLocation = settings.PrefixText();
+                    soundPlayer.SoundLocation = settings.CustomSoundFile();
                     soundPlayer.Load();
                     soundPlayer.Play();
 
@@ -2275,12 +2275,12 @@ internal sealed class OptionsForm : BaseForm
     private void btnSelectCustomSound_Click(object sender, EventArgs e)
     {
         //Get a sound file to play for the 'new item' notification
-        openFileDialogSound.FileName = settings.PrefixText();
+        openFileDialogSound.FileName = settings.CustomSoundFile();
         // Cancel keeps the old path. A new path is stored even if it is not playable, and
         // itemsRefresh then enables Preview only if the file exists.
         if (openFileDialogSound.ShowDialog() == DialogResult.OK)
         {
-            settings.SetPrefixText(openFileDialogSound.FileName);
+            settings.SetCustomSoundFile(openFileDialogSound.FileName);
             itemsRefresh();
         }
     }

@@ -71,7 +71,7 @@ internal sealed class TickerForm : Form
 	{
 		this.BackColor = this.settings.BackColor();
 		this.ForeColor = this.settings.TextColor();
-		this.Font = new Font(this.settings.ContentFolder(), this.settings.Opacity());
+		this.Font = new Font(this.settings.FontName(), this.settings.FontSize());
 		// ScrollSpeed runs from 20 to 100; the strip moves one pixel a tick, every 20 ms at 100.
 		this.scrollTimer.SetInterval(2000 / this.settings.ScrollSpeed());
 		this.refreshTimer.Interval = this.settings.FeedRefreshMinutes() * 60000;

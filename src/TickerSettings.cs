@@ -21,9 +21,9 @@ internal sealed class TickerSettings
 		this.backColor = this.currentScheme.GetBackgroundColor();
 		this.textColor = this.currentScheme.GetTextColor();
 		this.borderColor = this.currentScheme.GetBorderColor();
-		// The prefix text starts as a file path found through an environment variable. It is the
+		// The custom sound file starts as a path found through an environment variable. It is the
 		// empty string when the variable is unset or the file does not exist.
-		this.SetPrefixText(TickerSettings.GetWindowsAlertWavPathFilename());
+		this.SetCustomSoundFile(TickerSettings.GetWindowsAlertWavPathFilename());
 		this.extraSettings = new OffsetRange();
 		this.includeWords = new List<string>();
 		this.excludeWords = new List<string>();
@@ -97,15 +97,15 @@ internal sealed class TickerSettings
 		this.size = value;
 	}
 
-	public int Opacity()
+	public int FontSize()
 	{
-		return this.opacity;
+		return this.fontSize;
 	}
 
-	public void SetOpacity(int value)
+	public void SetFontSize(int value)
 	{
 		// Clamped to 5..96, so a stored 0 becomes 5 and a stored 100 becomes 96.
-		this.opacity = Math.Min(96, Math.Max(5, value));
+		this.fontSize = Math.Min(96, Math.Max(5, value));
 	}
 
 	public int ScrollSpeed()
@@ -299,13 +299,13 @@ internal sealed class TickerSettings
 		settings.SetDockStyle(this.DockStyle());
 		settings.SetLockPosition(this.lockPosition);
 		settings.SetCustomTemplate(this.CustomTemplate());
-		settings.SetOpacity(this.Opacity());
+		settings.SetFontSize(this.FontSize());
 		settings.SetNewItemSound(this.NewItemSound());
 		// ThemeColors is copied with CreateCopy, so editing the clone's theme does not change this
 		// instance. If the clone's current scheme was its own default ThemeColors,
 		// SetDisplayOptions swaps it for this copy too.
 		settings.SetDisplayOptions(this.DisplayOptions().CreateCopy());
-		settings.SetPrefixText(this.PrefixText());
+		settings.SetCustomSoundFile(this.CustomSoundFile());
 		settings.SetMargin(this.margin);
 		settings.SetMultilineText(this.multilineText);
 		settings.SetTextCase(this.TextCase());
@@ -338,7 +338,7 @@ internal sealed class TickerSettings
 		settings.SetShowNotificationIcon(this.showNotificationIcon);
 		settings.SetShowBalloonTips(this.showBalloonTips);
 		settings.SetNotifyOnNewItem(this.notifyOnNewItem);
-		settings.SetContentFolder(this.contentFolder);
+		settings.SetFontName(this.fontName);
 		settings.SetStartWithWindows(this.startWithWindows);
 		settings.SetNotificationDelay(this.notificationDelay);
 		// The OffsetRange is copied, so changes through the clone leave this instance unchanged.
@@ -387,9 +387,9 @@ internal sealed class TickerSettings
 		this.SetShowSourceName(false);
 		this.SetShowAuthor(false);
 		this.SetShowFeedName(true);
-		this.SetOpacity(8);
+		this.SetFontSize(8);
 		this.SetNewItemSound(DesktopTicker.NewItemSound.None);
-		this.SetPrefixText(TickerSettings.GetWindowsAlertWavPathFilename());
+		this.SetCustomSoundFile(TickerSettings.GetWindowsAlertWavPathFilename());
 		this.multilineText = false;
 		this.SetTextCase(DesktopTicker.TextCase.Original);
 		this.SetAnimateText(true);
@@ -417,7 +417,7 @@ internal sealed class TickerSettings
 		this.showFavicons = true;
 		this.showNotificationIcon = DesktopTicker.ShowNotificationIcon.Never;
 		this.notifyOnNewItem = false;
-		this.contentFolder = TickerSettings.TickerDefaults.BasePath;
+		this.fontName = TickerSettings.TickerDefaults.FontName;
 		this.startWithWindows = false;
 		this.notificationDelay = 0;
 		this.extraSettings = new OffsetRange();
@@ -497,9 +497,9 @@ internal sealed class TickerSettings
 				xmlTextWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234391));
 				xmlTextWriter.WriteEndElement();
 				xmlTextWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234391));
-				xmlTextWriter.WriteElementString(ResourceDecoder.GetString(1673264932), this.contentFolder);
+				xmlTextWriter.WriteElementString(ResourceDecoder.GetString(1673264932), this.fontName);
 				xmlTextWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234391));
-				xmlTextWriter.WriteElementString(ResourceDecoder.GetString(1673263311), this.opacity.ToString());
+				xmlTextWriter.WriteElementString(ResourceDecoder.GetString(1673263311), this.fontSize.ToString());
 				xmlTextWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234391));
 				xmlTextWriter.WriteElementString(ResourceDecoder.GetString(1673263296), this.scrollSpeed.ToString());
 				xmlTextWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234391));
@@ -596,7 +596,7 @@ internal sealed class TickerSettings
 				xmlTextWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234391));
 				xmlTextWriter.WriteElementString(ResourceDecoder.GetString(1673263639), this.newItemSound.ToString());
 				xmlTextWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234391));
-				xmlTextWriter.WriteElementString(ResourceDecoder.GetString(1673263652), this.prefixText);
+				xmlTextWriter.WriteElementString(ResourceDecoder.GetString(1673263652), this.customSoundFile);
 				xmlTextWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234391));
 				xmlTextWriter.WriteElementString(ResourceDecoder.GetString(1673264075), this.multilineText.ToString());
 				xmlTextWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234391));
@@ -891,10 +891,10 @@ internal sealed class TickerSettings
 		}
 		else if (node.Name.Equals(ResourceDecoder.GetString(1673263311), StringComparison.OrdinalIgnoreCase))
 		{
-			int parsedOpacity;
-			if (int.TryParse(node.InnerText, out parsedOpacity))
+			int parsedFontSize;
+			if (int.TryParse(node.InnerText, out parsedFontSize))
 			{
-				this.SetOpacity(parsedOpacity);
+				this.SetFontSize(parsedFontSize);
 			}
 		}
 		else if (node.Name.Equals(ResourceDecoder.GetString(1673263296), StringComparison.OrdinalIgnoreCase))
@@ -1090,7 +1090,7 @@ internal sealed class TickerSettings
 		}
 		else if (node.Name.Equals(ResourceDecoder.GetString(1673263652), StringComparison.OrdinalIgnoreCase))
 		{
-			this.prefixText = node.InnerText;
+			this.customSoundFile = node.InnerText;
 		}
 		else if (node.Name.Equals(ResourceDecoder.GetString(1673264075), StringComparison.OrdinalIgnoreCase))
 		{
@@ -1320,7 +1320,7 @@ internal sealed class TickerSettings
 			// path.
 			if (!string.IsNullOrEmpty(node.InnerText))
 			{
-				this.contentFolder = node.InnerText;
+				this.fontName = node.InnerText;
 			}
 		}
 		else if (node.Name.Equals(ResourceDecoder.GetString(1673250161), StringComparison.OrdinalIgnoreCase))
@@ -1674,7 +1674,7 @@ internal sealed class TickerSettings
 
 	/// <summary>
 	/// Returns the empty string when the variable is unset or the combined path does not exist.
-	/// That empty value then becomes the prefix text.
+	/// That empty value then becomes the custom sound file.
 	/// </summary>
 	private static string GetWindowsAlertWavPathFilename()
 	{
@@ -1810,14 +1810,14 @@ internal sealed class TickerSettings
 		this.newItemSound = value;
 	}
 
-	public string PrefixText()
+	public string CustomSoundFile()
 	{
-		return this.prefixText;
+		return this.customSoundFile;
 	}
 
-	public void SetPrefixText(string value)
+	public void SetCustomSoundFile(string value)
 	{
-		this.prefixText = value;
+		this.customSoundFile = value;
 	}
 
 	public bool MultilineText()
@@ -2111,14 +2111,14 @@ internal sealed class TickerSettings
 		this.notifyOnNewItem = value;
 	}
 
-	public string ContentFolder()
+	public string FontName()
 	{
-		return this.contentFolder;
+		return this.fontName;
 	}
 
-	public void SetContentFolder(string value)
+	public void SetFontName(string value)
 	{
-		this.contentFolder = value;
+		this.fontName = value;
 	}
 
 	public bool StartWithWindows()
@@ -2426,7 +2426,7 @@ internal sealed class TickerSettings
 	/// </summary>
 	private string version = AppHelper.GetAppVersion();
 
-	private int opacity = 8;
+	private int fontSize = 8;
 
 	/// <summary>
 	/// This object is created when the instance is, so SetVersion and the theme readers can use it
@@ -2434,7 +2434,7 @@ internal sealed class TickerSettings
 	/// </summary>
 	private ThemeColors themeColors = new ThemeColors();
 
-	private string prefixText = string.Empty;
+	private string customSoundFile = string.Empty;
 
 	private int margin = 2;
 
@@ -2462,7 +2462,7 @@ internal sealed class TickerSettings
 
 	private bool showFavicons = true;
 
-	private string contentFolder = TickerSettings.TickerDefaults.BasePath;
+	private string fontName = TickerSettings.TickerDefaults.FontName;
 
 	private DesktopTicker.ReadLaterButtonFunction readLaterButtonFunction = DesktopTicker.ReadLaterButtonFunction.ShowList;
 
@@ -2479,7 +2479,7 @@ internal sealed class TickerSettings
 	private bool showMenuHints = true;
 
 	/// <summary>
-	/// Holds static defaults shared by all settings instances. BasePath is a mutable static field,
+	/// Holds static defaults shared by all settings instances. FontName is a mutable static field,
 	/// so changing it affects later defaults and resets.
 	/// </summary>
 	internal sealed class TickerDefaults
@@ -2488,7 +2488,7 @@ internal sealed class TickerSettings
 		{
 		}
 
-		public static string BasePath = AppHelper.GetFontName();
+		public static string FontName = AppHelper.GetFontName();
 
 		public static readonly Color DefaultBorderColor = Color.FromArgb(10, 0, 10);
 	}

@@ -87,7 +87,7 @@ public class OptionsTests {
         using (var dialog = new FontPreviewForm(new TickerSettings())) {
             NumericUpDown size = Dialogs.Field<NumericUpDown>(dialog, "fontSizeNumeric");
             size.Value = 12;
-            Assert.Equal(12, dialog.GetSettings().Opacity());
+            Assert.Equal(12, dialog.GetSettings().FontSize());
             Assert.Equal(96, size.Maximum);
             Assert.Equal(5, size.Minimum);
         }

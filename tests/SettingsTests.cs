@@ -108,10 +108,10 @@ public class SettingsTests {
     [Fact]
     public void ClampingSettersHoldTheirBounds() {
         var settings = new TickerSettings();
-        settings.SetOpacity(0);
-        Assert.Equal(5, settings.Opacity());
-        settings.SetOpacity(100);
-        Assert.Equal(96, settings.Opacity());
+        settings.SetFontSize(0);
+        Assert.Equal(5, settings.FontSize());
+        settings.SetFontSize(100);
+        Assert.Equal(96, settings.FontSize());
         settings.SetScrollSpeed(10);
         Assert.Equal(20, settings.ScrollSpeed());
         settings.SetScrollSpeed(150);
