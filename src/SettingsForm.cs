@@ -45,7 +45,7 @@ sealed class SettingsForm : BaseForm
     /// <summary>
     /// The preview position is in unscaled dialog units. DrawPreview multiplies it by dpiScale.
     /// </summary>
-    private readonly Point previewLocation = new Point(0x5f, 0xe1);
+    private readonly Point previewLocation = new Point(95, 225);
 
     // Methods
     public SettingsForm(TickerSettings tickerSettings) : base(false, true)
@@ -496,7 +496,7 @@ sealed class SettingsForm : BaseForm
         AppHelper.LogEnter(ResourceDecoder.GetString(1673248346), false);
         // The preview is a 180 x 25 strip, and the swatches inside sit 4 units from the top and
         // bottom, leaving a height of 17.
-        var previewSize = new Size(180, 0x19);
+        var previewSize = new Size(180, 25);
         using (Font font = AppHelper.CreateFont(AppHelper.GetFontName(), 8.25f))
         {
             var highlightBrush = new SolidBrush(this.settings.DisplayOptions().GetHighlightColor());
@@ -504,7 +504,7 @@ sealed class SettingsForm : BaseForm
             {
                 // Each brush is disposed right after its single use, so painting does not leak GDI
                 // handles.
-                graphics.FillRectangle(highlightBrush, new RectangleF((float) (location.X * this.dpiScale.Width), (float) (location.Y * this.dpiScale.Height), (float) (previewSize.Width * this.dpiScale.Width), (float) (previewSize.Height * this.dpiScale.Height)));
+                graphics.FillRectangle(highlightBrush, new RectangleF(location.X * this.dpiScale.Width, location.Y * this.dpiScale.Height, previewSize.Width * this.dpiScale.Width, previewSize.Height * this.dpiScale.Height));
             }
             finally
             {
@@ -515,7 +515,7 @@ sealed class SettingsForm : BaseForm
             {
                 // The swatches run left to right. Primary starts at +4 with width 17, secondary at
                 // +21 with width 17, shade at +38 with width 11, and base at +49 with width 131.
-                graphics.FillRectangle(primaryBrush, new RectangleF((float) ((location.X + 4) * this.dpiScale.Width), (float) ((location.Y + 4) * this.dpiScale.Height), (float) (0x11 * this.dpiScale.Width), (float) ((previewSize.Height - 8) * this.dpiScale.Height)));
+                graphics.FillRectangle(primaryBrush, new RectangleF((location.X + 4) * this.dpiScale.Width, (location.Y + 4) * this.dpiScale.Height, 17 * this.dpiScale.Width, (previewSize.Height - 8) * this.dpiScale.Height));
             }
             finally
             {
@@ -524,7 +524,7 @@ sealed class SettingsForm : BaseForm
             var secondaryBrush = new SolidBrush(this.settings.DisplayOptions().GetSecondaryColor());
             try
             {
-                graphics.FillRectangle(secondaryBrush, new RectangleF((float) ((location.X + 0x15) * this.dpiScale.Width), (float) ((location.Y + 4) * this.dpiScale.Height), (float) (0x11 * this.dpiScale.Width), (float) ((previewSize.Height - 8) * this.dpiScale.Height)));
+                graphics.FillRectangle(secondaryBrush, new RectangleF((location.X + 21) * this.dpiScale.Width, (location.Y + 4) * this.dpiScale.Height, 17 * this.dpiScale.Width, (previewSize.Height - 8) * this.dpiScale.Height));
             }
             finally
             {
@@ -533,7 +533,7 @@ sealed class SettingsForm : BaseForm
             var shadeBrush = new SolidBrush(this.settings.DisplayOptions().GetShadeColor());
             try
             {
-                graphics.FillRectangle(shadeBrush, new RectangleF((float) ((location.X + 0x26) * this.dpiScale.Width), (float) ((location.Y + 4) * this.dpiScale.Height), (float) (11 * this.dpiScale.Width), (float) ((previewSize.Height - 8) * this.dpiScale.Height)));
+                graphics.FillRectangle(shadeBrush, new RectangleF((location.X + 38) * this.dpiScale.Width, (location.Y + 4) * this.dpiScale.Height, 11 * this.dpiScale.Width, (previewSize.Height - 8) * this.dpiScale.Height));
             }
             finally
             {
@@ -542,7 +542,7 @@ sealed class SettingsForm : BaseForm
             var baseBrush = new SolidBrush(this.settings.DisplayOptions().GetBaseColor());
             try
             {
-                graphics.FillRectangle(baseBrush, new RectangleF((float) ((location.X + 0x31) * this.dpiScale.Width), (float) ((location.Y + 4) * this.dpiScale.Height), (float) ((previewSize.Width - 0x31) * this.dpiScale.Width), (float) ((previewSize.Height - 8) * this.dpiScale.Height)));
+                graphics.FillRectangle(baseBrush, new RectangleF((location.X + 49) * this.dpiScale.Width, (location.Y + 4) * this.dpiScale.Height, (previewSize.Width - 49) * this.dpiScale.Width, (previewSize.Height - 8) * this.dpiScale.Height));
             }
             finally
             {
@@ -553,7 +553,7 @@ sealed class SettingsForm : BaseForm
             {
                 // The three text samples are drawn over the base swatch, starting at offsets 56,
                 // 91 and 125.
-                graphics.DrawString(ResourceDecoder.GetString(1673248271), font, backgroundBrush, new RectangleF((float) ((location.X + 0x38) * this.dpiScale.Width), (float) ((location.Y + 5) * this.dpiScale.Height), (float) (30 * this.dpiScale.Width), (float) ((previewSize.Height - 10) * this.dpiScale.Height)));
+                graphics.DrawString(ResourceDecoder.GetString(1673248271), font, backgroundBrush, new RectangleF((location.X + 56) * this.dpiScale.Width, (location.Y + 5) * this.dpiScale.Height, 30 * this.dpiScale.Width, (previewSize.Height - 10) * this.dpiScale.Height));
             }
             finally
             {
@@ -562,7 +562,7 @@ sealed class SettingsForm : BaseForm
             var backColorBrush = new SolidBrush(this.settings.BackColor());
             try
             {
-                graphics.DrawString(ResourceDecoder.GetString(1673248260), font, backColorBrush, new RectangleF((float) ((location.X + 0x5b) * this.dpiScale.Width), (float) ((location.Y + 5) * this.dpiScale.Height), (float) (30 * this.dpiScale.Width), (float) ((previewSize.Height - 8) * this.dpiScale.Height)));
+                graphics.DrawString(ResourceDecoder.GetString(1673248260), font, backColorBrush, new RectangleF((location.X + 91) * this.dpiScale.Width, (location.Y + 5) * this.dpiScale.Height, 30 * this.dpiScale.Width, (previewSize.Height - 8) * this.dpiScale.Height));
             }
             finally
             {
@@ -571,7 +571,7 @@ sealed class SettingsForm : BaseForm
             var textColorBrush = new SolidBrush(this.settings.TextColor());
             try
             {
-                graphics.DrawString(ResourceDecoder.GetString(1673248282), font, textColorBrush, new RectangleF((float) ((location.X + 0x7d) * this.dpiScale.Width), (float) ((location.Y + 5) * this.dpiScale.Height), (float) (60 * this.dpiScale.Width), (float) ((previewSize.Height - 8) * this.dpiScale.Height)));
+                graphics.DrawString(ResourceDecoder.GetString(1673248282), font, textColorBrush, new RectangleF((location.X + 125) * this.dpiScale.Width, (location.Y + 5) * this.dpiScale.Height, 60 * this.dpiScale.Width, (previewSize.Height - 8) * this.dpiScale.Height));
             }
             finally
             {
@@ -580,13 +580,11 @@ sealed class SettingsForm : BaseForm
             Image image = this.settings.DisplayOptions().GetPrimaryImage(this.dpiScale, false);
             // Each icon is centred vertically in the strip. At scale 1 a 16-pixel image is offset
             // by (25 - 16) / 2 = 4.5, which is rounded to a whole pixel.
-            graphics.DrawImage(image, new Point(Convert.ToInt32(Math.Round((double) ((location.X + 8) * this.dpiScale.Width))), Convert.ToInt32(Math.Round((double) ((location.Y * this.dpiScale.Height) + (((previewSize.Height * this.dpiScale.Height) - image.Height) / 2f))))));
+            graphics.DrawImage(image, new Point(Convert.ToInt32(Math.Round((location.X + 8) * this.dpiScale.Width)), Convert.ToInt32(Math.Round((location.Y * this.dpiScale.Height) + (((previewSize.Height * this.dpiScale.Height) - image.Height) / 2f)))));
             image = this.settings.DisplayOptions().GetSecondaryImage(this.dpiScale, false);
-            graphics.DrawImage(image, new PointF((float) Convert.ToInt32(Math.Round((double) ((location.X + 0x19) * this.dpiScale.Width), MidpointRounding.ToEven)), (float) Convert.ToInt32(Math.Round((double) ((location.Y * this.dpiScale.Height) + (((previewSize.Height * this.dpiScale.Height) - image.Height) / 2f)), MidpointRounding.ToEven))));
+            graphics.DrawImage(image, new PointF(Convert.ToInt32(Math.Round((location.X + 25) * this.dpiScale.Width, MidpointRounding.ToEven)), Convert.ToInt32(Math.Round((location.Y * this.dpiScale.Height) + (((previewSize.Height * this.dpiScale.Height) - image.Height) / 2f), MidpointRounding.ToEven))));
             image = this.settings.DisplayOptions().GetShadeImage(this.dpiScale, false);
-            // This repeats the centring with the literal height 25, which is the same value as
-            // previewSize.Height.
-            graphics.DrawImage(image, new PointF((float) Convert.ToInt32(Math.Round((double) ((location.X + 0x29) * this.dpiScale.Width), MidpointRounding.ToEven)), (float) Convert.ToInt32(Math.Round((double) ((location.Y * this.dpiScale.Height) + ((25f * this.dpiScale.Height) - image.Height) / 2f), MidpointRounding.ToEven))));
+            graphics.DrawImage(image, new PointF(Convert.ToInt32(Math.Round((location.X + 41) * this.dpiScale.Width, MidpointRounding.ToEven)), Convert.ToInt32(Math.Round((location.Y * this.dpiScale.Height) + ((previewSize.Height * this.dpiScale.Height) - image.Height) / 2f, MidpointRounding.ToEven))));
         }
         AppHelper.LogExit();
     }
