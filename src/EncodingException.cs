@@ -11,9 +11,9 @@ internal sealed class EncodingException : Exception
 	/// <summary>
 	/// Only the encoding is kept; the base Exception gets no message.
 	/// </summary>
-	internal EncodingException(Encoding encoding_0)
+	internal EncodingException(Encoding encoding)
 	{
-		this.encoding = encoding_0;
+		this.encoding = encoding;
 	}
 
 	internal Encoding GetEncoding()

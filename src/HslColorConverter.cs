@@ -63,39 +63,39 @@ public static class HslColorConverter
 
             // Red, green and blue sample the hue one third of a turn apart, e.g. h = 0.9 gives
             // 1.233, 0.9 and 0.567 before wrapping.
-            double[] hkr = { (h + (1.0 / 3.0)), h, (h - (1.0 / 3.0)) };
-            double[] sc = new double[3];
+            double[] hues = { (h + (1.0 / 3.0)), h, (h - (1.0 / 3.0)) };
+            double[] channels = new double[3];
 
             for (int i = 0; i < 3; i++)
             {
                 // Wraps each sample back into 0..1 once; this is enough only while h itself lies
                 // in 0..1.
-                if (hkr[i] < 0.0) { hkr[i] += 1.0; }
-                if (hkr[i] > 1.0) { hkr[i] -= 1.0; }
+                if (hues[i] < 0.0) { hues[i] += 1.0; }
+                if (hues[i] > 1.0) { hues[i] -= 1.0; }
 
                 // Piecewise ramp: rising from p to q over the first sixth, flat at q up to one
                 // half, falling back to p by two thirds, then p.
-                if ((6.0 * hkr[i]) < 1.0)
+                if ((6.0 * hues[i]) < 1.0)
                 {
-                    sc[i] = p + ((q - p) * hkr[i] * 6.0);
+                    channels[i] = p + ((q - p) * hues[i] * 6.0);
                 }
-                else if ((2.0 * hkr[i]) < 1.0)
+                else if ((2.0 * hues[i]) < 1.0)
                 {
-                    sc[i] = q;
+                    channels[i] = q;
                 }
-                else if ((3.0 * hkr[i]) < 2.0)
+                else if ((3.0 * hues[i]) < 2.0)
                 {
-                    sc[i] = p + ((q - p) * ((2.0 / 3.0) - hkr[i]) * 6.0);
+                    channels[i] = p + ((q - p) * ((2.0 / 3.0) - hues[i]) * 6.0);
                 }
                 else
                 {
-                    sc[i] = p;
+                    channels[i] = p;
                 }
             }
 
-            r = sc[0];
-            g = sc[1];
-            b = sc[2];
+            r = channels[0];
+            g = channels[1];
+            b = channels[2];
         }
         // Truncation, not rounding: 0.999 * 255 = 254.7 becomes 254. Channels outside 0..1 make
         // FromArgb throw.

@@ -80,14 +80,14 @@ internal sealed class NewsFeed : FeedBase {
 	}
 	#endregion
 
-	public override void Refresh(object settings)
+	public override void Refresh(object feedContext)
 	{
 		AppHelper.LogEnter(ResourceDecoder.GetString(1673240540), false);
 		LastException = null;
 		_hasNewerItems = false;
 		bool addTitleItem = false;
 		bool loadFeedImage = true;
-		FeedContext context = settings as FeedContext;
+		FeedContext context = feedContext as FeedContext;
 		// The feed image is loaded only when the title format is not text-only.
 		loadFeedImage = (context.GetSettings().FeedTitleFormat() != DesktopTicker.FeedTitleFormat.TextOnly);
 
@@ -336,7 +336,7 @@ internal sealed class NewsFeed : FeedBase {
 		} finally {
 			//always close your reader when done with it.
 			if ((reader != null)) {
-				((IDisposable)reader).Dispose();
+				reader.Dispose();
 			}
 		}
 
@@ -912,7 +912,7 @@ internal sealed class NewsFeed : FeedBase {
 
 	private static bool trySeekHtmlImage(string htmlContent, ref string imageResult)
 	{
-		string resultSite = string.Empty;
+		string imageSource = string.Empty;
 
 		try {
 			// Both markers must occur after position 0; a match at the very start does not count.
@@ -930,18 +930,18 @@ internal sealed class NewsFeed : FeedBase {
 
 				HtmlDocument htmlDocument = new HtmlDocument();
 				htmlDocument.LoadHtml(strContent);
-				resultSite = System.Linq.Enumerable.First(htmlDocument.DocumentNode.Descendants(ResourceDecoder.GetString(1673239225))).Attributes[ResourceDecoder.GetString(1673239198)].Value;
+				imageSource = System.Linq.Enumerable.First(htmlDocument.DocumentNode.Descendants(ResourceDecoder.GetString(1673239225))).Attributes[ResourceDecoder.GetString(1673239198)].Value;
 				// Sources with this prefix are discarded and treated as no image.
-				if (resultSite.StartsWith(ResourceDecoder.GetString(1673239117), StringComparison.OrdinalIgnoreCase)) {
-					resultSite = string.Empty;
+				if (imageSource.StartsWith(ResourceDecoder.GetString(1673239117), StringComparison.OrdinalIgnoreCase)) {
+					imageSource = string.Empty;
 				}
 			}
 		} catch { }
 
 		// imageResult is changed only when an image was found, so a value the caller already has
 		// is kept on failure.
-		if (!string.IsNullOrEmpty(resultSite)) {
-			imageResult = resultSite;
+		if (!string.IsNullOrEmpty(imageSource)) {
+			imageResult = imageSource;
 			return true;
 		}
 		return false;

@@ -143,7 +143,7 @@ internal sealed class ThemeColors: ColorSchemeBase
         // Perceived brightness from weights 299, 587 and 114, which sum to 1000, so the result
         // stays in 0..255 and integer division truncates. For example (3, 60, 192) gives 897 +
         // 35220 + 21888 = 58005, so 58, and white text.
-        int brightness = Convert.ToInt16(((BaseColor.R * 299) + (BaseColor.G * 587) + (BaseColor.B * 114)) / 1000);
+        int brightness = ((BaseColor.R * 299) + (BaseColor.G * 587) + (BaseColor.B * 114)) / 1000;
 
         if (brightness >= 128)
         {
@@ -154,7 +154,7 @@ internal sealed class ThemeColors: ColorSchemeBase
             ActiveTextColor = Color.White;
         }
 
-        brightness = Convert.ToInt16(((BackgroundColor.R * 299) + (BackgroundColor.G * 587) + (BackgroundColor.B * 114)) / 1000);
+        brightness = ((BackgroundColor.R * 299) + (BackgroundColor.G * 587) + (BackgroundColor.B * 114)) / 1000;
 
         if (brightness >= 128)
         {
@@ -262,9 +262,9 @@ internal sealed class ThemeColors: ColorSchemeBase
     {
         bool successful;
 
-        int brResult = NativeMethods.SHGetSetSettings_GetAccentColor(out successful);
+        int accentResult = NativeMethods.SHGetSetSettings_GetAccentColor(out successful);
 
-        if (brResult != 0 || !successful)
+        if (accentResult != 0 || !successful)
         {
             return null;
         }
@@ -297,9 +297,7 @@ internal sealed class ThemeColors: ColorSchemeBase
 
         // Blends toward light grey by 100 minus DwKey1 percent: 100 keeps the accent, and 0 gives
         // pure grey. A DwKey1 above 100 wraps the unsigned subtraction, and MixColors then throws.
-        Color result = MixColors(color, Color.FromArgb(0xD9, 0xD9, 0xD9), 100u - shGetSettingsData.DwKey1);
-
-        return result;
+        return MixColors(color, Color.FromArgb(0xD9, 0xD9, 0xD9), 100u - shGetSettingsData.DwKey1);
     }
 
     /// <summary>

@@ -206,8 +206,7 @@ internal sealed class TickerSettings
 	/// </summary>
 	public void SetColorScheme(DesktopTicker.ColorScheme value)
 	{
-		DesktopTicker.ColorScheme colorScheme = value;
-		switch (colorScheme)
+		switch (value)
 		{
 		case DesktopTicker.ColorScheme.Blue:
 			this.SetCurrentScheme(new BlueScheme());
@@ -684,10 +683,10 @@ internal sealed class TickerSettings
 				{
 					xmlTextWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234391));
 					xmlTextWriter.WriteStartElement(ResourceDecoder.GetString(1673250388));
-					foreach (string value in this.includeWords)
+					foreach (string word in this.includeWords)
 					{
 						xmlTextWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234403));
-						xmlTextWriter.WriteElementString(ResourceDecoder.GetString(1673250428), value);
+						xmlTextWriter.WriteElementString(ResourceDecoder.GetString(1673250428), word);
 					}
 					xmlTextWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234391));
 					xmlTextWriter.WriteEndElement();
@@ -696,10 +695,10 @@ internal sealed class TickerSettings
 				{
 					xmlTextWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234391));
 					xmlTextWriter.WriteStartElement(ResourceDecoder.GetString(1673250319));
-					foreach (string value2 in this.excludeWords)
+					foreach (string word in this.excludeWords)
 					{
 						xmlTextWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234403));
-						xmlTextWriter.WriteElementString(ResourceDecoder.GetString(1673250428), value2);
+						xmlTextWriter.WriteElementString(ResourceDecoder.GetString(1673250428), word);
 					}
 					xmlTextWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234391));
 					xmlTextWriter.WriteEndElement();

@@ -21,36 +21,36 @@ internal sealed class VirtualDesktopService
 		this.manager = null;
 	}
 
-	public bool IsWindowOnCurrentDesktop(IntPtr atk)
+	public bool IsWindowOnCurrentDesktop(IntPtr windowHandle)
 	{
-		int num;
-		int num2;
-		// A nonzero HRESULT becomes an exception, so num is read only on success.
-		if ((num2 = this.managerInterface.IsWindowOnCurrentVirtualDesktop(atk, out num)) != 0)
+		int onCurrentDesktop;
+		int hresult;
+		// A nonzero HRESULT becomes an exception, so onCurrentDesktop is read only on success.
+		if ((hresult = this.managerInterface.IsWindowOnCurrentVirtualDesktop(windowHandle, out onCurrentDesktop)) != 0)
 		{
-			Marshal.ThrowExceptionForHR(num2);
+			Marshal.ThrowExceptionForHR(hresult);
 		}
 		// Any nonzero value means the window is on the current desktop.
-		return num != 0;
+		return onCurrentDesktop != 0;
 	}
 
-	public Guid GetWindowDesktopId(IntPtr atk)
+	public Guid GetWindowDesktopId(IntPtr windowHandle)
 	{
 		Guid result;
-		int num;
-		if ((num = this.managerInterface.GetWindowDesktopId(atk, out result)) != 0)
+		int hresult;
+		if ((hresult = this.managerInterface.GetWindowDesktopId(windowHandle, out result)) != 0)
 		{
-			Marshal.ThrowExceptionForHR(num);
+			Marshal.ThrowExceptionForHR(hresult);
 		}
 		return result;
 	}
 
-	public void MoveWindowToDesktop(IntPtr atk, Guid guid_0)
+	public void MoveWindowToDesktop(IntPtr windowHandle, Guid desktopId)
 	{
-		int num;
-		if ((num = this.managerInterface.MoveWindowToDesktop(atk, guid_0)) != 0)
+		int hresult;
+		if ((hresult = this.managerInterface.MoveWindowToDesktop(windowHandle, desktopId)) != 0)
 		{
-			Marshal.ThrowExceptionForHR(num);
+			Marshal.ThrowExceptionForHR(hresult);
 		}
 	}
 }
