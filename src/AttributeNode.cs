@@ -1,8 +1,8 @@
 using System;
 
 /// <summary>
-/// Name and display text are sliced lazily from source.bcc and cached; the setters flag the parent
-/// list.
+/// Name and display text are sliced lazily from source.Text and cached; the setters flag the owner
+/// node.
 /// </summary>
 public sealed class AttributeNode : IComparable
 {
@@ -18,7 +18,7 @@ public sealed class AttributeNode : IComparable
 
 	internal HtmlDocument source;
 
-	internal DocNode parentList;
+	internal DocNode ownerNode;
 
 	internal int weight;
 
@@ -69,7 +69,7 @@ public sealed class AttributeNode : IComparable
 		// First read slices and caches the original casing, and GetRawName returns that casing.
 		// Every call lowercases, so "ID" and "id" compare equal.
 		if (cachedName == null)
-			cachedName = source.bcc.Substring(nameStart, nameLength);
+			cachedName = source.Text.Substring(nameStart, nameLength);
 
 		// Always return in smaller case
 		return cachedName.ToLowerInvariant();
@@ -86,11 +86,11 @@ public sealed class AttributeNode : IComparable
 
 		cachedName = value;
 
-		// Edits mark the parent's avt and awe flags; a node with no parent flags nothing.
-		if (parentList != null)
+		// Edits mark the parent's Modified and NeedsUpdate flags; a node with no parent flags nothing.
+		if (ownerNode != null)
 		{
-			parentList.avt = true;
-			parentList.awe = true;
+			ownerNode.Modified = true;
+			ownerNode.NeedsUpdate = true;
 		}
 	}
 
@@ -104,9 +104,9 @@ public sealed class AttributeNode : IComparable
 		return source;
 	}
 
-	public DocNode GetParentList()
+	public DocNode GetOwnerNode()
 	{
-		return parentList;
+		return ownerNode;
 	}
 
 	public NodeKind2 GetKind()
@@ -127,7 +127,7 @@ public sealed class AttributeNode : IComparable
 	public string GetDisplayName()
 	{
 		if (cachedDisplayName == null)
-			cachedDisplayName = source.bcc.Substring(displayStart, displayLength);
+			cachedDisplayName = source.Text.Substring(displayStart, displayLength);
 
 		return cachedDisplayName;
 	}
@@ -142,10 +142,10 @@ public sealed class AttributeNode : IComparable
 		// again.
 		cachedDisplayName = value;
 
-		if (parentList != null)
+		if (ownerNode != null)
 		{
-			parentList.avt = true;
-			parentList.awe = true;
+			ownerNode.Modified = true;
+			ownerNode.NeedsUpdate = true;
 		}
 	}
 
@@ -171,7 +171,7 @@ public sealed class AttributeNode : IComparable
 	public string GetFullPath()
 	{
 		// With parent text "p" this gives "p!" plus the key; with no parent, "!" plus the name.
-		string name = GetParentList() == null ? "!" : GetParentList().axb() + "!";
+		string name = GetOwnerNode() == null ? "!" : GetOwnerNode().axb() + "!";
 		return name + BuildCacheKey();
 	}
 
@@ -207,19 +207,19 @@ public sealed class AttributeNode : IComparable
 	/// <returns></returns>
 	public void Detach()
 	{
-		// Requires a parent list, because parentList is dereferenced directly.
-		parentList.aws().boj(this);
+		// Requires an owner node, because ownerNode is dereferenced directly.
+		ownerNode.GetAttributes().RemoveItem(this);
 	}
 
 	private string BuildCacheKey()
 	{
-		if (GetParentList() == null)
+		if (GetOwnerNode() == null)
 			return GetNormalizedName();
 
 		// 1-based count of siblings with the same name, up to and including this node; for the
 		// third "id", position is 3.
 		int position = 0;
-		foreach (AttributeNode variable in GetParentList().aws())
+		foreach (AttributeNode variable in GetOwnerNode().GetAttributes())
 		{
 			if (variable.GetNormalizedName() == GetNormalizedName())
 			{

@@ -8,12 +8,6 @@ using System.Xml.XPath;
 /// A navigator object for navigating the XmlTree.
 /// </summary>
 public sealed partial class DocumentNavigator : XPathNavigator {
-  /// <summary>
-  /// The document handled by this navigator.
-  /// </summary>
-  private HtmlDocument document = new HtmlDocument();
-  
-  private StringNameTable nameTable = new StringNameTable();
 /// <summary>
 /// Creates a new instance of Navigator.
 /// </summary>
@@ -26,7 +20,7 @@ public sealed partial class DocumentNavigator : XPathNavigator {
 
     // The starting node must belong to the same document, otherwise MoveToRoot and MoveToId would
     // jump into a different tree than the one being walked.
-    if (node.boz () != doc) {
+    if (node.OwnerDocument != doc) {
       throw new ArgumentException(HtmlDocument.bct);
     }
     
@@ -74,16 +68,16 @@ public sealed partial class DocumentNavigator : XPathNavigator {
   // HasAttributes - Return true if the current node has attributes attached.
   public override bool HasAttributes {
     get {
-      this.TraceNavigation(ResourceDecoder.GetString(1673249673) + (this.currentNode.aws().Count > 0));
-      return (this.currentNode.aws().Count > 0);
+      this.TraceNavigation(ResourceDecoder.GetString(1673249673) + (this.currentNode.GetAttributes().Count > 0));
+      return (this.currentNode.GetAttributes().Count > 0);
     }
   }
 
   // HasChildren - Returns true if the current node has children.
   public override bool HasChildren {
     get {
-      this.TraceNavigation(ResourceDecoder.GetString(1673249673) + (this.currentNode.bot().Count > 0));
-      return (this.currentNode.bot().Count > 0);
+      this.TraceNavigation(ResourceDecoder.GetString(1673249673) + (this.currentNode.GetChildNodes().Count > 0));
+      return (this.currentNode.GetChildNodes().Count > 0);
     }
   }
 
@@ -103,11 +97,11 @@ public sealed partial class DocumentNavigator : XPathNavigator {
       // other value is a position in that node's attribute list, so the same currentNode serves
       // both element and attribute positions.
       if (this.currentIndex != -1) {
-        this.TraceNavigation(ResourceDecoder.GetString(1673253676) + this.currentNode.aws()[this.currentIndex].bol());
-        return this.nameTable.GetOrAdd(this.currentNode.aws()[this.currentIndex].bol());
+        this.TraceNavigation(ResourceDecoder.GetString(1673253676) + this.currentNode.GetAttributes()[this.currentIndex].GetNormalizedName());
+        return this.nameTable.GetOrAdd(this.currentNode.GetAttributes()[this.currentIndex].GetNormalizedName());
       } else  {
-        this.TraceNavigation(ResourceDecoder.GetString(1673253665) + this.currentNode.bpm());
-        return this.nameTable.GetOrAdd(this.currentNode.bpm());
+        this.TraceNavigation(ResourceDecoder.GetString(1673253665) + this.currentNode.GetName());
+        return this.nameTable.GetOrAdd(this.currentNode.GetName());
       }
     }
   }
@@ -122,7 +116,7 @@ public sealed partial class DocumentNavigator : XPathNavigator {
   //     is abc:book.
   public override string Name {
     get {
-      this.TraceNavigation(ResourceDecoder.GetString(1673249673) + this.currentNode.bpm());
+      this.TraceNavigation(ResourceDecoder.GetString(1673249673) + this.currentNode.GetName());
 
       // Name and LocalName agree, for elements and attributes alike, because the document has no
       // namespaces and no prefixes.
@@ -157,7 +151,7 @@ public sealed partial class DocumentNavigator : XPathNavigator {
   /// EndEntity, CData and Declaration.
   public override XPathNodeType NodeType {
     get {
-      switch (this.currentNode.boy()) {
+      switch (this.currentNode.GetNodeType()) {
         case NodeKind.Comment:
           this.TraceNavigation(ResourceDecoder.GetString(1673249673) + XPathNodeType.Comment);
           return XPathNodeType.Comment;
@@ -181,7 +175,7 @@ public sealed partial class DocumentNavigator : XPathNavigator {
         default:
           // Node kinds outside comment, document, text and element are not mapped to an XPath node
           // type and raise an exception, both here and in Value.
-          throw new NotImplementedException(ResourceDecoder.GetString(1673253685) + this.currentNode.boy());
+          throw new NotImplementedException(ResourceDecoder.GetString(1673253685) + this.currentNode.GetNodeType());
       }
     }
   }
@@ -201,11 +195,11 @@ public sealed partial class DocumentNavigator : XPathNavigator {
   // Value - Returns the value of the current node.
   public override string Value {
     get {
-      this.TraceNavigation(ResourceDecoder.GetString(1673256166) + this.currentNode.boy());
-      switch (this.currentNode.boy()) {
+      this.TraceNavigation(ResourceDecoder.GetString(1673256166) + this.currentNode.GetNodeType());
+      switch (this.currentNode.GetNodeType()) {
         case NodeKind.Comment:
-          this.TraceNavigation(ResourceDecoder.GetString(1673249673) + ((CommentNode)this.currentNode).axh());
-          return ((CommentNode)this.currentNode).axh();
+          this.TraceNavigation(ResourceDecoder.GetString(1673249673) + ((CommentNode)this.currentNode).GetComment());
+          return ((CommentNode)this.currentNode).GetComment();
         case NodeKind.Document:
           this.TraceNavigation(ResourceDecoder.GetString(1673249673) + string.Empty);
           return string.Empty;
@@ -214,15 +208,15 @@ public sealed partial class DocumentNavigator : XPathNavigator {
           return ((TextNode)this.currentNode).GetText();
         case NodeKind.Element:
           if (this.currentIndex != -1) {
-            this.TraceNavigation(ResourceDecoder.GetString(1673249673) + this.currentNode.aws()[this.currentIndex].bos());
-            return this.currentNode.aws()[this.currentIndex].bos();
+            this.TraceNavigation(ResourceDecoder.GetString(1673249673) + this.currentNode.GetAttributes()[this.currentIndex].GetDisplayName());
+            return this.currentNode.GetAttributes()[this.currentIndex].GetDisplayName();
           } else {
-            // An element without a selected attribute returns awx() directly, skipping the trace
+            // An element without a selected attribute returns ReadValue() directly, skipping the trace
             // written by the other branches.
-            return this.currentNode.awx();
+            return this.currentNode.ReadValue();
           }
         default:
-          throw new NotImplementedException(ResourceDecoder.GetString(1673253685) + this.currentNode.boy());
+          throw new NotImplementedException(ResourceDecoder.GetString(1673253685) + this.currentNode.GetNodeType());
       }
     }
   }
@@ -269,15 +263,15 @@ public sealed partial class DocumentNavigator : XPathNavigator {
     
     // The namespace URI is ignored; only the local name is used to find the attribute, and a
     // missing attribute yields null.
-    AttributeNode attribute = this.currentNode.aws().aus(localName);
+    AttributeNode attribute = this.currentNode.GetAttributes().FindItem(localName);
     
     if (attribute == null) {
       this.TraceNavigation(ResourceDecoder.GetString(1673256085));
       return null;
     }
     
-    this.TraceNavigation(ResourceDecoder.GetString(1673249673) + attribute.bos());
-    return attribute.bos();
+    this.TraceNavigation(ResourceDecoder.GetString(1673249673) + attribute.GetDisplayName());
+    return attribute.GetDisplayName();
   }
 
   //
@@ -350,7 +344,7 @@ public sealed partial class DocumentNavigator : XPathNavigator {
       return false;
     }
 
-    this.TraceNavigation(ResourceDecoder.GetString(1673256033) + navigator.GetHashCode () + ResourceDecoder.GetString(1673255951) + navigator.currentNode.bpm() + ResourceDecoder.GetString(1673255940) + navigator.currentIndex);
+    this.TraceNavigation(ResourceDecoder.GetString(1673256033) + navigator.GetHashCode () + ResourceDecoder.GetString(1673255951) + navigator.currentNode.GetName() + ResourceDecoder.GetString(1673255940) + navigator.currentIndex);
     
     // Is it the same Document?
     if (navigator.document == this.document) {
@@ -384,7 +378,7 @@ public sealed partial class DocumentNavigator : XPathNavigator {
   public override bool MoveToAttribute(string localName, string namespaceURI) {
     this.TraceNavigation(ResourceDecoder.GetString(1673256188) + localName + ResourceDecoder.GetString(1673256075) + namespaceURI);
     
-    int index = this.currentNode.aws().boh(localName);
+    int index = this.currentNode.GetAttributes().IndexOfName(localName);
     if (index== -1) {
       this.TraceNavigation(ResourceDecoder.GetString(1673256125));
       return false;
@@ -406,19 +400,19 @@ public sealed partial class DocumentNavigator : XPathNavigator {
   //     True if the navigator successfully moved to the first sibling;
   //     otherwise, false.
   public override bool MoveToFirst() {
-    if (this.currentIndex != -1 || this.currentNode.bpz() == null) {
+    if (this.currentIndex != -1 || this.currentNode.GetParentNode() == null) {
       this.TraceNavigation(ResourceDecoder.GetString(1673256125));
       return false;
     }
       
-    if (this.currentNode.bpz().bpd() == null) {
+    if (this.currentNode.GetParentNode().GetFirstChild() == null) {
       this.TraceNavigation(ResourceDecoder.GetString(1673256125));
       return false;
     }
     
     // The first sibling is reached through the parent, so a node without a parent, such as the
     // document node, has no first sibling.
-    this.currentNode = this.currentNode.bpz().bpd();
+    this.currentNode = this.currentNode.GetParentNode().GetFirstChild();
     this.TraceNavigation(ResourceDecoder.GetString(1673255961));
     return true;
   }
@@ -453,14 +447,14 @@ public sealed partial class DocumentNavigator : XPathNavigator {
   //     node or if the XPathNavigator is not positioned on a node that can have child
   //     nodes.
   public override bool MoveToFirstChild() {
-    if (this.currentIndex != -1 || !this.currentNode.awu()) {
+    if (this.currentIndex != -1 || !this.currentNode.HasChildNodes()) {
       this.TraceNavigation(ResourceDecoder.GetString(1673256125));
       return false;
     }
     
-    // Index 0 is safe here only because the check above succeeded; bot() is the same child list
+    // Index 0 is safe here only because the check above succeeded; GetChildNodes() is the same child list
     // used by HasChildren. An attribute has no children, so the index is already -1.
-    this.currentNode = this.currentNode.bot()[0];
+    this.currentNode = this.currentNode.GetChildNodes()[0];
     
     this.TraceNavigation(ResourceDecoder.GetString(1673255961));
     return true;
@@ -488,7 +482,7 @@ public sealed partial class DocumentNavigator : XPathNavigator {
     this.TraceNavigation(ResourceDecoder.GetString(1673255994) + id);
     // A lookup that finds nothing returns false and leaves both node and attribute index
     // unchanged.
-    DocNode node = this.document.brk(id);
+    DocNode node = this.document.GetElementById(id);
   
     if (node == null) {
       this.TraceNavigation(ResourceDecoder.GetString(1673256125));
@@ -522,17 +516,17 @@ public sealed partial class DocumentNavigator : XPathNavigator {
   //     on a node.
   public override bool MoveToNext() {
 
-    if (this.currentIndex != -1 || this.currentNode.bpn() == null) {
+    if (this.currentIndex != -1 || this.currentNode.GetNextSibling() == null) {
       this.TraceNavigation(ResourceDecoder.GetString(1673256125));
       return false;
     }
     
-    this.TraceNavigation(ResourceDecoder.GetString(1673255984) + this.currentNode.aws(false).awz());
-    this.TraceNavigation(ResourceDecoder.GetString(1673256390) + this.currentNode.bpn().aws(false).awz());
+    this.TraceNavigation(ResourceDecoder.GetString(1673255984) + this.currentNode.GetAttributes(false).awz());
+    this.TraceNavigation(ResourceDecoder.GetString(1673256390) + this.currentNode.GetNextSibling().GetAttributes(false).awz());
 
     // The two trace calls above read attributes of the current and next node only for logging;
     // they do not change the position.
-    this.currentNode = this.currentNode.bpn();
+    this.currentNode = this.currentNode.GetNextSibling();
     this.TraceNavigation(ResourceDecoder.GetString(1673255961));
     return true;
   }
@@ -549,7 +543,7 @@ public sealed partial class DocumentNavigator : XPathNavigator {
     // With currentIndex at -1 and at least one attribute, this check passes and the index becomes
     // 0, so calling this on an element behaves like moving to the first attribute; with zero
     // attributes Count - 1 is -1 and the move fails.
-    if(this.currentIndex >= (this.currentNode.aws().Count - 1)) {
+    if(this.currentIndex >= (this.currentNode.GetAttributes().Count - 1)) {
       this.TraceNavigation(ResourceDecoder.GetString(1673256125));
       return false;
     }
@@ -585,12 +579,12 @@ public sealed partial class DocumentNavigator : XPathNavigator {
     }
 
     // If document node, return false
-    if (this.currentNode.bpz() == null) {
+    if (this.currentNode.GetParentNode() == null) {
       this.TraceNavigation(ResourceDecoder.GetString(1673256125));
       return false;
     }
     
-    this.currentNode = this.currentNode.bpz();
+    this.currentNode = this.currentNode.GetParentNode();
     this.TraceNavigation(ResourceDecoder.GetString(1673255961));
     return true;
   }
@@ -606,13 +600,13 @@ public sealed partial class DocumentNavigator : XPathNavigator {
   //     is not positioned on a node.
   public override bool MoveToPrevious() {
     // Check if this is an attribute or the first node
-    if (this.currentIndex != -1 || this.currentNode.axa() == null) {
+    if (this.currentIndex != -1 || this.currentNode.GetPreviousSibling() == null) {
       this.TraceNavigation(ResourceDecoder.GetString(1673256125));
       return false;
     }
     
     // The navigator only moves when a previous sibling exists; otherwise the position is kept.
-    this.currentNode = this.currentNode.axa();
+    this.currentNode = this.currentNode.GetPreviousSibling();
     
     this.TraceNavigation(ResourceDecoder.GetString(1673255961));
     return true;
@@ -623,7 +617,7 @@ public sealed partial class DocumentNavigator : XPathNavigator {
   /// </summary>
   public override void MoveToRoot() {
     // Document node is always the first node.
-    this.currentNode = this.document.bqo();
+    this.currentNode = this.document.GetDocumentNode();
     this.currentIndex = -1;
     this.TraceNavigation(null);
   }
@@ -635,7 +629,7 @@ public sealed partial class DocumentNavigator : XPathNavigator {
     this.TraceNavigation(null);
 
     // Document node is always the first node.
-    this.currentNode = this.document.bqo();
+    this.currentNode = this.document.GetDocumentNode();
     
     // No attributes selected at first
     this.currentIndex = -1;

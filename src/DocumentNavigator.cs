@@ -12,6 +12,9 @@ public sealed partial class DocumentNavigator : XPathNavigator
     private int currentIndex;
     private DocNode currentNode;
     internal bool traceEnabled;
+    /// <summary>
+    /// The document handled by this navigator.
+    /// </summary>
     private HtmlDocument document = new HtmlDocument();
     private StringNameTable nameTable = new StringNameTable();
 

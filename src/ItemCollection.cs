@@ -7,7 +7,7 @@ using System.Collections.Generic;
 /// </summary>
 public sealed class ItemCollection : ICollection<AttributeNode>, IList<AttributeNode> {
   private Dictionary<string, AttributeNode> nameItemDictionary;
-  private List<AttributeNode> tempList;
+  private List<AttributeNode> itemList;
   private DocNode owner;
 
   /// <summary>
@@ -29,12 +29,12 @@ public sealed class ItemCollection : ICollection<AttributeNode>, IList<Attribute
     this.AddItem(item);
   }
 
-  public int Count { get { return tempList.Count; } }
+  public int Count { get { return itemList.Count; } }
 
   public bool IsReadOnly { get { return false; } }
 
   public AttributeNode this[int index] {
-    get { return tempList[index]; }
+    get { return itemList[index]; }
     set { Insert(index, value); RemoveAt(index + 1); }
   }
 
@@ -47,23 +47,23 @@ public sealed class ItemCollection : ICollection<AttributeNode>, IList<Attribute
   }
 
   public bool Contains(AttributeNode item) {
-    return tempList.Contains(item);
+    return itemList.Contains(item);
   }
 
   public void CopyTo(AttributeNode[] array, int arrayIndex) {
-    tempList.CopyTo(array, arrayIndex);
+    itemList.CopyTo(array, arrayIndex);
   }
 
   IEnumerator<AttributeNode> IEnumerable<AttributeNode>.GetEnumerator() {
-    return tempList.GetEnumerator();
+    return itemList.GetEnumerator();
   }
 
   System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
-    return tempList.GetEnumerator();
+    return itemList.GetEnumerator();
   }
 
   public int IndexOf(AttributeNode item) {
-    return tempList.IndexOf(item);
+    return itemList.IndexOf(item);
   }
 
   public void Insert(int index, AttributeNode item) {
@@ -74,9 +74,9 @@ public sealed class ItemCollection : ICollection<AttributeNode>, IList<Attribute
     this.nameItemDictionary[item.GetNormalizedName()] = item;
 
     // The item's back-reference is pointed at the owning node before the item joins the list.
-    item.parentList = this.owner;
+    item.ownerNode = this.owner;
 
-    this.tempList.Insert(index, item);
+    this.itemList.Insert(index, item);
 
     // Every change made through these methods marks the owner both Modified and NeedsUpdate.
     this.owner.Modified = true;
@@ -84,7 +84,7 @@ public sealed class ItemCollection : ICollection<AttributeNode>, IList<Attribute
   }
 
   bool ICollection<AttributeNode>.Remove(AttributeNode item) {
-    int idx = tempList.IndexOf(item);
+    int idx = itemList.IndexOf(item);
     if (idx == -1) {
       return false;
     }
@@ -94,10 +94,10 @@ public sealed class ItemCollection : ICollection<AttributeNode>, IList<Attribute
   }
 
   public void RemoveAt(int index) {
-    AttributeNode item = tempList[index];
+    AttributeNode item = itemList[index];
     string name = item.GetNormalizedName();
 
-    this.tempList.RemoveAt(index);
+    this.itemList.RemoveAt(index);
     // The name's entry changes only if it held this item; another item under the name takes it.
     AttributeNode stored;
     if (this.nameItemDictionary.TryGetValue(name, out stored) && object.ReferenceEquals(stored, item)) {
@@ -105,7 +105,7 @@ public sealed class ItemCollection : ICollection<AttributeNode>, IList<Attribute
       if (other == -1) {
         this.nameItemDictionary.Remove(name);
       } else {
-        this.nameItemDictionary[name] = tempList[other];
+        this.nameItemDictionary[name] = itemList[other];
       }
     }
     this.owner.Modified = true;
@@ -114,7 +114,7 @@ public sealed class ItemCollection : ICollection<AttributeNode>, IList<Attribute
 
   internal ItemCollection(DocNode node) {
     this.nameItemDictionary = new Dictionary<string, AttributeNode>();
-    this.tempList = new List<AttributeNode>();
+    this.itemList = new List<AttributeNode>();
     this.owner = node;
   }
 
@@ -128,9 +128,9 @@ public sealed class ItemCollection : ICollection<AttributeNode>, IList<Attribute
     }
 
     this.nameItemDictionary[item.GetNormalizedName()] = item;
-    item.parentList = this.owner;
+    item.ownerNode = this.owner;
 
-    this.tempList.Add(item);
+    this.itemList.Add(item);
     this.owner.Modified = true;
     this.owner.NeedsUpdate = true;
     return item;
@@ -149,8 +149,8 @@ public sealed class ItemCollection : ICollection<AttributeNode>, IList<Attribute
   public bool ContainsName(string name) {
     // Scans the list linearly rather than the dictionary. A null name throws
     // NullReferenceException from ToLowerInvariant.
-    for (int loop = 0; loop < tempList.Count; loop++) {
-      if (tempList[loop].GetNormalizedName().Equals(name.ToLowerInvariant())) {
+    for (int loop = 0; loop < itemList.Count; loop++) {
+      if (itemList[loop].GetNormalizedName().Equals(name.ToLowerInvariant())) {
         return true;
       }
     }
@@ -184,8 +184,8 @@ public sealed class ItemCollection : ICollection<AttributeNode>, IList<Attribute
   public void RemoveByName(string name) {
     if (name == null) { throw new ArgumentNullException(ResourceDecoder.GetString(1673249510)); }
     string temp = name.ToLowerInvariant();
-    for (int idx = 0; idx < tempList.Count; idx++) { // don't use foreach in case dimensions change during enumeration
-      AttributeNode item = tempList[idx];
+    for (int idx = 0; idx < itemList.Count; idx++) { // don't use foreach in case dimensions change during enumeration
+      AttributeNode item = itemList[idx];
       if (item.GetNormalizedName() == temp) {
         RemoveAt(idx);
         // Stepping back one re-checks the slot the next item shifted into, so every item with the
@@ -200,7 +200,7 @@ public sealed class ItemCollection : ICollection<AttributeNode>, IList<Attribute
   /// </summary>
   public void Reset() {
     this.nameItemDictionary.Clear();
-    this.tempList.Clear();
+    this.itemList.Clear();
     this.owner.Modified = true;
     this.owner.NeedsUpdate = true;
   }
@@ -213,10 +213,10 @@ public sealed class ItemCollection : ICollection<AttributeNode>, IList<Attribute
     // call.
     name = name.ToLowerInvariant();
 
-    for(int loop = 0; loop < tempList.Count; loop++) {
-      if (!tempList[loop].GetNormalizedName().Equals(name)) { continue; }
+    for(int loop = 0; loop < itemList.Count; loop++) {
+      if (!itemList[loop].GetNormalizedName().Equals(name)) { continue; }
 
-      yield return tempList[loop];
+      yield return itemList[loop];
     }
   }
 
@@ -225,7 +225,7 @@ public sealed class ItemCollection : ICollection<AttributeNode>, IList<Attribute
   /// </summary>
   public void RefreshAll() {
     // Items stay in the collection. Only Detach is called on each of them.
-    foreach (AttributeNode item in tempList)
+    foreach (AttributeNode item in itemList)
       item.Detach();
   }
 
@@ -235,7 +235,7 @@ public sealed class ItemCollection : ICollection<AttributeNode>, IList<Attribute
   internal void ResetSilently() {
     // Unlike Reset, this leaves the owner's Modified and NeedsUpdate flags untouched.
     this.nameItemDictionary.Clear();
-    this.tempList.Clear();
+    this.itemList.Clear();
   }
 
   /// <summary>
@@ -244,8 +244,8 @@ public sealed class ItemCollection : ICollection<AttributeNode>, IList<Attribute
   internal int IndexOfItem(AttributeNode item) {
     if (item == null) { throw new ArgumentNullException(ResourceDecoder.GetString(1673249437)); }
 
-    for (int loop = 0; loop < tempList.Count; loop++) {
-      if (object.ReferenceEquals(tempList[loop], item)) {
+    for (int loop = 0; loop < itemList.Count; loop++) {
+      if (object.ReferenceEquals(itemList[loop], item)) {
         return loop;
       }
     }
@@ -257,8 +257,8 @@ public sealed class ItemCollection : ICollection<AttributeNode>, IList<Attribute
     if (name == null) { throw new ArgumentNullException(ResourceDecoder.GetString(1673249510)); }
 
     string nameLower = name.ToLowerInvariant();
-    for (int loop = 0; loop < tempList.Count; loop++) {
-      if (tempList[loop].GetNormalizedName() == nameLower) {
+    for (int loop = 0; loop < itemList.Count; loop++) {
+      if (itemList[loop].GetNormalizedName() == nameLower) {
         return loop;
       }
     }
