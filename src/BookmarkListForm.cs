@@ -281,11 +281,11 @@ internal sealed class BookmarkListForm : BaseForm
 			foreach (RecentEntry record in recordBank.GetEntries())
 			{
 				ListViewItem lvi = new ListViewItem(record.GetName());
-				// The sub-item order must follow the column order: name, pin mark, date, owner,
+				// The sub-item order must follow the column order: name, read mark, date, owner,
 				// path. DisplayIndex only changes where those columns appear.
-				lvi.SubItems.Add(record.GetIsPinned() ? "X" : string.Empty);
+				lvi.SubItems.Add(record.GetHasBeenRead() ? "X" : string.Empty);
 				// In a custom format, '/' becomes the current culture's date separator.
-				lvi.SubItems.Add(record.GetLastUsed().Date.ToString("MM/dd/yyyy"));
+				lvi.SubItems.Add(record.GetTimeAdded().Date.ToString("MM/dd/yyyy"));
 				lvi.SubItems.Add(record.GetOwner());
 				lvi.SubItems.Add(record.GetPath());
 				lvi.Tag = record;
@@ -328,9 +328,9 @@ internal sealed class BookmarkListForm : BaseForm
 						try
 						{
 							AppHelper.OpenLink(result.GetPath(), this);
-							// A successful open marks the entry as pinned. A failure is reported
+							// A successful open marks the entry as read. A failure is reported
 							// per entry and the loop goes on with the rest.
-							result.SetIsPinned(true);
+							result.SetHasBeenRead(true);
 							changes = true;
 						}
 						catch (Exception ex)

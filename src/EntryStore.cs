@@ -156,17 +156,17 @@ internal sealed class EntryStore
 
                     xmlWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234403));
                     // MinValue is written as an empty element so that Load can restore it.
-                    if (recentEntry.GetLastUsed() == DateTime.MinValue)
+                    if (recentEntry.GetTimeAdded() == DateTime.MinValue)
                     {
                         xmlWriter.WriteElementString(ResourceDecoder.GetString(1673234234), string.Empty);
                     }
                     else
                     {
-                        xmlWriter.WriteElementString(ResourceDecoder.GetString(1673234234), recentEntry.GetLastUsed().ToString(ResourceDecoder.GetString(1673232623)));
+                        xmlWriter.WriteElementString(ResourceDecoder.GetString(1673234234), recentEntry.GetTimeAdded().ToString(ResourceDecoder.GetString(1673232623)));
                     }
 
                     xmlWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234403));
-                    xmlWriter.WriteElementString(ResourceDecoder.GetString(1673246125), recentEntry.GetIsPinned().ToString());
+                    xmlWriter.WriteElementString(ResourceDecoder.GetString(1673246125), recentEntry.GetHasBeenRead().ToString());
 
                     xmlWriter.WriteWhitespace(Environment.NewLine + ResourceDecoder.GetString(1673234391));
                     xmlWriter.WriteEndElement();
@@ -277,7 +277,7 @@ internal sealed class EntryStore
             foreach (RecentEntry recentEntry in _recentEntries)
             {
                 if (recentEntry.GetName() == name && recentEntry.GetPath() == item.GetKey()  && 
-                    ((recentEntry.GetLastUsed() == item.GetTimestamp() && recentEntry.GetIsPinned()) || !onlySuccessfulUploads))
+                    ((recentEntry.GetTimeAdded() == item.GetTimestamp() && recentEntry.GetHasBeenRead()) || !onlySuccessfulUploads))
                 {
                     retVal = true;
 

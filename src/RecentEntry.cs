@@ -96,7 +96,7 @@ sealed class RecentEntry
     /// Gets image URL.
     /// </summary>
     /// <returns>Image URL.</returns>
-    public string GetDescription()
+    public string GetImageUrl()
     {
         return this.imageUrl;
     }
@@ -105,7 +105,7 @@ sealed class RecentEntry
     /// Gets date time added.
     /// </summary>
     /// <returns>Date time added.</returns>
-    public DateTime GetLastUsed()
+    public DateTime GetTimeAdded()
     {
         return this.dateTimeAdded;
     }
@@ -114,9 +114,8 @@ sealed class RecentEntry
     /// Gets whether item has been read.
     /// </summary>
     /// <returns>Whether item has been read.</returns>
-    public bool GetIsPinned()
+    public bool GetHasBeenRead()
     {
-        // GetIsPinned and SetIsPinned read and write the read flag.
         return this.hasBeenRead;
     }
 
@@ -124,7 +123,7 @@ sealed class RecentEntry
     /// Sets whether item has been read.
     /// </summary>
     /// <param name="value">New whether item has been read.</param>
-    public void SetIsPinned(bool value)
+    public void SetHasBeenRead(bool value)
     {
         this.hasBeenRead = value;
     }

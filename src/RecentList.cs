@@ -141,15 +141,15 @@ sealed class RecentList
                     xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234403));
                     xmlTextWriter.WriteElementString("NewsUrl", notificationWindowData.GetPath());
                     xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234403));
-                    xmlTextWriter.WriteElementString("ImageUrl", notificationWindowData.GetDescription());
+                    xmlTextWriter.WriteElementString("ImageUrl", notificationWindowData.GetImageUrl());
                     xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234403));
                     // Written with Boolean.ToString ("True"/"False") to match Convert.ToBoolean in
                     // LoadFromFile.
-                    xmlTextWriter.WriteElementString("HasBeenRead", notificationWindowData.GetIsPinned().ToString());
+                    xmlTextWriter.WriteElementString("HasBeenRead", notificationWindowData.GetHasBeenRead().ToString());
                     xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234403));
                     // "r" is the RFC 1123 format, which labels the time as GMT without converting it,
                     // so the local time held here is converted to UTC first.
-                    xmlTextWriter.WriteElementString("DateTimeAdded", notificationWindowData.GetLastUsed().ToUniversalTime().ToString("r"));
+                    xmlTextWriter.WriteElementString("DateTimeAdded", notificationWindowData.GetTimeAdded().ToUniversalTime().ToString("r"));
                     xmlTextWriter.WriteWhitespace(System.Environment.NewLine + ResourceDecoder.GetString(1673234391));
                     xmlTextWriter.WriteEndElement();
                 }
@@ -259,7 +259,7 @@ sealed class RecentList
 
                                             if (hasBeenRead)
                                             {
-                                                notificationWindowData.SetIsPinned(hasBeenRead);
+                                                notificationWindowData.SetHasBeenRead(hasBeenRead);
                                             }
                                             this.list.Add(notificationWindowData);
                                         }

@@ -32,7 +32,7 @@ public class ReadLaterTests {
             Assert.Equal("News", loaded.GetEntries()[0].GetOwner());
             Assert.Equal("First", loaded.GetEntries()[0].GetName());
             Assert.True(loaded.ContainsPath("http://127.0.0.1:1/2"));
-            TimeSpan shift = loaded.GetEntries()[0].GetLastUsed() - list.GetEntries()[0].GetLastUsed();
+            TimeSpan shift = loaded.GetEntries()[0].GetTimeAdded() - list.GetEntries()[0].GetTimeAdded();
             Assert.InRange(shift.Duration(), TimeSpan.Zero, TimeSpan.FromSeconds(1));
         } finally {
             Environment.SetEnvironmentVariable("TZ", zone);
