@@ -124,14 +124,14 @@ internal sealed class EntryStore
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
             }
 
-            string recentListPath = Path.Combine(path, AppHelper.GetEntryFileName(isAlbumMode));
+            string entriesPath = Path.Combine(path, AppHelper.GetEntryFileName(isAlbumMode));
 
             if (createFileIfMissing)
             {
-                AppHelper.CreateFileIfMissing(recentListPath);
+                AppHelper.CreateFileIfMissing(entriesPath);
             }
 
-            XmlTextWriter xmlWriter = new XmlTextWriter(recentListPath, System.Text.Encoding.Unicode);
+            XmlTextWriter xmlWriter = new XmlTextWriter(entriesPath, System.Text.Encoding.Unicode);
 
             try
             {
@@ -290,11 +290,11 @@ internal sealed class EntryStore
         return retVal;
     }
 
-    public void MarkByName(string tafKey)
+    public void MarkByName(string name)
     {
         foreach (RecentEntry recentEntry in _recentEntries)
         {
-            if (recentEntry.GetName() == tafKey)
+            if (recentEntry.GetName() == name)
             {
                 recentEntry.SetMarked(true);
             }
