@@ -157,7 +157,7 @@ internal static class AppHelper
 	public static string GetWebsiteUrl()     { return ConfigurationManager.AppSettings["WebsiteUrl"]; }
 	public static string GetProductUrl()     { return ConfigurationManager.AppSettings["ProductUrl"]; }
 	public static string GetInfoUrl()        { return ConfigurationManager.AppSettings["InfoUrl"]; }
-	public static string GetActionUrl()      { return ConfigurationManager.AppSettings["DownloadUrl"]; }
+	public static string GetDownloadUrl()      { return ConfigurationManager.AppSettings["DownloadUrl"]; }
 	public static string GetUpdateCheckUrl() { return ConfigurationManager.AppSettings["UpdateCheckUrl"]; }
 	public static string GetHelpUrl()        { return ConfigurationManager.AppSettings["HelpUrl"]; }
 	public static string GetHelpTopic()      { return ConfigurationManager.AppSettings["HelpTopic"]; }

@@ -374,6 +374,6 @@ internal sealed class SplashForm : BaseForm
   private void actionLabel_Click(object sender, EventArgs e)
   {
     // The owner is null here, whereas the other link handlers pass this form.
-    AppHelper.OpenLink(AppHelper.GetActionUrl(), null);
+    AppHelper.OpenLink(AppHelper.GetDownloadUrl(), null);
   }
 }

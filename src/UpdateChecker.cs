@@ -17,11 +17,11 @@ internal sealed class UpdateChecker
 		AppHelper.LogEnter("CheckLatestVersion", false);
 		// Stays false unless the fetched version is strictly newer and the second check passes;
 		// any exception in the try also leaves it false.
-		bool flag = false;
+		bool updateAvailable = false;
 		try
 		{
-			Version version = AppHelper.GetAssembly().GetName().Version;
-			Version version2;
+			Version currentVersion = AppHelper.GetAssembly().GetName().Version;
+			Version latestVersion;
 			WebRequest webRequest = AppHelper.CreateWebRequest(AppHelper.GetUpdateCheckUrl(), null, false, false, false);
 			// 4000 ms, so a slow server gives up after four seconds and counts as no update.
 			webRequest.Timeout = 4000;
@@ -33,13 +33,13 @@ internal sealed class UpdateChecker
 					{
 						// The body must be a version string such as "2.1.0"; Trim drops a trailing
 						// newline, and other text throws.
-						version2 = new Version(streamReader.ReadToEnd().Trim());
+						latestVersion = new Version(streamReader.ReadToEnd().Trim());
 					}
 				}
 			}
-			if (version2 > version && !AppHelper.IsAlternateEdition())
+			if (latestVersion > currentVersion && !AppHelper.IsAlternateEdition())
 			{
-				flag = true;
+				updateAvailable = true;
 			}
 		}
 		catch
@@ -47,7 +47,7 @@ internal sealed class UpdateChecker
 		}
 		// Runs after both success and failure, because the catch swallows every exception.
 		AppHelper.LogExit();
-		return flag;
+		return updateAvailable;
 	}
 
 	/// <summary>
@@ -59,11 +59,11 @@ internal sealed class UpdateChecker
 		{
 			// Blocks the calling thread for one second before the dialog opens.
 			System.Threading.Thread.Sleep(1000);
-			using (UpdatePromptForm bpVar = new UpdatePromptForm())
+			using (UpdatePromptForm prompt = new UpdatePromptForm())
 			{
-				if (bpVar.ShowDialog() == DialogResult.Yes)
+				if (prompt.ShowDialog() == DialogResult.Yes)
 				{
-					AppHelper.OpenLink(AppHelper.GetActionUrl(), null);
+					AppHelper.OpenLink(AppHelper.GetDownloadUrl(), null);
 				}
 			}
 		}
