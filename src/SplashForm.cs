@@ -354,18 +354,18 @@ internal sealed class SplashForm : BaseForm
   {
     AppHelper.LogEnter(ResourceDecoder.GetString(1673261065), false);
 
-    Graphics q = e.Graphics;
-    q.SetClip(new Rectangle(new Point(0, 0), backgroundPanel.Size));
+    Graphics graphics = e.Graphics;
+    graphics.SetClip(new Rectangle(new Point(0, 0), backgroundPanel.Size));
     // The background color differs between the alternate and the standard edition.
     Brush br = new SolidBrush(AppHelper.IsAlternateEdition() ? Color.FromArgb(172, 200, 249) : Color.FromArgb(252, 187, 126));
-    q.FillRectangle(br, backgroundPanel.ClientRectangle);
+    graphics.FillRectangle(br, backgroundPanel.ClientRectangle);
     br.Dispose();
 
     Color colorTL = Color.FromArgb(255, 255, 255);
     Brush b = new SolidBrush(colorTL);
     // The ellipse is about twice the panel's size and offset up and to the left. Only its
     // lower-right curve crosses the panel, giving a white area with a colored edge.
-    q.FillEllipse(b, Convert.ToSingle(-backgroundPanel.Width) + (backgroundPanel.Width*0.2f), Convert.ToSingle(-backgroundPanel.Height) - (backgroundPanel.Height*0.05f), backgroundPanel.Width*2.1f, backgroundPanel.Height*2);
+    graphics.FillEllipse(b, Convert.ToSingle(-backgroundPanel.Width) + (backgroundPanel.Width*0.2f), Convert.ToSingle(-backgroundPanel.Height) - (backgroundPanel.Height*0.05f), backgroundPanel.Width*2.1f, backgroundPanel.Height*2);
     b.Dispose();
 
     AppHelper.LogExit();
