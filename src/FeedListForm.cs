@@ -45,7 +45,7 @@ internal sealed class FeedListForm : BaseForm
 
     private List<FeedBase> _list;
     private List<NewsFeed> _listNewsFeeds;
-    private FeedBase _contextMenuItems;
+    private FeedBase _contextMenuItem;
     private string _backup;
 
     public FeedListForm(List<FeedBase> list, List<NewsFeed> listNewsFeeds, bool readOnlyMode, bool okEnabled, bool isMultiFeedsFile)
@@ -480,23 +480,23 @@ internal sealed class FeedListForm : BaseForm
 
             foreach (FeedBase item in _list)
             {
-                string url = item.Name;
+                string text = item.Name;
                 // Long texts are cut to 197 characters plus a suffix; for a 250-character text the
                 // row shows characters 0 to 196 and then the suffix.
-                if (url.Length > 200)
+                if (text.Length > 200)
                 {
-                    url = url.Substring(0, 197) + ResourceDecoder.GetString(1673248134);
+                    text = text.Substring(0, 197) + ResourceDecoder.GetString(1673248134);
                 }
 
                 // Headings and inactive entries get a prefix in the list. The stored item keeps
                 // its own text, so sorting and saving never see the prefix.
                 if (item.IsHeading() || !item.IsActive())
                 {
-                    url = ResourceDecoder.GetString(1673233654) + url;
+                    text = ResourceDecoder.GetString(1673233654) + text;
                 }
                 // Rows are added in _list order, so a row index equals its _list index. Every
                 // handler here indexes _list with SelectedIndex or e.Index and depends on that.
-                chklstFeeds.Items.Add(url, item.IsChecked());
+                chklstFeeds.Items.Add(text, item.IsChecked());
             }
         }
         finally
@@ -507,7 +507,7 @@ internal sealed class FeedListForm : BaseForm
         InitializeButtons();
     }
 
-    private bool IsValidUrl(string url)
+    private bool IsNewUrl(string url)
     {
         bool ret = true;
         url = url.Trim();
@@ -572,7 +572,7 @@ internal sealed class FeedListForm : BaseForm
 
             // A duplicate address is only added after the user confirms. The comparison trims and
             // ignores case, so a copy differing only in letter case also counts as a duplicate.
-            if (IsValidUrl(url) || MessageBox.Show(ResourceDecoder.GetString(1673233570), ResourceDecoder.GetString(1673233488), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            if (IsNewUrl(url) || MessageBox.Show(ResourceDecoder.GetString(1673233570), ResourceDecoder.GetString(1673233488), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 bool isValid = true;
                 bool willAddFeed = false;
@@ -861,7 +861,7 @@ internal sealed class FeedListForm : BaseForm
                 foreach (FeedBase item in listToLoad)
                 {
                     NewsFeed nf = item as NewsFeed;
-                    if (nf != null && IsValidUrl(nf.GetFeedUrl()))
+                    if (nf != null && IsNewUrl(nf.GetFeedUrl()))
                     {
                         _list.Add(item);
                         n++;
@@ -917,9 +917,9 @@ internal sealed class FeedListForm : BaseForm
 
     private void contextMenuStrip1_Opening(object sender, System.ComponentModel.CancelEventArgs e)
     {
-        // _contextMenuItems is set only by a right-click on a news feed row, so the per-item
+        // _contextMenuItem is set only by a right-click on a news feed row, so the per-item
         // entries stay disabled after a click on empty space or on another entry type.
-        if (_contextMenuItems == null)
+        if (_contextMenuItem == null)
         {
             tsmiHeading.Enabled = false;
             tsmiActive.Enabled = false;
@@ -928,15 +928,15 @@ internal sealed class FeedListForm : BaseForm
         else
         {
             tsmiHeading.Enabled = true;
-            tsmiHeading.Checked = _contextMenuItems.IsHeading();
+            tsmiHeading.Checked = _contextMenuItem.IsHeading();
             tsmiActive.Enabled = true;
-            tsmiActive.Checked = _contextMenuItems.IsActive();
+            tsmiActive.Checked = _contextMenuItem.IsActive();
 
             // Only Atom feeds get a choice of timestamp field; the two sub-items are kept mutually
             // exclusive. Any exception here just leaves the menu as it is.
             try
             {
-                NewsFeed newsFeed = _contextMenuItems as NewsFeed;
+                NewsFeed newsFeed = _contextMenuItem as NewsFeed;
                 if (newsFeed != null && newsFeed.GetFeedFormat() == NewsFeed.NewsFeedTypeEnum.Atom)
                 {
                     tsmiTimestamp.Enabled = true;
@@ -964,21 +964,21 @@ internal sealed class FeedListForm : BaseForm
 
     private void tsmiHeading_Click(object sender, EventArgs e)
     {
-        if (_contextMenuItems != null)
+        if (_contextMenuItem != null)
         {
-            _contextMenuItems.SetHeading(!_contextMenuItems.IsHeading());
+            _contextMenuItem.SetHeading(!_contextMenuItem.IsHeading());
             Initialize();
 
             // IndexOf returns -1 when the item is gone, which clears the selection. The reference
             // is cleared afterwards so a later menu use needs a new right-click.
             try
             {
-                chklstFeeds.SelectedIndex = _list.IndexOf(_contextMenuItems);
+                chklstFeeds.SelectedIndex = _list.IndexOf(_contextMenuItem);
             }
             catch
             {
             }
-            _contextMenuItems = null;
+            _contextMenuItem = null;
         }
     }
 
@@ -998,11 +998,11 @@ internal sealed class FeedListForm : BaseForm
             {
                 if (index != -1 && (_list[index] is NewsFeed))
                 {
-                    _contextMenuItems = _list[index];
+                    _contextMenuItem = _list[index];
                 }
                 else
                 {
-                    _contextMenuItems = null;
+                    _contextMenuItem = null;
                 }
             }
             catch
@@ -1084,7 +1084,7 @@ internal sealed class FeedListForm : BaseForm
 
     private void tsmiTimestampUpdated_Click(object sender, EventArgs e)
     {
-        NewsFeed newsFeed = _contextMenuItems as NewsFeed;
+        NewsFeed newsFeed = _contextMenuItem as NewsFeed;
         if (newsFeed != null &&
             newsFeed.GetFeedFormat() == NewsFeed.NewsFeedTypeEnum.Atom)
         {
@@ -1094,7 +1094,7 @@ internal sealed class FeedListForm : BaseForm
 
     private void tsmiTimestampPublished_Click(object sender, EventArgs e)
     {
-        NewsFeed newsFeed = _contextMenuItems as NewsFeed;
+        NewsFeed newsFeed = _contextMenuItem as NewsFeed;
         if (newsFeed != null &&
             newsFeed.GetFeedFormat() == NewsFeed.NewsFeedTypeEnum.Atom)
         {
@@ -1104,19 +1104,19 @@ internal sealed class FeedListForm : BaseForm
 
     private void tsmiActive_Click(object sender, EventArgs e)
     {
-        if (_contextMenuItems != null)
+        if (_contextMenuItem != null)
         {
-            _contextMenuItems.SetActive(!_contextMenuItems.IsActive());
+            _contextMenuItem.SetActive(!_contextMenuItem.IsActive());
             Initialize();
 
             try
             {
-                chklstFeeds.SelectedIndex = _list.IndexOf(_contextMenuItems);
+                chklstFeeds.SelectedIndex = _list.IndexOf(_contextMenuItem);
             }
             catch
             {
             }
-            _contextMenuItems = null;
+            _contextMenuItem = null;
         }
     }
 
