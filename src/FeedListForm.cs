@@ -333,7 +333,7 @@ internal sealed class FeedListForm : BaseForm
         this.picFeedSources.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
         this.picFeedSources.BackColor = System.Drawing.Color.Transparent;
         this.picFeedSources.Cursor = System.Windows.Forms.Cursors.Hand;
-        this.picFeedSources.Image = ImageResources.LoadBitmap47();
+        this.picFeedSources.Image = ImageResources.LoadFeedSourcesImage();
         this.picFeedSources.Location = new System.Drawing.Point(340, 6);
         this.picFeedSources.Size = new System.Drawing.Size(17, 17);
         this.picFeedSources.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;

@@ -78,7 +78,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadBitmap05() {
+    internal static System.Drawing.Bitmap LoadBlackSchemeImage() {
         object obj = GetResourceManager().GetObject("_1X1-JUSTWHITE4", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -86,7 +86,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadBitmap06() {
+    internal static System.Drawing.Bitmap LoadBlueSchemeImage() {
         object obj = GetResourceManager().GetObject("_1X1-JUSTWHITE5", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -94,7 +94,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadBitmap07() {
+    internal static System.Drawing.Bitmap LoadGreySchemeImage() {
         object obj = GetResourceManager().GetObject("c", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -102,7 +102,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadBitmap08() {
+    internal static System.Drawing.Bitmap LoadWhiteSchemeImage() {
         object obj = GetResourceManager().GetObject("delete", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -110,7 +110,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadBitmap09() {
+    internal static System.Drawing.Bitmap LoadWindowsSchemeImage() {
         object obj = GetResourceManager().GetObject("record_end2", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -118,7 +118,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadBitmap10() {
+    internal static System.Drawing.Bitmap LoadInfoImage() {
         object obj = GetResourceManager().GetObject("record_end21", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -262,7 +262,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadBitmap28() {
+    internal static System.Drawing.Bitmap LoadPlaySoundImage() {
         object obj = GetResourceManager().GetObject("record_end21a13", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -414,7 +414,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadBitmap46() {
+    internal static System.Drawing.Bitmap LoadLogoImage() {
         object obj = GetResourceManager().GetObject("record_end21a33", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -422,7 +422,7 @@ internal sealed class ImageResources {
     /// <summary>
     ///   Looks up a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap LoadBitmap47() {
+    internal static System.Drawing.Bitmap LoadFeedSourcesImage() {
         object obj = GetResourceManager().GetObject("record_end21a34", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }

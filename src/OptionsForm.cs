@@ -426,7 +426,7 @@ internal sealed class OptionsForm : BaseForm
         // 
         // picColorScheme
         // 
-        this.picColorScheme.Image = ImageResources.LoadBitmap05();
+        this.picColorScheme.Image = ImageResources.LoadBlackSchemeImage();
         this.picColorScheme.Location = new System.Drawing.Point(220, 17);
         this.picColorScheme.Size = new System.Drawing.Size(72, 25);
         this.picColorScheme.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
@@ -535,7 +535,7 @@ internal sealed class OptionsForm : BaseForm
         // 
         // picStockTickerInfo
         // 
-        this.picStockTickerInfo.Image = ImageResources.LoadBitmap10();
+        this.picStockTickerInfo.Image = ImageResources.LoadInfoImage();
         this.picStockTickerInfo.Location = new System.Drawing.Point(347, 89);
         this.picStockTickerInfo.Size = new System.Drawing.Size(17, 17);
         this.picStockTickerInfo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
@@ -772,7 +772,7 @@ internal sealed class OptionsForm : BaseForm
         // 
         // btnPreviewSound
         // 
-        this.btnPreviewSound.Image = ImageResources.LoadBitmap28();
+        this.btnPreviewSound.Image = ImageResources.LoadPlaySoundImage();
         this.btnPreviewSound.Location = new System.Drawing.Point(231, 170);
         this.btnPreviewSound.Size = new System.Drawing.Size(27, 21);
         this.btnPreviewSound.TabIndex = 1122;
@@ -989,7 +989,7 @@ internal sealed class OptionsForm : BaseForm
         // 
         // picAnimateTextInfo
         // 
-        this.picAnimateTextInfo.Image = ImageResources.LoadBitmap10();
+        this.picAnimateTextInfo.Image = ImageResources.LoadInfoImage();
         this.picAnimateTextInfo.Location = new System.Drawing.Point(212, 40);
         this.picAnimateTextInfo.Size = new System.Drawing.Size(17, 17);
         this.picAnimateTextInfo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
@@ -1170,7 +1170,7 @@ internal sealed class OptionsForm : BaseForm
         // 
         // picStartWithWindowsInfo
         // 
-        this.picStartWithWindowsInfo.Image = ImageResources.LoadBitmap10();
+        this.picStartWithWindowsInfo.Image = ImageResources.LoadInfoImage();
         this.picStartWithWindowsInfo.Location = new System.Drawing.Point(210, 320);
         this.picStartWithWindowsInfo.Size = new System.Drawing.Size(17, 17);
         this.picStartWithWindowsInfo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
@@ -1746,29 +1746,29 @@ internal sealed class OptionsForm : BaseForm
         {
             case ColorScheme.Blue:
                 this.cbColorScheme.SelectedIndex = 0;
-                picColorScheme.Image = ImageResources.LoadBitmap06();
+                picColorScheme.Image = ImageResources.LoadBlueSchemeImage();
                 btnCustomColors.Visible = false;
                 break;
             case ColorScheme.Black:
                 this.cbColorScheme.SelectedIndex = 1;
-                picColorScheme.Image = ImageResources.LoadBitmap05();
+                picColorScheme.Image = ImageResources.LoadBlackSchemeImage();
                 btnCustomColors.Visible = false;
                 break;
             case ColorScheme.Grey:
                 this.cbColorScheme.SelectedIndex = 2;
-                picColorScheme.Image = ImageResources.LoadBitmap07();
+                picColorScheme.Image = ImageResources.LoadGreySchemeImage();
                 btnCustomColors.Visible = false;
                 break;
             case ColorScheme.White:
                 this.cbColorScheme.SelectedIndex = 3;
-                picColorScheme.Image = ImageResources.LoadBitmap08();
+                picColorScheme.Image = ImageResources.LoadWhiteSchemeImage();
                 btnCustomColors.Visible = false;
                 break;
             // btnCustomColors visibility for this case and the Custom case is settled by the
             // assignments after the switch.
             case ColorScheme.Windows:
                 this.cbColorScheme.SelectedIndex = 4;
-                picColorScheme.Image = ImageResources.LoadBitmap09();
+                picColorScheme.Image = ImageResources.LoadWindowsSchemeImage();
                 break;
             case ColorScheme.Custom:
                 this.cbColorScheme.SelectedIndex = 5;

@@ -234,7 +234,7 @@ internal sealed class SplashForm : BaseForm
     // logoPictureBox
     // 
     this.logoPictureBox.BackColor = System.Drawing.Color.Transparent;
-    this.logoPictureBox.Image = ImageResources.LoadBitmap46();
+    this.logoPictureBox.Image = ImageResources.LoadLogoImage();
     this.logoPictureBox.Location = new System.Drawing.Point(35, 35);
     this.logoPictureBox.Size = new System.Drawing.Size(40, 40);
     this.logoPictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
