@@ -6,13 +6,11 @@ using System.Threading;
 
 sealed class InstanceLock
 {
-    // Fields
     private int resultCode;
     private string lockPath;
     private FileStream lockStream;
     private string statusMessage;
 
-    // Methods
     public InstanceLock()
     {
     }

@@ -5,7 +5,6 @@ using System.ComponentModel;
 
 sealed class SettingsForm : BaseForm
 {
-    // Fields
     private IContainer components;
     private Label activeTextLabel;
     private Label shadeLabel;
@@ -47,7 +46,6 @@ sealed class SettingsForm : BaseForm
     /// </summary>
     private readonly Point previewLocation = new Point(95, 225);
 
-    // Methods
     public SettingsForm(TickerSettings tickerSettings) : base(false, true)
     {
         this.InitializeComponent();

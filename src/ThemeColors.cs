@@ -8,7 +8,7 @@ using System.Drawing;
 internal sealed class ThemeColors: ColorSchemeBase
 {
     private bool     _obtainAccentColorFromWindows = false;
-    private bool     _resetAccentColor = true;
+    private bool     _deriveColors = true;
 
     public ThemeColors()
     {
@@ -33,7 +33,7 @@ internal sealed class ThemeColors: ColorSchemeBase
     public override void ApplyScheme()
     {
         AppHelper.Log(ResourceDecoder.GetString(1673248202), false);
-        if (_resetAccentColor && _obtainAccentColorFromWindows)
+        if (_deriveColors && _obtainAccentColorFromWindows)
         {
             ApplySystemAccent();
         }
@@ -52,7 +52,7 @@ internal sealed class ThemeColors: ColorSchemeBase
     public void SetBaseColor(Color color)
     {
         BaseColor               = color;
-        if (_resetAccentColor)
+        if (_deriveColors)
         {
             UpdateDerivedColors();
         }
@@ -86,8 +86,8 @@ internal sealed class ThemeColors: ColorSchemeBase
     public Image GetPrimaryImage(SizeF scale, bool large)   { return CreateSwatch(PrimaryColor, scale); }
     public Image GetSecondaryImage(SizeF scale, bool large) { return CreateSwatch(SecondaryColor, scale); }
     public Image GetShadeImage(SizeF scale, bool large)     { return CreateSwatch(ShadeColor, scale); }
-    public bool GetEnabled()                        { return _resetAccentColor; }
-    public void SetEnabled(bool value)              { _resetAccentColor = value; }
+    public bool GetEnabled()                        { return _deriveColors; }
+    public void SetEnabled(bool value)              { _deriveColors = value; }
     public bool GetUseSystemAccent()                { return _obtainAccentColorFromWindows; }
     public void SetUseSystemAccent(bool value)      { _obtainAccentColorFromWindows = value; }
 
@@ -108,7 +108,7 @@ internal sealed class ThemeColors: ColorSchemeBase
         clone.SetDangerColor(GetDangerColor());
         clone.SetWarningColor(GetWarningColor());
         clone.SetBackgroundTextColor(BackgroundTextColor);
-        clone.SetEnabled(_resetAccentColor);
+        clone.SetEnabled(_deriveColors);
         clone.SetUseSystemAccent(_obtainAccentColorFromWindows);
         clone.SetSuccessColor(SuccessColor);
         clone.SetInvalidColor(InvalidColor);
@@ -131,7 +131,7 @@ internal sealed class ThemeColors: ColorSchemeBase
         DangerColor             = ThemeDefaults.DefaultDanger;
         WarningColor            = ThemeDefaults.DefaultWarning;
         BackgroundTextColor     = ThemeDefaults.DefaultText;
-        _resetAccentColor             = true;
+        _deriveColors                 = true;
         _obtainAccentColorFromWindows = false;
         SuccessColor            = ThemeDefaults.DefaultSuccess;
         InvalidColor            = ThemeDefaults.DefaultInvalid;
@@ -235,7 +235,7 @@ internal sealed class ThemeColors: ColorSchemeBase
     /// </summary>
     public void ApplySystemAccent()
     {
-        if (_resetAccentColor && _obtainAccentColorFromWindows && IsAccentSupported())
+        if (_deriveColors && _obtainAccentColorFromWindows && IsAccentSupported())
         {
             Color? newColor = null;
 
