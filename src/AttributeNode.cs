@@ -86,7 +86,7 @@ public sealed class AttributeNode : IComparable
 
 		cachedName = value;
 
-		// Edits mark the parent's Modified and NeedsUpdate flags; a node with no parent flags nothing.
+		// Edits mark the owner's Modified and NeedsUpdate flags; an attribute with no owner flags nothing.
 		if (ownerNode != null)
 		{
 			ownerNode.Modified = true;
